@@ -1,0 +1,7 @@
+namespace Jallanor.Android.Helpers
+{
+    /// <summary>
+    /// Event handler type for action bar drawer change events.
+    /// </summary>
+    public delegate void ActionBarDrawerChangedEventHandler(object s, ActionBarDrawerEventArgs e);
+}

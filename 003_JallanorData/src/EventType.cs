@@ -1,0 +1,11 @@
+namespace Jallanor.Data
+{
+    /// <summary>
+    /// Kinds of event the user can be shown.
+    /// </summary>
+    public enum EventType
+    {
+        ContestEnd,
+        GameEnd
+    }
+}

@@ -1,0 +1,60 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading;
+using System.Threading.Tasks;
+using Jallanor.Data.Models;
+
+namespace Jallanor.Data.Services.Api
+{
+    public class BlogService : IBlogService, IDependency, IDisposable
+    {
+        public BlogService()
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public async Task<IEnumerable<BlogEntry>> GetBlogEntries(CancellationToken cancellationToken)
+        {
+            using (var client = new HttpClient())
+            {
+                return await GetBlogEntries(client, cancellationToken);
+            }
+        }
+
+        public async Task<IEnumerable<BlogEntry>> GetBlogEntries(HttpClient client, CancellationToken cancellationToken)
+        {
+            try
+            {
+                client.BaseAddress = new Uri(ApplicationSettings.WordPressUrl);
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", ApplicationSettings.WordPressSharedKey);
+
+                var requestUri = string.Format($"posts?page=1&limit=30");
+
+                var request = new HttpRequestMessage(HttpMethod.Get, requestUri);
+
+                var response = await client.SendAsync(request);
+
+                response.EnsureSuccessStatusCode();
+
+                var responseStr = await response.Content.ReadAsStringAsync();
+                var model = JsonConvert.DeserializeObject<WordPressResult<BlogEntryResult>>(responseStr); ;
+
+                return model.Data.Posts;
+            }
+            catch (HttpRequestException exHttp)
+            {
+                throw new JallanorApiHttpException(exHttp);
+            }
+            catch (JsonSerializationException exJson)
+            {
+                throw new JallanorApiDeserializationException(exJson);
+            }
+        }
+    }
+}
