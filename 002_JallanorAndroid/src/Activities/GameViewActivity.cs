@@ -428,12 +428,8 @@ namespace Jallanor.Android.Activities
 
                         var intent = new Intent();
 
-                        // The updated game is returned only when the screen was opened for a
-                        // contest. Otherwise the intent carries no extras.
-                        if (_contest != String.Empty)
-                        {
-                            intent.PutExtra("Game", JsonConvert.SerializeObject(_originalGame));
-                        }
+                        // The updated game goes back to the caller (RoundViewActivity, a contest).
+                        intent.PutExtra("Game", JsonConvert.SerializeObject(_originalGame));
 
                         SetResult(Result.Ok, intent);
 

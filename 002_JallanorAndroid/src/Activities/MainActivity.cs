@@ -151,8 +151,8 @@ namespace Jallanor.Android.Activities
                 new IconTextAdapter(
                     this,
                     Resource.Layout.ListViewRowIconAndText,
-                    Resource.Id.IconTextRowImageView,
                     Resource.Id.IconTextRowTextView,
+                    Resource.Id.IconTextRowImageView,
                     new List<Tuple<string, int>>
                     {
                         new Tuple<string, int>("Blog & Videos", Resource.Drawable.ic_newspaper),
@@ -511,7 +511,7 @@ namespace Jallanor.Android.Activities
             storageGroup.Delete("Predictions");
             storageGroup.Delete("Notifications");
             storageGroup.Delete("Sports");
-            storageGroup.Delete("Leaderboards");            
+            storageGroup.Delete("Leaderboard");            
             storageGroup.Delete("ApiAccessToken");
             storageGroup.Delete("AccessTokenResult");
             storageGroup.Delete("UserProfilePerformance");

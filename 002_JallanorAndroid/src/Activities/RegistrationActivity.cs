@@ -202,7 +202,7 @@ namespace Jallanor.Android.Activities
             if (string.IsNullOrEmpty(firstNameField.Text))
             {
                 var builder = new AlertDialog.Builder(this);
-                builder.SetPositiveButton("OK", (s, args) => { FocusField(username); });
+                builder.SetPositiveButton("OK", (s, args) => { FocusField(firstNameField); });
                 builder.SetTitle("Error");
                 builder.SetMessage("First name is required.");
                 builder.Show();
@@ -212,7 +212,7 @@ namespace Jallanor.Android.Activities
             if (string.IsNullOrEmpty(lastNameField.Text))
             {
                 var builder = new AlertDialog.Builder(this);
-                builder.SetPositiveButton("OK", (s, args) => { FocusField(username); });
+                builder.SetPositiveButton("OK", (s, args) => { FocusField(lastNameField); });
                 builder.SetTitle("Error");
                 builder.SetMessage("Last name is required.");
                 builder.Show();
@@ -244,7 +244,7 @@ namespace Jallanor.Android.Activities
 			if (password.Text.Length < 4)
 			{
 				var builder = new AlertDialog.Builder(this);
-				builder.SetPositiveButton("OK", (s, args) => { FocusField(email); });
+				builder.SetPositiveButton("OK", (s, args) => { FocusField(password); });
 				builder.SetTitle("Error");
 				builder.SetMessage("Password must be at least 4 characters.");
 				builder.Show();

@@ -111,8 +111,7 @@ namespace Jallanor.Android.Fragments
                     _messageCancellationTokenSource = new CancellationTokenSource();
                     var message = await service.GetLeaderboardMessage(_messageCancellationTokenSource.Token, JallanorApp.ApiAccessToken);
 
-                    // With a null message the layout keeps its inflated visibility, and the
-                    // progress bar is not hidden here.
+                    // With a null message the layout keeps its inflated visibility.
                     if (message != null)
                     {
                         Activity.RunOnUiThread(() =>
@@ -127,6 +126,8 @@ namespace Jallanor.Android.Fragments
                             _progressBar.Visibility = ViewStates.Gone;
                         });
                     }
+                    else
+                        _progressBar.Visibility = ViewStates.Gone;
 
                     _messageCancellationTokenSource = null;
                 }

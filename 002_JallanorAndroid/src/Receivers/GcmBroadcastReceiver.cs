@@ -120,15 +120,15 @@ namespace Jallanor.Android.Receivers
                         var directUri = global::Android.Net.Uri.Parse(directString);
 
                         activityIntent = new Intent(Intent.ActionView, directUri);
-                        activityIntent.PutExtra("Notification_Title", title);
-                        activityIntent.PutExtra("Notification_Message", message);
+                        activityIntent.PutExtra("Title", title);
+                        activityIntent.PutExtra("Message", message);
 
                         // The "external" targets also carry the URL to open, with a default when
                         // the payload omits it.
                         if (direct.StartsWith("external"))
                         {
                             var externalUrl = intent.Extras.GetString("externalUrl", "https://www.gamepicks.example");
-                            activityIntent.PutExtra("Notification_External", externalUrl);
+                            activityIntent.PutExtra("ExternalUrl", externalUrl);
                         }
 
                         pendingIntent = PendingIntent.GetActivity(context, 0,
