@@ -1,0 +1,8 @@
+using System;
+
+namespace Jallanor.Data.Services
+{
+    public interface ITeamService : IDependency, IDisposable
+    {
+    }
+}
