@@ -250,9 +250,6 @@ namespace Jallanor.Data.Services.Api
 
             try
             {
-                // Timeout belongs to the shared client, so this value stays in effect for later
-                // requests sent through it.
-                _client.Timeout = TimeSpan.FromSeconds(200);
                 var uri = $"profile/uploadavatar";
                 var mpContent = new MultipartFormDataContent();
                 // StreamContent reads from the stream's current position when the request is sent.
@@ -275,9 +272,6 @@ namespace Jallanor.Data.Services.Api
 
             try
             {
-                // This overload uses a shorter timeout than the Stream overload. It too stays set
-                // on the shared client afterwards.
-                _client.Timeout = TimeSpan.FromSeconds(120);
                 var uri = $"profile/uploadavatar";
                 var httpRequestMessage = new JallanorHttpRequestMessage(HttpMethod.Post, uri, apiAccessToken);
 
@@ -489,13 +483,12 @@ namespace Jallanor.Data.Services.Api
                         var obj = JsonConvert.DeserializeObject<AccessTokenResult>(json);
                         return obj;
                     }
-                    // A 400 ends the retries at once, with the response's reason phrase as the
-                    // message.
+                    // A 400 ends the retries at once, with the server's message from the body.
                     if (result.StatusCode == HttpStatusCode.BadRequest)
                     {
                         var json = await result.Content.ReadAsStringAsync();
-                        
-                        exception = new JallanorApiException((int)ApiError.NoNetwork, result.ReasonPhrase);
+                        var r = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
+                        exception = new JallanorApiException((int)ApiError.NoNetwork, r.Message);
                         retryCount = 5;
                         break;
                     }
