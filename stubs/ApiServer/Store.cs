@@ -232,7 +232,7 @@ public class Store
     public object DailyLeaderboard()
     {
         var day = Games.Where(Finished).Select(g => g.Done.Date).DefaultIfEmpty(Now.Date).Max();
-        return new { DailyPlayers = Ranking(g => g.Done.Date == day, onlyPlayers: true).Select(s => LeaderboardUser(s)).ToList(), EffectiveDate = day, Message = $"Top predictors of {day:MMMM d}" };
+        return new { DailyPlayers = Ranking(g => g.Done.Date == day, onlyPlayers: true).Select(s => LeaderboardUser(s)).ToList(), EffectiveDate = day, Message = "Top predictors of " + day.ToString("MMMM d", System.Globalization.CultureInfo.InvariantCulture) };
     }
 
     public string LeaderboardMessage(User u)
