@@ -119,7 +119,7 @@ namespace Com.Mixpanel.Android.Java_websocket {
 		{
 			JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-			__args [1] = new JniArgumentValue (p1 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
+			__args [1] = new JniArgumentValue (p1 == null ? IntPtr.Zero : ((global::Java.Lang.Throwable) p1).Handle);
 			_members.InstanceMethods.InvokeAbstractVoidMethod ("onWebsocketError.(Lcom/mixpanel/android/java_websocket/WebSocket;Ljava/lang/Exception;)V", this, __args);
 		}
 
