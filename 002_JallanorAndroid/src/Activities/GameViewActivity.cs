@@ -37,9 +37,9 @@ namespace Jallanor.Android.Activities
         private bool _adjustMax = false;
 
         private Game _originalGame;
-        private ScorePicker _homeScore;
+        private ScorePickerModified _homeScore;
 
-        private ScorePicker _awayScore;
+        private ScorePickerModified _awayScore;
         private string _contest;
 
         public App JallanorApp => (App) Application;
@@ -71,8 +71,8 @@ namespace Jallanor.Android.Activities
         protected override void OnResume()
         {
             base.OnResume();
-            _awayScore = FindViewById<ScorePicker>(Resource.Id.AwayScore);
-            _homeScore = FindViewById<ScorePicker>(Resource.Id.HomeScore);
+            _awayScore = FindViewById<ScorePickerModified>(Resource.Id.AwayScore);
+            _homeScore = FindViewById<ScorePickerModified>(Resource.Id.HomeScore);
 			_awayScore.ValueChanged += OnScoreValueChanged;
 			_homeScore.ValueChanged += OnScoreValueChanged;
 			
@@ -288,22 +288,22 @@ namespace Jallanor.Android.Activities
                         homeScore--;
                     }
 
-                    FindViewById<ScorePicker>(Resource.Id.AwayScore).Value = awayScore;
-                    FindViewById<ScorePicker>(Resource.Id.HomeScore).Value = homeScore;
+                    FindViewById<ScorePickerModified>(Resource.Id.AwayScore).Value = awayScore;
+                    FindViewById<ScorePickerModified>(Resource.Id.HomeScore).Value = homeScore;
 
                     FindViewById<TextView>(Resource.Id.AwayResult).Text = existingPrediction.TeamAScore.ToString(CultureInfo.InvariantCulture);
                     FindViewById<TextView>(Resource.Id.HomeResult).Text = existingPrediction.TeamBScore.ToString(CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    FindViewById<ScorePicker>(Resource.Id.AwayScore).Value = defaultScore;
-                    FindViewById<ScorePicker>(Resource.Id.HomeScore).Value = defaultScore;
+                    FindViewById<ScorePickerModified>(Resource.Id.AwayScore).Value = defaultScore;
+                    FindViewById<ScorePickerModified>(Resource.Id.HomeScore).Value = defaultScore;
                 }
             }
             else
             {
-                FindViewById<ScorePicker>(Resource.Id.AwayScore).Value = defaultScore; 
-                FindViewById<ScorePicker>(Resource.Id.HomeScore).Value = defaultScore;
+                FindViewById<ScorePickerModified>(Resource.Id.AwayScore).Value = defaultScore; 
+                FindViewById<ScorePickerModified>(Resource.Id.HomeScore).Value = defaultScore;
             }
 
             if (game.PredictionsSummary != null)

@@ -28,7 +28,6 @@ using Jallanor.Android.Utilities;
 using Jallanor.Data.Models;
 using Com.Mixpanel.Android.Mpmetrics;
 using Jallanor.Data.Models.V2;
-using Jallanor.Data.Logic;
 using Square.OkHttp;
 using Java.IO;
 using AndroidUri = Android.Net.Uri;

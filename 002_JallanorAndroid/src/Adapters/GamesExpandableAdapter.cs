@@ -5,7 +5,7 @@ using Android.Graphics;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Jallanor.Android.Controls.AnimatedExpandableListView;
+using Jallanor.Android.Controls;
 using Jallanor.Data.Models;
 using Orientation = Android.Widget.Orientation;
 

@@ -523,7 +523,7 @@ namespace Jallanor.Android.Fragments
         /// </summary>
         private async void PrepareAndUploadPhoto(global::Android.Net.Uri selectedImageUri)
         {
-            ProgressDialog dialog = new ProgressDialog(Activity, Android.Resource.Style.ThemeDeviceDefaultLightDialog);
+            ProgressDialog dialog = new ProgressDialog(Activity, global::Android.Resource.Style.ThemeDeviceDefaultLightDialog);
             dialog.SetTitle("Uploading Picture");
             dialog.SetMessage("Please wait");
             dialog.SetButton("Cancel", Dialog_CancelEvent);
