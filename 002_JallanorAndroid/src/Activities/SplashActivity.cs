@@ -216,13 +216,15 @@ namespace Jallanor.Android.Activities
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            if (_callbackManager.OnActivityResult(requestCode, (int)resultCode, data))
+            // Any other request is the Facebook login's, whose callback the manager calls.
+            if (requestCode != RegistrationRequestCode)
             {
+                _callbackManager.OnActivityResult(requestCode, (int)resultCode, data);
                 return;
             }
 
             // RegistrationActivity returns the new account's token result as JSON.
-            if (requestCode == RegistrationRequestCode && resultCode == Result.Ok && data != null)
+            if (resultCode == Result.Ok && data != null)
             {
                 ShowProgress(true);
 
