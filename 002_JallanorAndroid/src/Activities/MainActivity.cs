@@ -513,6 +513,7 @@ namespace Jallanor.Android.Activities
             storageGroup.Delete("Leaderboard");            
             storageGroup.Delete("ApiAccessToken");
             storageGroup.Delete("AccessTokenResult");
+            storageGroup.Delete("UserData");
             storageGroup.Delete("UserProfilePerformance");
             storageGroup.Delete("UserProfileNewsItems");
             storageGroup.Delete("UserProfilePredictions");
