@@ -310,7 +310,7 @@ namespace Jallanor.Android
 
                 defaultScore = 26;
             }
-            else if (_originalGame.League == GameLeague.NCAAB)
+            else if (_originalGame.League == GameLeague.NCAAM)
             {
                 _teamBScorePicker.MinValue = 0;
                 _teamBScorePicker.MaxValue = 54;
@@ -328,7 +328,7 @@ namespace Jallanor.Android
 
                 defaultScore = 29;
             }
-            else if (_originalGame.League == GameLeague.SOCCER)
+            else if (_originalGame.League == GameLeague.EPL)
             {
                 _teamBScorePicker.MinValue = 0;
                 _teamBScorePicker.MaxValue = 30;
@@ -469,7 +469,7 @@ namespace Jallanor.Android
 
             // Soccer shows the bookmakers' total (over/under) and the others show the spread. The
             // crowd's line is shown for all leagues.
-            if (_originalGame.League == GameLeague.SOCCER)
+            if (_originalGame.League == GameLeague.EPL)
             {
                 FindViewById<LinearLayout>(Resource.Id.action_spread).Visibility = ViewStates.Gone;
                 FindViewById<LinearLayout>(Resource.Id.action_total).Visibility = ViewStates.Visible;
@@ -717,7 +717,7 @@ namespace Jallanor.Android
                 GameId = _originalGame.Id,
                 TeamAScore = this.RetainPrediction ? _originalGame.UserPrediction.TeamAScore : teamAScore,
                 TeamBScore = this.RetainPrediction ? _originalGame.UserPrediction.TeamBScore : teamBScore,
-                Source = PredictionSource.Android,
+                Source = PredictionSource.Mobile,
                 SourceId = 1,
                 Confidence = confidence,
                 Rationale = rationale

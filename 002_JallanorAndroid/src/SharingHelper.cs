@@ -252,7 +252,7 @@ namespace Jallanor.Android
             // site address.
             switch (news.EventType)
             {
-                case EventType.FinalResult:
+                case EventType.ContestEnd:
                     {
                         title = 
                             string.Format(
@@ -261,7 +261,7 @@ namespace Jallanor.Android
                                 metadata["ContestTitle"]);
                         break;
                     }
-                case EventType.WinningPerformance:
+                case EventType.GameEnd:
                     {
                         title =
                            string.Format(

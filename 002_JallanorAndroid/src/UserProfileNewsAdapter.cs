@@ -102,7 +102,7 @@ namespace Jallanor.Android
 
             switch (newsEvent.EventType)
             {
-                case Data.EventType.LeagueRank:
+                case Data.EventType.ContestEnd:
                     {
                         viewHolder.ImageIcon.Visibility = ViewStates.Visible;
                         viewHolder.TextIcon.Visibility = ViewStates.Gone;
@@ -113,7 +113,7 @@ namespace Jallanor.Android
                         viewHolder.Message.Text = string.Format(newsEvent.Message, metadata["ContestTitle"]);
                         break;
                     }
-                case Data.EventType.Points:
+                case Data.EventType.GameEnd:
                     {
                         // Points must be present and integral. Otherwise this cast throws and the
                         // row is not bound.
@@ -271,7 +271,7 @@ namespace Jallanor.Android
             {
             }
 
-            if (news.EventType == Data.EventType.Points && gameId != -1)
+            if (news.EventType == Data.EventType.GameEnd && gameId != -1)
             {
                 try
                 {

@@ -84,12 +84,12 @@ namespace Jallanor.Android.Activities
 			_originalGame = JsonConvert.DeserializeObject<Game>((Intent.Extras).GetString("Game"));
             // This must be set before LoadDataFromGame, which reads it to decide whether to shift
             // stored scores down by one.
-            _adjustMax = (_originalGame.Sport == SportType.Nfl) || (_originalGame.League == GameLeague.Worldcup);
+            _adjustMax = (_originalGame.Sport == SportType.Football) || (_originalGame.League == GameLeague.Worldcup);
 
             // The ranges are applied before LoadDataFromGame sets the values, so the defaults (NBA
             // 95, World Cup 23, NFL 22, NCAAF 26) fall inside them. Leagues not listed keep the
             // pickers' existing range.
-            if (_originalGame.League == GameLeague.Nba)
+            if (_originalGame.League == GameLeague.NBA)
             {
                 _awayScore.MinValue = 70;
                 _awayScore.MaxValue = 150;
@@ -107,14 +107,14 @@ namespace Jallanor.Android.Activities
                 _awayScore.SetDisplayedValues(null);
                 _homeScore.SetDisplayedValues(null);
             }
-            else if (_originalGame.League == GameLeague.Nfl)
+            else if (_originalGame.League == GameLeague.NFL)
             {
                 _awayScore.MinValue = 0;
                 _awayScore.MaxValue =54;
                 _homeScore.MinValue = 0;
                 _homeScore.MaxValue = 54;
             }
-            else if (_originalGame.League == GameLeague.Ncaaf)
+            else if (_originalGame.League == GameLeague.NCAAF)
             {
                 _awayScore.MinValue = 0;
                 _awayScore.MaxValue = 69;
@@ -247,16 +247,16 @@ namespace Jallanor.Android.Activities
             //Defaults
             switch (_originalGame.League)
             {
-                case GameLeague.Nba:
+                case GameLeague.NBA:
                     defaultScore = 95;
                     break;
                 case GameLeague.Worldcup:
                     defaultScore = 23;
                     break;
-                case GameLeague.Nfl:
+                case GameLeague.NFL:
                     defaultScore = 22;
                     break;
-                case GameLeague.Ncaaf:
+                case GameLeague.NCAAF:
                     defaultScore = 26;
                     break;
                 default:

@@ -273,7 +273,7 @@ namespace Jallanor.Android.Activities
 	        {
 		        try
 		        {
-			        var result = await service.Register(email.Text, password.Text, confirmPassword.Text, username.Text, firstNameField.Text, lastNameField.Text, "", RegistrationSource.Email, "Android");
+			        var result = await service.Register(email.Text, password.Text, confirmPassword.Text, username.Text, firstNameField.Text, lastNameField.Text, "", RegistrationSource.Mobile, "Android");
 			        spinner.Dismiss();
 			        // Return to login and finish
 			        var extraIntent = new Intent();

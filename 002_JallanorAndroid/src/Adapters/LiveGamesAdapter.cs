@@ -190,7 +190,7 @@ namespace Jallanor.Android.Adapters
             // College football and basketball show up to the first six characters of the label,
             // uppercased, when a label exists; e.g. a label "Rose Bowl" gives "ROSE B". Other
             // leagues, or college games without a label, show the league name.
-            viewHolder.League.Text = (contestGame.League == GameLeague.Ncaaf || contestGame.League == GameLeague.Ncaab) && contestGame.Label != null ? contestGame.Label.Substring(0, Math.Min(contestGame.Label.Length, 6)).ToUpper() : contestGame.League.ToString();
+            viewHolder.League.Text = (contestGame.League == GameLeague.NCAAF || contestGame.League == GameLeague.NCAAM) && contestGame.Label != null ? contestGame.Label.Substring(0, Math.Min(contestGame.Label.Length, 6)).ToUpper() : contestGame.League.ToString();
             // The lowercase call turns "PM" into "pm"; e.g. 2:05 PM on 3 Jan 2019 shows "1/03/2019
             // 2:05pm".
             viewHolder.DateTime.Text = contestGame.ScheduledDateTime.ToString("M/dd/yyyy h:mmtt").ToLower();
@@ -297,7 +297,7 @@ namespace Jallanor.Android.Adapters
             if (contestGame.VegasLine != null)
             {
                 // MLB games never show a Vegas score or arrows, even when a Vegas line exists.
-                if (contestGame.League == GameLeague.Mlb)
+                if (contestGame.League == GameLeague.MLB)
                 {
                     viewHolder.TeamAVegasScore.Text = "-";
                     viewHolder.TeamBVegasScore.Text = "-";

@@ -175,13 +175,13 @@ namespace Jallanor.Android.Adapters
             // For MADNESS and CFB games that have a label, the label is shown, cut to 6 characters
             // and upper-cased. For example, "Sweet Sixteen" becomes "SWEET ". Any other game shows
             // the enum name.
-            viewHolder.League.Text = ((game.League == GameLeague.MADNESS || game.League == GameLeague.CFB) && game.Label != null) ? game.Label.Substring(0, Math.Min(game.Label.Length, 6)).ToUpper() : game.League.ToString();
+            viewHolder.League.Text = ((game.League == GameLeague.NCAAM || game.League == GameLeague.NCAAF) && game.Label != null) ? game.Label.Substring(0, Math.Min(game.Label.Length, 6)).ToUpper() : game.League.ToString();
             // The format produces, for example, "3/05/2018 7:30pm". The month has no padding, the
             // day is always two digits, and the AM/PM marker is lower-cased.
             viewHolder.DateTime.Text = game.ScheduledDateTime.ToString("M/dd/yyyy h:mmtt").ToLower();
             viewHolder.TeamAName.Text = game.TeamA.Name.ToUpper();
             viewHolder.TeamBName.Text = game.TeamB.Name.ToUpper();
-            viewHolder.League.Text =((game.League == GameLeague.MADNESS || game.League == GameLeague.CFB) && game.Label != null) ? game.Label.Substring(0, Math.Min(game.Label.Length, 6)).ToUpper() : game.League.ToString();
+            viewHolder.League.Text =((game.League == GameLeague.NCAAM || game.League == GameLeague.NCAAF) && game.Label != null) ? game.Label.Substring(0, Math.Min(game.Label.Length, 6)).ToUpper() : game.League.ToString();
 
             // Row views are recycled, so the expanded or collapsed state is re-applied on every
             // bind. The state is stored in the model's IsPressed flag, not in the view.

@@ -11,6 +11,11 @@ namespace Jallanor.Data.Models.V2
         NBA,
         CFL,
         MLB,
-        EPL
+        EPL,
+        Worldcup,
+        NHL,
+        WNBA,
+        SoccerUCL,
+        MMA
     }
 }
