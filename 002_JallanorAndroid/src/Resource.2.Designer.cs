@@ -3,7 +3,7 @@
 namespace Jallanor.Android {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
-		public class Layout {
+		public partial class Layout {
 			
 			// aapt resource value: 0x7f0b0000
 			public const int abc_action_bar_title_item = 2131427328;
