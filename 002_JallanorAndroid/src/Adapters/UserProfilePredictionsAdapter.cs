@@ -172,7 +172,7 @@ namespace Jallanor.Android.Adapters
             // The tag lets the shared click handler find which game the tapped row shows. In
             // Xamarin, a view tag must be a Java.Lang.Object, which is why the game is wrapped.
             viewHolder.ContestGameInfo.Tag = new ContestGameWrapper(game);                        
-            // For MADNESS and CFB games that have a label, the label is shown, cut to 6 characters
+            // For NCAAM and NCAAF games that have a label, the label is shown, cut to 6 characters
             // and upper-cased. For example, "Sweet Sixteen" becomes "SWEET ". Any other game shows
             // the enum name.
             viewHolder.League.Text = ((game.League == GameLeague.NCAAM || game.League == GameLeague.NCAAF) && game.Label != null) ? game.Label.Substring(0, Math.Min(game.Label.Length, 6)).ToUpper() : game.League.ToString();
