@@ -640,7 +640,7 @@ namespace Android.Support.V4.View {
 		}
 
 		internal override bool ShowsChild (Android.Views.View child) => _adapter != null && _items.TryGetValue (_current, out var o) && _adapter.IsViewFromObject (child, o);
-		internal override string Describe () => _adapter == null ? null : $"page {_current + 1}/{_adapter.Count}";
+		internal override string Describe () => _adapter == null ? null : _adapter.Count == 0 ? "no pages" : $"page {_current + 1}/{_adapter.Count}";
 
 		public interface IOnPageChangeListener : IJavaObject, IJavaPeerable {
 			void OnPageScrollStateChanged (int state);

@@ -116,6 +116,7 @@ namespace Android.Views {
 		internal Window (Context context)
 		{
 			Decor = new DecorView (context, this);
+			Decor.SetParams (new ViewGroup.LayoutParams (-1, -1));
 			Content = new FrameLayout (context) { Id = Resource.Id.Content, LayoutParameters = new ViewGroup.LayoutParams (-1, -1) };
 			Decor.AddView (Content);
 		}

@@ -85,6 +85,6 @@ namespace DK.Ostebaronen.Droid.ViewPagerIndicator {
 
 		public void NotifyDataSetChanged () => Invalidate ();
 
-		internal override string Describe () => _pager?.Adapter == null ? null : $"page {_current + 1}/{_pager.Adapter.Count}";
+		internal override string Describe () => _pager?.Adapter == null ? null : _pager.Adapter.Count == 0 ? "no pages" : $"page {_current + 1}/{_pager.Adapter.Count}";
 	}
 }

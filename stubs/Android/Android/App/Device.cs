@@ -756,8 +756,10 @@ namespace Android.App {
 		// An intent for the screen: what it asks, with its data and extras.
 		static string Describe (Intent intent)
 		{
-			if (intent.Action == Intent.ActionChooser)
-				return $"chooser \"{intent.GetStringExtra (Intent.ExtraTitle)}\" for " + Describe (Target (intent));
+			if (intent.Action == Intent.ActionChooser) {
+				var apps = (intent.RawExtras.Value (Intent.ExtraInitialIntents) as IParcelable[])?.OfType<LabeledIntent> ().Select (i => i.NonLocalizedLabel).ToList ();
+				return $"chooser \"{intent.GetStringExtra (Intent.ExtraTitle)}\" for " + Describe (Target (intent)) + (apps?.Count > 0 ? " (also " + string.Join (", ", apps) + ")" : "");
+			}
 			var sb = new StringBuilder (intent.Action?.Replace ("android.intent.action.", "") ?? "(no action)");
 			if (intent.Data != null) sb.Append (' ').Append (intent.Data);
 			if (intent.Type != null) sb.Append (" type=").Append (intent.Type);
