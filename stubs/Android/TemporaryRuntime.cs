@@ -49,6 +49,13 @@ namespace Java.Lang {
 	}
 }
 
+namespace Java.Interop {
+	public static class JavaVM {
+		static long _next = 0x10000;
+		public static IntPtr NewObject (string jniClassName) => new IntPtr (System.Threading.Interlocked.Increment (ref _next));
+	}
+}
+
 namespace Java.IO {
 	public partial class File : Java.Lang.Object {
 		public File (string pathname) { Path = pathname ?? throw new ArgumentNullException (nameof (pathname)); }

@@ -630,6 +630,8 @@ namespace Android.Views {
 			case "match_parent": case "fill_parent": return -1;
 			case "wrap_content": return -2;
 			}
+			if (value.StartsWith ("?"))
+				return value.EndsWith ("actionBarSize") ? (int) AppPackage.Pixels ("56dp") : -2;
 			if (value.StartsWith ("@dimen/"))
 				return (int) Math.Round (Context.Phone.Package.Dimension (value.Substring (7)));
 			return (int) Math.Round (AppPackage.Pixels (value));

@@ -126,7 +126,8 @@ namespace Android.App {
 		{
 			var appType = Package.Assembly.GetTypes ().FirstOrDefault (t => t.IsDefined (typeof (ApplicationAttribute), false) && typeof (Application).IsAssignableFrom (t));
 			Application = appType == null ? new Application () : (Application) Activator.CreateInstance (appType,
-				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
+				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+				new object[] { Java.Interop.JavaVM.NewObject ("android/app/Application"), JniHandleOwnership.DoNotTransfer }, null);
 			Guard (Application.OnCreate);
 			var main = Package.Activities.FirstOrDefault (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true)
 				?? throw new InvalidOperationException ("The app has no activity with [Activity (MainLauncher = true)].");
