@@ -208,9 +208,10 @@ namespace Android.App {
 		}
 
 		// Picks an options-menu item of the current activity ("home" is the app bar's up/home button).
-		public void Menu (string idName)
+		public void Menu (string idName) => Menu (string.Equals (idName, "home", StringComparison.OrdinalIgnoreCase) ? Resource.Id.Home : Package.Id ("Id", idName));
+
+		public void Menu (int id)
 		{
-			var id = string.Equals (idName, "home", StringComparison.OrdinalIgnoreCase) ? Resource.Id.Home : Package.Id ("Id", idName);
 			Act (() => {
 				var activity = Front ();
 				if (activity.Dialogs.Count > 0)
