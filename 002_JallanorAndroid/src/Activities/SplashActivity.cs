@@ -122,7 +122,7 @@ namespace Jallanor.Android.Activities
                 GrantType = "password",
                 Email = email,
                 Password = password,
-                RegistrationSource = RegistrationSource.Email,
+                RegistrationSource = RegistrationSource.Mobile,
                 RegistrationSourceId = "Android"
             }, "Email");
         }

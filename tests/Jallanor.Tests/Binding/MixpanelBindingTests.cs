@@ -96,7 +96,7 @@ namespace Jallanor.Tests.Binding
         static JavaCall CallOn(IJavaObject target, string member) =>
             Assert.Single(JavaVM.Calls, c => c.Target == target.Handle && c.Member == member);
 
-        class BindingTestContext : Android.Content.Context
+        class BindingTestContext : global::Android.Content.Context
         {
         }
 

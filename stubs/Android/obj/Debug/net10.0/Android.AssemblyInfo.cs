@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("Mono.Android")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+5c4833856225fc5174069bf437b26fa398044a2d")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+f519258bdb0a62087e940a32fff43ad9166bccee")]
 [assembly: System.Reflection.AssemblyProductAttribute("Mono.Android")]
 [assembly: System.Reflection.AssemblyTitleAttribute("Mono.Android")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
