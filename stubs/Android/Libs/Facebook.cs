@@ -89,8 +89,8 @@ namespace Xamarin.Facebook.Login {
 				manager.Login?.OnCancel ();
 				return true;
 			}
-			var token = new AccessToken (Environment.GetEnvironmentVariable ("JALLANOR_FB_TOKEN") ?? "test-facebook-token",
-				Environment.GetEnvironmentVariable ("JALLANOR_FB_USER") ?? "100000000000001", _permissions);
+			var token = new AccessToken (Environment.GetEnvironmentVariable ("JALLANOR_FB_TOKEN") ?? "fb-test-token",
+				Environment.GetEnvironmentVariable ("JALLANOR_FB_USER") ?? "10004", _permissions);
 			AccessToken.CurrentAccessToken = token;
 			manager.Login?.OnSuccess (new LoginResult (token, _permissions, new List<string> ()));
 			return true;
