@@ -152,12 +152,14 @@ namespace Android.App {
 		public virtual void OnConfigurationChanged (Configuration newConfig) {}
 
 		// The device drives the lifecycle through these.
-		internal void Create () { State = Life.Created; OnCreate (null); OnPostCreate (null); }
+		internal void Create () => Create (null);
+		internal void Create (Bundle saved) { State = Life.Created; OnCreate (saved); OnPostCreate (saved); }
 		internal void Start () { if (State == Life.Stopped) OnRestart (); State = Life.Started; OnStart (); }
 		internal void Resume () { State = Life.Resumed; OnResume (); OnPostResume (); Resumed (); }
 		internal virtual void Resumed () {}
 		internal void Pause () { State = Life.Paused; OnPause (); }
 		internal void Stop () { OnSaveInstanceState (new Bundle ()); Quit (); }
+		internal void SaveState (Bundle outState) => OnSaveInstanceState (outState);
 		internal void Quit () { State = Life.Stopped; OnStop (); }
 		internal void Destroy () { State = Life.Destroyed; OnDestroy (); }
 		internal void NewIntent (Intent intent) => OnNewIntent (intent);

@@ -124,15 +124,46 @@ namespace Android.App {
 
 		void Boot (Intent launch)
 		{
+			NewProcess ();
+			var main = Package.Activities.FirstOrDefault (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true)
+				?? throw new InvalidOperationException ("The app has no activity with [Activity (MainLauncher = true)].");
+			launch = launch ?? new Intent (Intent.ActionMain).AddCategory (Intent.CategoryLauncher);
+			Launch (Resolve (launch) ?? main, launch, null, -1);
+		}
+
+		void NewProcess ()
+		{
 			var appType = Package.Assembly.GetTypes ().FirstOrDefault (t => t.IsDefined (typeof (ApplicationAttribute), false) && typeof (Application).IsAssignableFrom (t));
 			Application = appType == null ? new Application () : (Application) Activator.CreateInstance (appType,
 				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
 				new object[] { Java.Interop.JavaVM.NewObject ("android/app/Application"), JniHandleOwnership.DoNotTransfer }, null);
 			Guard (Application.OnCreate);
-			var main = Package.Activities.FirstOrDefault (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true)
-				?? throw new InvalidOperationException ("The app has no activity with [Activity (MainLauncher = true)].");
-			launch = launch ?? new Intent (Intent.ActionMain).AddCategory (Intent.CategoryLauncher);
-			Launch (Resolve (launch) ?? main, launch, null, -1);
+		}
+
+		// The OS kills the app's process while it is away, and the user comes back: the shown activity saves its
+		// state, the app object is created anew, and a new instance of the activity is created from the saved state.
+		public void Recreate ()
+		{
+			Act (() => {
+				var old = Front ();
+				var saved = new Bundle ();
+				if (old.State == Life.Resumed)
+					Guard (old.Pause);
+				Guard (() => old.SaveState (saved));
+				Guard (old.Quit);
+				Guard (old.Destroy);
+				old.Dialogs.Clear ();
+				NewProcess ();
+				var activity = (Activity) Activator.CreateInstance (old.GetType ());
+				activity.BaseContext = Application;
+				activity.Intent = old.Intent;
+				activity.Caller = old.Caller;
+				activity.RequestCode = old.RequestCode;
+				activity.Title = old.Title;
+				_stack [_stack.IndexOf (old)] = activity;
+				if (Guard (() => activity.Create (saved)) && Guard (activity.Start))
+					Guard (activity.Resume);
+			});
 		}
 
 		// ---- The user's touch --------------------------------------------------------------
