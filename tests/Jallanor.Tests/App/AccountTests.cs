@@ -104,8 +104,8 @@ public class AccountTests
         void Restores<T>()
         {
             Assert.True(On<T>(device));
-            device.Recreate();
-            Assert.IsType<T>(device.CurrentActivity);
+            var recreated = device.Recreate();
+            Assert.Same(recreated, device.CurrentActivity); // not sent back through the Splash screen
             Assert.Equal("alice", App(device).User?.Username);
             Assert.Equal(token, App(device).ApiAccessToken);
         }

@@ -142,8 +142,9 @@ namespace Android.App {
 
 		// The OS kills the app's process while it is away, and the user comes back: the shown activity saves its
 		// state, the app object is created anew, and a new instance of the activity is created from the saved state.
-		public void Recreate ()
+		public Activity Recreate ()
 		{
+			Activity activity = null;
 			Act (() => {
 				var old = Front ();
 				var saved = new Bundle ();
@@ -154,7 +155,7 @@ namespace Android.App {
 				Guard (old.Destroy);
 				old.Dialogs.Clear ();
 				NewProcess ();
-				var activity = (Activity) Activator.CreateInstance (old.GetType ());
+				activity = (Activity) Activator.CreateInstance (old.GetType ());
 				activity.BaseContext = Application;
 				activity.Intent = old.Intent;
 				activity.Caller = old.Caller;
@@ -164,6 +165,7 @@ namespace Android.App {
 				if (Guard (() => activity.Create (saved)) && Guard (activity.Start))
 					Guard (activity.Resume);
 			});
+			return activity;
 		}
 
 		// ---- The user's touch --------------------------------------------------------------
