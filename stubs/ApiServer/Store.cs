@@ -335,6 +335,6 @@ public class Store
 
     public object PostJson(Post p, string blogBase) => new
     {
-        p.Id, Permalink = $"{blogBase}{p.Slug}/", p.Title, p.Excerpt, FeaturedImage = p.FeaturedImage ?? "", Thumbnail = p.Thumbnail ?? "", PostedOn = T0.AddDays(-p.DaysAgo)
+        p.Id, Permalink = $"{blogBase}{p.Slug}/", p.Title, p.Excerpt, FeaturedImage = p.FeaturedImage == null ? "" : blogBase + p.FeaturedImage, Thumbnail = p.Thumbnail == null ? "" : blogBase + p.Thumbnail, PostedOn = T0.AddDays(-p.DaysAgo)
     };
 }

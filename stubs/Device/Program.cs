@@ -6,7 +6,7 @@ using Android.App;
 namespace DeviceConsole {
 	static class Program {
 		const string Help = "commands: tap ID [N] | type ID TEXT | item ID POS | menu ID | back | dialog BUTTON | refresh ID | link ID URL\n"
-			+ "          push JSON | open URI | notification [N] | pick FILE | wait | screen | help | quit";
+			+ "          push JSON | open URI | notification [N] | pick FILE | offline | online | wait | screen | help | quit";
 
 		// Arguments: [path of Jallanor.Android.dll or its directory] [deep-link URI to start with]
 		static int Main (string[] args)
@@ -41,6 +41,8 @@ namespace DeviceConsole {
 					case "open": device.Open (Rest (1)); break;
 					case "notification": device.OpenNotification (words.Length > 1 ? int.Parse (words [1]) : -1); break;
 					case "pick": device.Pick (Rest (1)); break;
+					case "offline": device.Online = false; break;
+					case "online": device.Online = true; break;
 					case "wait": if (!device.WaitIdle ()) Console.WriteLine ("(the app is still busy)"); break;
 					case "screen": break;
 					case "help": Console.WriteLine (Help); continue;

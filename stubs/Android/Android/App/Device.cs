@@ -145,8 +145,9 @@ namespace Android.App {
 			Act (() => {
 				if (!view.OnScreen)
 					throw new InvalidOperationException (NameOf (view) + " is not on the screen.");
+				// A touch on a view with no click handler goes to the nearest parent that has one, as on a phone.
 				if (view.Enabled)
-					Guard (() => view.PerformClick ());
+					Guard (() => { for (var v = view; v != null && !v.PerformClick (); v = v.ParentGroup) {} });
 			});
 		}
 

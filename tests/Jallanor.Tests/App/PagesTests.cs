@@ -1,0 +1,80 @@
+using Xunit;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+using PerpetualEngine.Storage;
+using Jallanor.Android;
+
+namespace Jallanor.Tests.App;
+
+/// <summary>The daily leaderboard, the scoring, help and blog pages, and a web page in the app (issue 9).</summary>
+[Collection("Device")]
+public class PagesTests
+{
+    static string Text(Device d, string id, int index = 0) => d.Run(() => ((TextView)d.FindView(id, index))?.Text);
+
+    static Device OpenDrawerItem(int position)
+    {
+        var d = Phone.SignIn();
+        Assert.True(d.WaitFor(() => d.FindView("LeftDrawer") != null));
+        d.Item("LeftDrawer", position);
+        return d;
+    }
+
+    [Fact]
+    public void The_leaderboard_lists_the_days_players_caches_them_and_expands_its_message()
+    {
+        var d = OpenDrawerItem(9);
+        Assert.True(d.WaitFor(() => Text(d, "leaderboardRank") == "#1" && d.FindView("leaderboard_header_label") != null));
+        Assert.NotNull(Text(d, "leaderboardName"));
+        Assert.EndsWith("%", Text(d, "leaderboardAccuracy"));
+        Assert.Contains("DailyPlayers", d.Run(() => SimpleStorage.EditGroup("JallanorData").Get("Leaderboard")));
+
+        d.Tap("leaderboard_header_label");
+        Assert.StartsWith("You are ranked", Text(d, "leaderboard_message_label"));
+        d.Tap("leaderboard_header_label");
+        Assert.Null(d.FindView("leaderboard_message_label"));
+        Assert.Empty(d.Errors);
+    }
+
+    [Fact]
+    public void Scoring_and_help_load_their_pages_and_a_failed_load_shows_the_placeholder()
+    {
+        var d = OpenDrawerItem(10);
+        Assert.True(d.WaitFor(() => d.Run(() => ((WebView)d.FindView("scoring_webview"))?.Url) == Jallanor.Android.App.ScoringUrl));
+        d.Online = false;
+        d.Refresh("scoring_refresh_layout");
+        Assert.True(d.WaitFor(() => d.FindView("scoring_placeholder_view") != null && d.FindView("scoring_webview") == null));
+
+        d.Online = true;
+        d.Item("LeftDrawer", 11);
+        Assert.True(d.WaitFor(() => d.Run(() => ((WebView)d.FindView("help_webview"))?.Url) == Jallanor.Android.App.HelpUrl));
+        Assert.StartsWith("The Crowd's Line ", Text(d, "help_app_version"));
+        Assert.Null(d.FindView("help_placeholder_view"));
+    }
+
+    [Fact]
+    public void A_blog_post_opens_in_the_app_which_hands_mail_and_phone_links_to_the_system()
+    {
+        var d = OpenDrawerItem(0);
+        Assert.True(d.WaitFor(() => Text(d, "title", 1) == "Hoops Showdown preview"));
+        Assert.Equal("Six games, one champion.", Text(d, "excerpt", 1));
+        Assert.EndsWith("/blog/uploads/hoops-150x150.jpg", d.FindView("featuredImage", 1).ImageUrl);
+
+        d.Tap("ripple", 1);
+        Assert.True(d.WaitFor(() => d.CurrentActivity is ExternalSiteActivity));
+        Assert.EndsWith("/blog/hoops-preview/", d.Run(() => ((WebView)d.FindView("webview")).Url));
+        d.Link("webview", "mailto:team@example.com");
+        Assert.Equal(Intent.ActionSendto, d.OutsideIntents.Last().Action);
+        d.Back();
+        d.Link("webview", "tel:5551234");
+        Assert.Equal(Intent.ActionDial, d.OutsideIntents.Last().Action);
+        d.Back();
+
+        d.Online = false;
+        d.Refresh("swipeRefreshLayout");
+        Assert.True(d.WaitFor(() => d.FindView("placeholderView") != null));
+    }
+}
