@@ -25,7 +25,7 @@ namespace Gcm.Client {
 		public static void Register (Context context, params string[] senderIds)
 		{
 			var device = Context.Phone;
-			device.GcmRegistrationId = "gcm-" + Guid.NewGuid ().ToString ("N");
+			device.GcmRegistrationId = device.GcmRegistrationId ?? "gcm-" + Guid.NewGuid ().ToString ("N");
 			device.Post (() => device.Deliver (new Intent (Registration).PutExtra ("registration_id", device.GcmRegistrationId), null));
 		}
 

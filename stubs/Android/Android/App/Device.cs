@@ -84,7 +84,9 @@ namespace Android.App {
 			("com.twitter.android", "com.twitter.composer.ComposerActivity", "Twitter"),
 			("com.facebook.katana", "com.facebook.composer.shareintent.ImplicitShareIntentHandler", "Facebook"),
 		};
-		public string GcmRegistrationId { get; internal set; }
+		// The GCM client keeps its registration id in the app's data, so it outlives a restart.
+		static string _gcmRegistrationId;
+		public string GcmRegistrationId { get => _gcmRegistrationId; internal set => _gcmRegistrationId = value; }
 		public TimeSpan Timeout { get; set; } = TimeSpan.FromSeconds (30);
 
 		// Starts the app: its Application (OnCreate), then its main launcher activity, or the activity
@@ -95,6 +97,7 @@ namespace Android.App {
 			if (clearData) {
 				PerpetualEngine.Storage.SimpleStorage.Reset ();
 				Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
+				_gcmRegistrationId = null;
 			}
 			var device = new Device (app ?? throw new ArgumentNullException (nameof (app)));
 			Current = device;
