@@ -84,7 +84,9 @@ namespace Android.App {
 			("com.twitter.android", "com.twitter.composer.ComposerActivity", "Twitter"),
 			("com.facebook.katana", "com.facebook.composer.shareintent.ImplicitShareIntentHandler", "Facebook"),
 		};
-		public string GcmRegistrationId { get; internal set; }
+		// The GCM client keeps its registration id in the app's data, so it outlives a restart.
+		static string _gcmRegistrationId;
+		public string GcmRegistrationId { get => _gcmRegistrationId; internal set => _gcmRegistrationId = value; }
 		public TimeSpan Timeout { get; set; } = TimeSpan.FromSeconds (30);
 
 		// Starts the app: its Application (OnCreate), then its main launcher activity, or the activity
@@ -95,6 +97,7 @@ namespace Android.App {
 			if (clearData) {
 				PerpetualEngine.Storage.SimpleStorage.Reset ();
 				Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
+				_gcmRegistrationId = null;
 			}
 			var device = new Device (app ?? throw new ArgumentNullException (nameof (app)));
 			Current = device;
@@ -178,8 +181,9 @@ namespace Android.App {
 			Act (() => {
 				if (!view.OnScreen)
 					throw new InvalidOperationException (NameOf (view) + " is not on the screen.");
+				// A touch on a view with no click handler goes to the nearest parent that has one, as on a phone.
 				if (view.Enabled)
-					Guard (() => view.PerformClick ());
+					Guard (() => { for (var v = view; v != null && !v.PerformClick (); v = v.ParentGroup) {} });
 			});
 		}
 
