@@ -170,6 +170,7 @@ namespace Android.Widget {
 	public class TextView : View {
 		string _text = "";
 		float _textSize = 42;
+		int _maxLength = int.MaxValue;
 		readonly List<ITextWatcher> _watchers = new List<ITextWatcher> ();
 
 		public TextView (Context context) : base (context) {}
@@ -185,6 +186,8 @@ namespace Android.Widget {
 				_text = Layouts.Text (text);
 			if (a.Android ("hint") is string hint)
 				Hint = Layouts.Text (hint);
+			if (a.Android ("maxLength") is string max)
+				_maxLength = int.Parse (max);
 		}
 
 		public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
@@ -197,6 +200,8 @@ namespace Android.Widget {
 			set {
 				var old = _text;
 				value = value ?? "";
+				if (value.Length > _maxLength) // android:maxLength filters the text, as Android's LengthFilter does
+					value = value.Substring (0, _maxLength);
 				var before = new CharSequence (old);
 				foreach (var w in _watchers.ToList ())
 					w.BeforeTextChanged (before, 0, old.Length, value.Length);
@@ -642,6 +647,8 @@ namespace Android.Widget {
 			var row = GetChildAt (position) ?? throw new ArgumentOutOfRangeException (nameof (position), $"{GetType ().Name} has {ChildCount} rows.");
 			var item = position - _headers.Count;
 			var isItem = item >= 0 && item < _items.Count;
+			if (row.Enabled && row.PerformClick ()) // a row with its own click listener takes the tap, as on Android
+				return;
 			if (!row.Enabled || isItem && !_adapter.IsEnabled (item))
 				return;
 			PerformItemClick (row, position, isItem ? _adapter.GetItemId (item) : -1);
