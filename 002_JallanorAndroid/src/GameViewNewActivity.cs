@@ -317,6 +317,9 @@ namespace Jallanor.Android
                 _teamAScorePicker.MinValue = 0;
                 _teamAScorePicker.MaxValue = 54;
 
+                _teamBScorePicker.SetDisplayedValues(null);
+                _teamAScorePicker.SetDisplayedValues(null);
+
                 defaultScore = 22;
             }
             else if (_originalGame.League == GameLeague.NFL)
