@@ -31,7 +31,8 @@ namespace Jallanor.Android.Activities
         private View _actionsView;
 
         /// <summary>
-        /// True for NFL games and World Cup games. When false, nonzero picker values sit one below
+        /// True for NBA and World Cup games, whose pickers show plain numbers. When false, the pickers
+        /// show labels that skip 1 and nonzero picker values sit one below
         /// the real score: Submit adds 1 and LoadDataFromGame subtracts 1.
         /// </summary>
         private bool _adjustMax = false;
@@ -84,7 +85,7 @@ namespace Jallanor.Android.Activities
 			_originalGame = JsonConvert.DeserializeObject<Game>((Intent.Extras).GetString("Game"));
             // This must be set before LoadDataFromGame, which reads it to decide whether to shift
             // stored scores down by one.
-            _adjustMax = (_originalGame.Sport == SportType.Football) || (_originalGame.League == GameLeague.Worldcup);
+            _adjustMax = (_originalGame.League == GameLeague.NBA) || (_originalGame.League == GameLeague.Worldcup);
 
             // The ranges are applied before LoadDataFromGame sets the values, so the defaults (NBA
             // 95, World Cup 23, NFL 22, NCAAF 26) fall inside them. Leagues not listed keep the
@@ -409,6 +410,7 @@ namespace Jallanor.Android.Activities
 
                         var newPrediction = new Prediction()
                         {
+                            UserId = JallanorApp.User.UserId,
                             GameId = _originalGame.Id,
                             TeamAScore = awayScore,
                             TeamBScore = homeScore
