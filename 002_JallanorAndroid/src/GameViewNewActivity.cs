@@ -430,8 +430,8 @@ namespace Jallanor.Android
                 if (_originalGame.UserPrediction != null)
                 {
                     // user prediction score
-                    FindViewById<TextView>(Resource.Id.home_team_prediction).Text = _originalGame.UserPrediction.TeamAScore.ToString();
-                    FindViewById<TextView>(Resource.Id.away_team_prediction).Text = _originalGame.UserPrediction.TeamBScore.ToString();
+                    FindViewById<TextView>(Resource.Id.away_team_prediction).Text = _originalGame.UserPrediction.TeamAScore.ToString();
+                    FindViewById<TextView>(Resource.Id.home_team_prediction).Text = _originalGame.UserPrediction.TeamBScore.ToString();
 
                     // points earned
                     var points = FindViewById<TextView>(Resource.Id.action_points);
