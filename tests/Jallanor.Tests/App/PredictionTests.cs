@@ -131,19 +131,16 @@ public class PredictionTests
     }
 
     [Fact]
-    public async Task Sharing_a_prediction_sends_the_screen_image_through_the_chooser()
+    public void Sharing_a_prediction_sends_the_screen_image_through_the_chooser()
     {
-        var (d, _, userId) = await NewUserSignedIn();
+        var d = Phone.SignIn();
         OpenLeague(d, Nba);
-        d.Item("LiveGamesList", 1); // Delta Cranes (A) vs Canyon Coyotes (B)
-        d.Type("team_a_score_spinner", "104");
+        d.Item("LiveGamesList", 0); // finished: Bayview Comets (A) 101, Summit Peaks (B) 98; alice called 100-95
+        Assert.Equal(("100", "101"), (Text(d, "away_team_prediction"), Text(d, "away_team_score_final")));
         d.Tap("action_share_prediction");
-        d.Tap("btnSkipComment");
 
-        Assert.Equal(104, Saved(userId, 7).TeamAScore);
-        Assert.True(d.WaitFor(() => d.OutsideIntents.Count > 0));
         var send = (Intent)d.OutsideIntents[^1].GetParcelableExtra(Intent.ExtraIntent);
-        Assert.StartsWith("I call #Coyotes 70 vs #Cranes 104.", send.GetStringExtra(Intent.ExtraSubject));
+        Assert.StartsWith("Nailed it! I called #Peaks 95, #Comets 100. Final Peaks 98, Comets 101.", send.GetStringExtra(Intent.ExtraSubject));
         Assert.EndsWith(".png", send.GetParcelableExtra(Intent.ExtraStream).ToString());
     }
 
