@@ -184,6 +184,7 @@ public class PredictionTests
             ((Jallanor.Android.App)d.Application).Data["PastPredictions"] = latest;
             d.CurrentActivity.StartActivity(new Intent(d.CurrentActivity, typeof(PredictionsActivity)));
         });
+        Assert.True(d.WaitFor(() => d.FindView("TeamAAlias") != null));
         Assert.Equal(("RWL", "24"), (Text(d, "TeamAAlias"), Text(d, "TeamAUserScore")));
 
         d.Item("predictions_list", 0);
