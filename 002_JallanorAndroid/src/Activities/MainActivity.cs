@@ -183,7 +183,7 @@ namespace Jallanor.Android.Activities
             // unknown host adds no fragment at all.
             var data = Intent.Data;
 
-            // Plain launch opens Contests, yet the highlighted row is 0, which is the Blog row.
+            // Plain launch opens Contests and highlights its row.
             if (data == null)
             {
                 _contestsFragment = _contestsFragment ?? new CurrentContestsFragment();
@@ -192,7 +192,7 @@ namespace Jallanor.Android.Activities
                     .Add(Resource.Id.MainContainer, _contestsFragment)
                     .Commit();
 
-                _drawerList.SetItemChecked(0, true);
+                _drawerList.SetItemChecked(1, true);
             }
             else
             {
