@@ -1,0 +1,42 @@
+using Xunit;
+using Android.Widget;
+using Jallanor.Android;
+using Jallanor.Android.Activities;
+
+namespace Jallanor.Tests.App;
+
+[Collection("Device")]
+public class ContestScreenTests
+{
+    static string Text(global::Android.App.Device device, string id, int index = 0) => ((TextView)device.FindView(id, index))?.Text;
+
+    [Fact]
+    public void Current_contests_open_a_contest_with_its_games_leaderboard_prizes_and_rules()
+    {
+        var device = Phone.SignIn();
+        Assert.True(device.WaitFor(() => Text(device, "Type", 1) == "Basketball week"));
+        Assert.Equal("Ends Sunday night", Text(device, "Type"));
+        Assert.Equal(2, device.Run(() => ((ListView)device.FindView("ContestList")).ChildCount));
+
+        device.Item("ContestList", 1);
+        Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && device.FindView("ContestGameInfo", 5) != null));
+        Assert.Equal("Hoops Showdown", device.Run(() => ((ContestActivity)device.CurrentActivity).SupportActionBar.Title));
+        Assert.Equal(new[] { "2", "6", "1", "20" }, new[] { "PredictionCount", "PredictionTotal", "Rank", "Points" }.Select(id => Text(device, id)));
+        device.Tap("ContestMoreInfo");
+        Assert.Equal("Predict the basketball games.", Text(device, "Description"));
+
+        device.Item("ContestDetailTabIndicator", 1);
+        Assert.True(device.WaitFor(() => Text(device, "name") == "alice"));
+        Assert.Equal("Top predictor", Text(device, "prize"));
+
+        device.Item("ContestDetailTabIndicator", 2);
+        Assert.True(device.WaitFor(() => Text(device, "Title") == "1. Top predictor"));
+        Assert.Equal("Basketball games of the week count.", Text(device, "Rules"));
+
+        device.Item("ContestDetailTabIndicator", 0);
+        device.Tap("ContestGameInfo", 5);
+        Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
+        Assert.Equal("Hoops Showdown", device.CurrentActivity.Intent.GetStringExtra("Contest"));
+        Assert.Empty(device.Errors);
+    }
+}
