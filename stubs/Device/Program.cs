@@ -8,13 +8,14 @@ namespace DeviceConsole {
 		const string Help = "commands: tap ID [N] | type ID TEXT | item ID POS | menu ID | back | dialog BUTTON | refresh ID | link ID URL\n"
 			+ "          push JSON | open URI | notification [N] | pick FILE | wait | screen | help | quit";
 
-		// Arguments: [path of Jallanor.Android.dll or its directory] [deep-link URI to start with]
+		// Arguments, each optional: [path of Jallanor.Android.dll or its directory] [deep-link URI (with "://") to start with]
 		static int Main (string[] args)
 		{
 			Android.App.Device device;
 			try {
-				var launch = args.Length > 1 ? new Android.Content.Intent (Android.Content.Intent.ActionView, Android.Net.Uri.Parse (args [1])) : null;
-				device = Android.App.Device.Start (args.Length > 0 ? args [0] : null, launch);
+				var link = args.FirstOrDefault (a => a.Contains ("://"));
+				var launch = link != null ? new Android.Content.Intent (Android.Content.Intent.ActionView, Android.Net.Uri.Parse (link)) : null;
+				device = Android.App.Device.Start (args.FirstOrDefault (a => !a.Contains ("://")), launch);
 			} catch (Exception e) {
 				Console.Error.WriteLine ("The app did not start: " + e.Message);
 				return 1;
