@@ -189,6 +189,7 @@ namespace Jallanor.Android.Fragments
                 _usernameView.Text = JallanorApp.User.Username;
             }
 
+            if (!string.IsNullOrEmpty(JallanorApp.User.Avatar))
             Picasso.With(Activity)
                 .Load(JallanorApp.User.Avatar)
                 .Placeholder(Resource.Drawable.acc_default_avatar)
@@ -198,6 +199,7 @@ namespace Jallanor.Android.Fragments
                 .CenterCrop()
                 .Into(_avatar);
 
+            if (!string.IsNullOrEmpty(JallanorApp.User.Avatar))
             Picasso.With(Activity)
                 .Load(JallanorApp.User.Avatar)
                 .Placeholder(new ColorDrawable(Resources.GetColor(Resource.Color.jallanor_background_color_news)))
@@ -215,6 +217,7 @@ namespace Jallanor.Android.Fragments
             // the earlier one on the same target.
             _avatarBackgroundView.Invalidate();
 
+            if (!string.IsNullOrEmpty(JallanorApp.User.Avatar))
             Picasso.With(Activity)
                 .Load(JallanorApp.User.Avatar)
                 .Placeholder(new ColorDrawable(Resources.GetColor(Resource.Color.jallanor_background_color_news)))
@@ -543,6 +546,7 @@ namespace Jallanor.Android.Fragments
                 using (var service = TinyIoCContainer.Current.Resolve<IUserService>())
                 {
                     await service.UploadPhoto(_uploadImageCancellationTokenSource.Token, stream, JallanorApp.ApiAccessToken);
+                    JallanorApp.User = await service.GetUser(JallanorApp.ApiAccessToken) ?? JallanorApp.User;
                 
                     dialog.Dismiss();
                     HardRefreshProfilePicture();
@@ -575,6 +579,7 @@ namespace Jallanor.Android.Fragments
         /// </summary>
         private void HardRefreshProfilePicture()
         {
+            if (string.IsNullOrEmpty(JallanorApp.User.Avatar)) return;
             Picasso.With(Activity).Invalidate(JallanorApp.User.Avatar);
 
             Picasso.With(Activity)
