@@ -76,7 +76,7 @@ public class Store
 
     public string ResetCode(string email) => UserByEmail(email)?.ResetCode;
 
-    public string AvatarUrl(User u) => u.Avatar == null ? null : $"{Origin}api/avatars/{u.Id}";
+    public string AvatarUrl(User u) => u.Avatar != null ? $"{Origin}api/avatars/{u.Id}" : u.Source == 1 ? $"https://graph.facebook.com/{u.SourceId}/picture?type=large" : null;
 
     public object Availability(string username, string first, string last)
     {
