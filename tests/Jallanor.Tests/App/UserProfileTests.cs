@@ -1,0 +1,139 @@
+using System.Net.Http;
+using Xunit;
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.Views;
+using Android.Widget;
+using Java.Interop;
+using TinyIoC;
+using Jallanor.Android;
+using Jallanor.Android.Activities;
+using Jallanor.Tests.Data;
+
+namespace Jallanor.Tests.App;
+
+[Collection("Device")]
+public class UserProfileTests
+{
+    static Device Open(Device device)
+    {
+        Assert.True(device.WaitFor(() => device.CurrentActivity is MainActivity));
+        device.Tap("ProfileContainer");
+        Assert.True(device.WaitFor(() => Text(device, "predictionsView") != "" && device.FindView("details") != null));
+        return device;
+    }
+
+    static Device Open(string email = "alice@example.com", string password = "alice123") => Open(Phone.SignIn(email, password));
+
+    static string Text(Device device, string id, int index = 0) => device.Run(() => ((TextView)device.FindView(id, index))?.Text);
+
+    static int News(Device device, string title) => Enumerable.Range(0, 20).First(i =>
+        device.Run(() => device.FindView("details", i).FindViewById<TextView>(Resource.Id.title).Text) == title);
+
+    static bool Tracked(string eventName) => JavaVM.Calls.Any(c => c.Member == "track.(Ljava/lang/String;Lorg/json/JSONObject;)V" && (string)c.Arguments[0] == eventName);
+
+    [Fact]
+    public void Performance_shows_the_profile_and_a_later_start_without_network_shows_the_cached_one()
+    {
+        var device = Open();
+        Assert.True(device.WaitFor(() => Text(device, "predictionsView") == "6"));
+        Assert.Equal("80.0", Text(device, "winView"));
+        Assert.Equal("alice", Text(device, "usernameView"));
+        Assert.Equal("NFL", Text(device, "title"));
+        Assert.Null(((ImageView)device.FindView("profileImage")).ImageUrl);
+
+        device = Phone.Start(clearData: false);
+        Assert.True(device.WaitFor(() => device.CurrentActivity is MainActivity));
+        device.Run(() => TinyIoCContainer.Current.Register<HttpClient>(new HttpClient { BaseAddress = new Uri("http://127.0.0.1:9/api/") }));
+        device.Tap("ProfileContainer");
+        Assert.True(device.WaitFor(() => device.Toasts.Contains("Unable to retrieve profile. Check your network connection.")));
+        Assert.Equal("6", Text(device, "predictionsView"));
+        Assert.Equal("80.0", Text(device, "winView"));
+    }
+
+    [Fact]
+    public void News_events_open_their_game_contest_or_league()
+    {
+        var device = Open();
+        Assert.Equal("+10", Text(device, "textIcon", 0));
+        device.Tap("details", News(device, "Bayview Comets 101 - 98 Summit Peaks"));
+        Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
+        device.Back();
+        device.Tap("details", News(device, "Hoops Showdown is open"));
+        Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && device.CurrentActivity.Title == "Hoops Showdown"));
+        device.Back();
+        device.Tap("details", News(device, "NBA games are up"));
+        Assert.True(device.WaitFor(() => device.CurrentActivity is MainActivity && Text(device, "jallanor_live_game_league") == "NBA"));
+        Assert.Empty(device.Errors);
+    }
+
+    [Fact]
+    public async Task Dismissing_an_event_removes_it_and_sharing_one_goes_to_the_chooser()
+    {
+        var (email, _) = await Api.NewUser();
+        var device = Open(email, "pass1234");
+        var count = Api.Server.Store.EventsFor(Api.Server.Store.UserByEmail(email)).Count;
+        device.Tap("dismissButton", News(device, "Opening Week has ended"));
+        Assert.True(device.WaitFor(() => device.FindView("details", count - 1) == null));
+        Assert.DoesNotContain(Api.Server.Store.EventsFor(Api.Server.Store.UserByEmail(email)), e => (int)e["Id"] == 1);
+
+        device.Tap("shareButton", 0);
+        Assert.Equal(Intent.ActionChooser, device.OutsideOnTop.Action);
+        device.Back();
+        Assert.True(device.WaitFor(() => Tracked("Shared News Item")));
+    }
+
+    [Fact]
+    public void My_predictions_list_under_headers_expand_and_open_the_game()
+    {
+        var device = Open();
+        device.Item("TitledFragmentIndicator", 1);
+        Assert.True(device.WaitFor(() => Text(device, "header_text", 1) == "PAST PREDICTIONS"));
+        Assert.Equal("ACTIVE PREDICTIONS", Text(device, "header_text", 0));
+        device.Tap("more_info", 1);
+        Assert.True(device.WaitFor(() => Text(device, "more_info", 1) == "LESS INFO"));
+        device.Tap("more_info", 1);
+        Assert.True(device.WaitFor(() => Text(device, "more_info", 1) == "MORE INFO"));
+        device.Tap("contest_game_info", 1);
+        Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
+    }
+
+    [Fact]
+    public async Task A_picked_photo_is_scaled_uploaded_and_shown_and_a_Facebook_account_syncs_its_picture()
+    {
+        var png = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+        using (var stream = File.Create(png))
+            Bitmap.CreateBitmap(400, 300, Bitmap.Config.Argb8888).Compress(Bitmap.CompressFormat.Png, 100, stream);
+        var (email, _) = await Api.NewUser();
+        var device = Open(email, "pass1234");
+        device.Tap("profileImage");
+        Assert.Equal("EDIT PHOTO", Text(device, "avatarChangeButton"));
+        device.Tap("avatarChangeButton");
+        device.Pick(png);
+        var user = Api.Server.Store.UserByEmail(email);
+        Assert.True(device.WaitFor(() => ((ImageView)device.FindView("profileImage")).ImageUrl == Api.Server.Store.AvatarUrl(user)));
+        Assert.Equal(new byte[] { 0, 0, 0, 200, 0, 0, 0, 150 }, user.Avatar.Skip(16).Take(8));
+
+        device = Phone.Start();
+        device.Tap("SplashFacebookLoginButton");
+        Open(device);
+        device.Tap("profileImage");
+        Assert.Equal("SYNC PHOTO", Text(device, "avatarChangeButton"));
+        device.Tap("avatarChangeButton");
+        Assert.Equal(ViewStates.Gone, device.FindView("profileImageOverlay")?.Visibility ?? ViewStates.Gone);
+        Assert.StartsWith("https://graph.facebook.com/", ((ImageView)device.FindView("profileImage")).ImageUrl);
+    }
+
+    [Fact]
+    public void Sharing_the_performance_sends_the_image_to_the_chooser_and_Mixpanel_records_it()
+    {
+        var device = Open();
+        device.Tap("shareView");
+        var chooser = device.OutsideOnTop;
+        Assert.Equal(Intent.ActionChooser, chooser.Action);
+        Assert.EndsWith(".png", ((Intent)chooser.GetParcelableExtra(Intent.ExtraIntent)).GetParcelableExtra(Intent.ExtraStream).ToString());
+        device.Back();
+        Assert.True(device.WaitFor(() => Tracked("Shared User Performance")));
+    }
+}
