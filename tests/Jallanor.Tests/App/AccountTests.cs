@@ -4,6 +4,7 @@ using Android.Widget;
 using PerpetualEngine.Storage;
 using Jallanor.Android.Activities;
 using Jallanor.Tests.Data;
+using static Jallanor.Tests.App.Phone;
 
 namespace Jallanor.Tests.App;
 
@@ -14,7 +15,6 @@ public class AccountTests
     static Jallanor.Android.App App(Device device) => (Jallanor.Android.App)device.Application;
     static string Dialog(Device device) => device.Run(() => device.Screen()).Split('\n').FirstOrDefault(l => l.StartsWith("-- dialog \"")) ?? "";
     static bool On<T>(Device device) => device.WaitFor(() => device.CurrentActivity is T);
-    static string Text(Device device, string id) => device.Run(() => ((TextView)device.FindView(id)).Text);
 
     [Fact]
     public void Email_sign_in_lands_on_the_main_screen_and_a_wrong_password_shows_the_servers_message()

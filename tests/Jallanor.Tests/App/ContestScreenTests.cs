@@ -2,13 +2,13 @@ using Xunit;
 using Android.Widget;
 using Jallanor.Android;
 using Jallanor.Android.Activities;
+using static Jallanor.Tests.App.Phone;
 
 namespace Jallanor.Tests.App;
 
 [Collection("Device")]
 public class ContestScreenTests
 {
-    static string Text(global::Android.App.Device device, string id, int index = 0) => ((TextView)device.FindView(id, index))?.Text;
 
     [Fact]
     public void Current_contests_open_a_contest_with_its_games_leaderboard_prizes_and_rules()

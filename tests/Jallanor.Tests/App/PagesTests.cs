@@ -6,6 +6,7 @@ using Android.Webkit;
 using Android.Widget;
 using PerpetualEngine.Storage;
 using Jallanor.Android;
+using static Jallanor.Tests.App.Phone;
 
 namespace Jallanor.Tests.App;
 
@@ -13,7 +14,6 @@ namespace Jallanor.Tests.App;
 [Collection("Device")]
 public class PagesTests
 {
-    static string Text(Device d, string id, int index = 0) => d.Run(() => ((TextView)d.FindView(id, index))?.Text);
 
     static Device OpenDrawerItem(int position)
     {

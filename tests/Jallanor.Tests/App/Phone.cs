@@ -1,6 +1,7 @@
 using Xunit;
 using Android.App;
 using Android.Content;
+using Android.Widget;
 using Jallanor.Tests.Data;
 
 namespace Jallanor.Tests.App;
@@ -27,4 +28,7 @@ public static class Phone
         device.Tap("EmailLoginButton");
         return device;
     }
+
+    /// <summary>The text a shown TextView holds, read on the main thread.</summary>
+    public static string Text(Device device, string id, int index = 0) => device.Run(() => ((TextView)device.FindView(id, index))?.Text);
 }

@@ -8,6 +8,7 @@ using PerpetualEngine.Storage;
 using Jallanor.Android.Activities;
 using Jallanor.Data.Services;
 using Jallanor.Tests.Data;
+using static Jallanor.Tests.App.Phone;
 
 namespace Jallanor.Tests.App;
 
@@ -16,7 +17,6 @@ public class PredictionTests
 {
     const int Nfl = 2, Ncaaf = 3, Nba = 4, Ncaam = 5, Epl = 8; // drawer rows
 
-    static string Text(Device d, string id, int index = 0) => d.Run(() => ((TextView)d.FindView(id, index)).Text);
 
     static void OpenLeague(Device d, int row)
     {

@@ -10,6 +10,7 @@ using TinyIoC;
 using Jallanor.Android;
 using Jallanor.Android.Activities;
 using Jallanor.Tests.Data;
+using static Jallanor.Tests.App.Phone;
 
 namespace Jallanor.Tests.App;
 
@@ -26,7 +27,6 @@ public class UserProfileTests
 
     static Device Open(string email = "alice@example.com", string password = "alice123") => Open(Phone.SignIn(email, password));
 
-    static string Text(Device device, string id, int index = 0) => device.Run(() => ((TextView)device.FindView(id, index))?.Text);
 
     static int News(Device device, string title) => Enumerable.Range(0, 20).First(i =>
         device.Run(() => device.FindView("details", i).FindViewById<TextView>(Resource.Id.title).Text) == title);
