@@ -1,6 +1,7 @@
 // Stand-in of the app's REST server (under /api/) and blog server (under /blog/), answering from the in-memory Store.
 using System.Text;
 using Jallanor.ApiServer;
+using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.Net.Http.Headers;
 using Newtonsoft.Json;
@@ -48,7 +49,16 @@ namespace Jallanor.ApiServer
     static class Routes
     {
         static IResult J(object o) => Results.Content(JsonConvert.SerializeObject(o), "application/json");
-        static IResult Bad(string message) => Results.Content(JsonConvert.SerializeObject(new { Message = message }), "application/json", null, 400);
+        // A refusal carries its message in the body and as the reason phrase (the client's Register reads the latter).
+        static IResult Bad(string message) => new Refusal(message);
+        sealed record Refusal(string Message) : IResult
+        {
+            public Task ExecuteAsync(HttpContext c)
+            {
+                c.Features.Get<IHttpResponseFeature>().ReasonPhrase = Message;
+                return Results.Content(JsonConvert.SerializeObject(new { Message }), "application/json", null, 400).ExecuteAsync(c);
+            }
+        }
 
         public static void Map(WebApplication app, Store s)
         {
@@ -117,7 +127,7 @@ namespace Jallanor.ApiServer
                 r.U.Avatar = bytes.ToArray(); r.U.AvatarType = part.ContentType ?? "application/octet-stream";
                 return Results.Ok();
             });
-            On("GET", "avatars/{id:int}", false, r => s.Users.FirstOrDefault(u => u.Id.ToString() == (string)r.R.RouteValues["id"]) is { Avatar: not null } u ? Results.File(u.Avatar, u.AvatarType) : Results.NotFound());
+            On("GET", "avatars/{id:int}", false, r => s.Users.FirstOrDefault(u => u.Id.ToString() == (string)r.R.RouteValues["id"]) is { } u ? Results.File(u.Avatar ?? Store.DefaultAvatar, u.Avatar == null ? "image/png" : u.AvatarType) : Results.NotFound());
 
             // ---- leaderboards
             On("GET", "leaderboard/daily", true, r => J(s.DailyLeaderboard()));

@@ -76,7 +76,11 @@ public class Store
 
     public string ResetCode(string email) => UserByEmail(email)?.ResetCode;
 
-    public string AvatarUrl(User u) => u.Avatar != null ? $"{Origin}api/avatars/{u.Id}" : u.Source == 1 ? $"https://graph.facebook.com/{u.SourceId}/picture?type=large" : null;
+    // One URL an account, before and after an upload (a Facebook account shows its Facebook picture until it uploads one).
+    public string AvatarUrl(User u) => u.Avatar == null && u.Source == 1 ? $"https://graph.facebook.com/{u.SourceId}/picture?type=large" : $"{Origin}api/avatars/{u.Id}";
+
+    /// <summary>A blank 1×1 PNG, served for an account that has uploaded no picture.</summary>
+    public static readonly byte[] DefaultAvatar = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGP4DwABAQEAsTj2FAAAAABJRU5ErkJggg==");
 
     public object Availability(string username, string first, string last)
     {

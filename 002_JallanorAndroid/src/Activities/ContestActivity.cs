@@ -329,6 +329,13 @@ namespace Jallanor.Android.Activities
                 _games[index] = game;
                 _gamesAdapter.SetGames(_games);
                 _gamesAdapter.NotifyDataSetChanged();
+
+                // The header's count of predicted games follows the rows.
+                if (_contest is DetailedContest details)
+                {
+                    details.UserPredictionCount = _games.Count(g => g.UserPrediction != null);
+                    ShowContest(details);
+                }
             }
         }
 

@@ -208,7 +208,7 @@ namespace Jallanor.Android.Activities
                             .Commit();
 
                         var profileIntent = new Intent(this, typeof(UserProfileActivity));
-                        StartActivity(profileIntent);
+                        StartActivityForResult(profileIntent, ProfileActivityRequestCode);
 
                         _drawerList.SetItemChecked(0, false);
                         break;
@@ -513,7 +513,6 @@ namespace Jallanor.Android.Activities
             storageGroup.Delete("Leaderboard");            
             storageGroup.Delete("ApiAccessToken");
             storageGroup.Delete("AccessTokenResult");
-            storageGroup.Delete("UserData");
             storageGroup.Delete("UserProfilePerformance");
             storageGroup.Delete("UserProfileNewsItems");
             storageGroup.Delete("UserProfilePredictions");

@@ -127,7 +127,12 @@ namespace Jallanor.Android.Fragments
                         });
                     }
                     else
-                        _progressBar.Visibility = ViewStates.Gone;
+                    {
+                        Activity.RunOnUiThread(() =>
+                        {
+                            _progressBar.Visibility = ViewStates.Gone;
+                        });
+                    }
 
                     _messageCancellationTokenSource = null;
                 }

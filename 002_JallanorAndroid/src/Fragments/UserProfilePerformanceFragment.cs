@@ -189,7 +189,6 @@ namespace Jallanor.Android.Fragments
                 _usernameView.Text = JallanorApp.User.Username;
             }
 
-            if (!string.IsNullOrEmpty(JallanorApp.User.Avatar))
             Picasso.With(Activity)
                 .Load(JallanorApp.User.Avatar)
                 .Placeholder(Resource.Drawable.acc_default_avatar)
@@ -199,7 +198,6 @@ namespace Jallanor.Android.Fragments
                 .CenterCrop()
                 .Into(_avatar);
 
-            if (!string.IsNullOrEmpty(JallanorApp.User.Avatar))
             Picasso.With(Activity)
                 .Load(JallanorApp.User.Avatar)
                 .Placeholder(new ColorDrawable(Resources.GetColor(Resource.Color.jallanor_background_color_news)))
@@ -217,7 +215,6 @@ namespace Jallanor.Android.Fragments
             // the earlier one on the same target.
             _avatarBackgroundView.Invalidate();
 
-            if (!string.IsNullOrEmpty(JallanorApp.User.Avatar))
             Picasso.With(Activity)
                 .Load(JallanorApp.User.Avatar)
                 .Placeholder(new ColorDrawable(Resources.GetColor(Resource.Color.jallanor_background_color_news)))
@@ -546,7 +543,6 @@ namespace Jallanor.Android.Fragments
                 using (var service = TinyIoCContainer.Current.Resolve<IUserService>())
                 {
                     await service.UploadPhoto(_uploadImageCancellationTokenSource.Token, stream, JallanorApp.ApiAccessToken);
-                    JallanorApp.User = await service.GetUser(JallanorApp.ApiAccessToken) ?? JallanorApp.User;
                 
                     dialog.Dismiss();
                     HardRefreshProfilePicture();
@@ -579,7 +575,6 @@ namespace Jallanor.Android.Fragments
         /// </summary>
         private void HardRefreshProfilePicture()
         {
-            if (string.IsNullOrEmpty(JallanorApp.User.Avatar)) return;
             Picasso.With(Activity).Invalidate(JallanorApp.User.Avatar);
 
             Picasso.With(Activity)

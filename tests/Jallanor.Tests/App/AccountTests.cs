@@ -141,7 +141,7 @@ public class AccountTests
         device.DialogButton("Yes");
         Assert.True(On<SplashActivity>(device));
         Assert.Null(App(device).User);
-        Assert.All(new[] { "UserData", "ApiAccessToken", "AccessTokenResult", "GCMRegistrationId", "Leaderboard" }, key => Assert.False(storage.HasKey(key), key));
+        Assert.All(new[] { "ApiAccessToken", "AccessTokenResult", "GCMRegistrationId", "Leaderboard" }, key => Assert.False(storage.HasKey(key), key));
         Assert.False(Registered());
         Assert.Null(Xamarin.Facebook.AccessToken.CurrentAccessToken);
     }

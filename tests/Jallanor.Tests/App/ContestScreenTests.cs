@@ -1,4 +1,5 @@
 using Xunit;
+using Jallanor.Tests.Data;
 using Android.Widget;
 using Jallanor.Android;
 using Jallanor.Android.Activities;
@@ -37,6 +38,27 @@ public class ContestScreenTests
         device.Tap("ContestGameInfo", 5);
         Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
         Assert.Equal("Hoops Showdown", device.CurrentActivity.Intent.GetStringExtra("Contest"));
+        Assert.Empty(device.Errors);
+    }
+
+    [Fact]
+    public async Task A_prediction_made_from_a_contest_updates_its_row_and_the_count()
+    {
+        var (email, _) = await Api.NewUser();
+        var device = Phone.SignIn(email, "pass1234");
+        Assert.True(device.WaitFor(() => Text(device, "Type", 1) == "Basketball week"));
+        device.Item("ContestList", 1);
+        Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && device.FindView("ContestGameInfo", 5) != null));
+        Assert.Equal("0", Text(device, "PredictionCount"));
+
+        device.Tap("ContestGameInfo", 5);
+        Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
+        device.Type("team_a_score_spinner", "30");
+        device.Type("team_b_score_spinner", "25");
+        device.Tap("action_save_prediction");
+        device.Tap("btnComment");
+        device.Back();
+        Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && Text(device, "PredictionCount") == "1"));
         Assert.Empty(device.Errors);
     }
 }

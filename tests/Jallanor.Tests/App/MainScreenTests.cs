@@ -91,7 +91,9 @@ public class MainScreenTests
         }
 
         var device = Open("profile");
-        Assert.True(device.WaitFor(() => device.CurrentActivity is UserProfileActivity));
+        Assert.True(device.WaitFor(() => device.CurrentActivity is UserProfileActivity && device.FindView("details", 2) != null));
+        device.Tap("details", Enumerable.Range(0, 3).First(i => device.FindView("details", i).FindViewById<TextView>(Resource.Id.title).Text == "Games tonight"));
+        Assert.True(device.WaitFor(() => Shows<LiveGamesFragment>(device, GameLeague.NBA)));
         foreach (var (link, shows) in new (string, Func<Device, bool>)[] {
             ("games/3", d => Shows<LiveGamesFragment>(d, GameLeague.NBA)), ("games", d => Shows<LiveGamesFragment>(d, GameLeague.NFL)),
             ("contest", d => Shows<CurrentContestsFragment>(d)), ("leaderboard", d => Shows<LeaderboardFragment>(d)),

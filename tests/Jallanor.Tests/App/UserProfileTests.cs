@@ -41,7 +41,7 @@ public class UserProfileTests
         Assert.Equal("80.0", Text(device, "winView"));
         Assert.Equal("alice", Text(device, "usernameView"));
         Assert.Equal("NFL", Text(device, "title"));
-        Assert.Null(((ImageView)device.FindView("profileImage")).ImageUrl);
+        Assert.EndsWith("/api/avatars/1", ((ImageView)device.FindView("profileImage")).ImageUrl);
 
         device = Phone.Start(clearData: false);
         Assert.True(device.WaitFor(() => device.CurrentActivity is MainActivity));
@@ -112,8 +112,11 @@ public class UserProfileTests
         device.Tap("avatarChangeButton");
         device.Pick(png);
         var user = Api.Server.Store.UserByEmail(email);
-        Assert.True(device.WaitFor(() => ((ImageView)device.FindView("profileImage")).ImageUrl == Api.Server.Store.AvatarUrl(user)));
+        Assert.True(device.WaitFor(() => user.Avatar != null));
         Assert.Equal(new byte[] { 0, 0, 0, 200, 0, 0, 0, 150 }, user.Avatar.Skip(16).Take(8));
+        // the next start of the app shows it from the stored user
+        Open(Phone.Start(clearData: false));
+        Assert.Equal(Api.Server.Store.AvatarUrl(user), ((ImageView)Device.Current.FindView("profileImage")).ImageUrl);
 
         device = Phone.Start();
         device.Tap("SplashFacebookLoginButton");

@@ -12,7 +12,7 @@ namespace Jallanor.Data.Models.V2
         public string Username { get; set; }
 
         /// <summary>
-        /// Kept nullable; an unset source reads as Password.
+        /// Kept nullable so the Avatar getter can tell whether a source was ever set.
         /// </summary>
         private AccountSource? _source;
         public AccountSource Source
@@ -37,8 +37,9 @@ namespace Jallanor.Data.Models.V2
         {
             get
             {
-                // Only a Facebook account has a Facebook picture.
-                if (_source == AccountSource.Facebook)
+                // An explicitly set Password source still yields the Facebook URL; only an unset
+                // one gives empty.
+                if (_source.HasValue)
                 {
                     return $"https://graph.facebook.com/{SourceId}/picture?type=large";
                 }

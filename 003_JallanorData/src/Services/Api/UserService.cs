@@ -483,12 +483,13 @@ namespace Jallanor.Data.Services.Api
                         var obj = JsonConvert.DeserializeObject<AccessTokenResult>(json);
                         return obj;
                     }
-                    // A 400 ends the retries at once, with the server's message from the body.
+                    // A 400 ends the retries at once, with the response's reason phrase as the
+                    // message.
                     if (result.StatusCode == HttpStatusCode.BadRequest)
                     {
                         var json = await result.Content.ReadAsStringAsync();
-                        var r = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
-                        exception = new JallanorApiException((int)ApiError.NoNetwork, r.Message);
+                        
+                        exception = new JallanorApiException((int)ApiError.NoNetwork, result.ReasonPhrase);
                         retryCount = 5;
                         break;
                     }
