@@ -6,7 +6,8 @@ using Android.App;
 namespace DeviceConsole {
 	static class Program {
 		const string Help = "commands: tap ID [N] | type ID TEXT | item ID POS | menu ID | back | dialog BUTTON | refresh ID | link ID URL\n"
-			+ "          push JSON | open URI | notification [N] | pick FILE | offline | online | wait | screen | help | quit";
+			+ "          push JSON | open URI | notification [N] | pick FILE | referrer TEXT | offline | online | restart\n"
+			+ "          calls | wait | screen | help | quit";
 
 		// Arguments, each optional: [path of Jallanor.Android.dll or its directory] [deep-link URI (with "://") to start with]
 		static int Main (string[] args)
@@ -22,6 +23,7 @@ namespace DeviceConsole {
 			}
 			Console.WriteLine (Help);
 			Console.Write (device.Screen ());
+			var calls = 0; // Java VM calls already printed
 			for (string line; (line = Prompt ()) != null;) {
 				var words = line.Trim ().Split (' ', 3, StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 0)
@@ -42,8 +44,16 @@ namespace DeviceConsole {
 					case "open": device.Open (Rest (1)); break;
 					case "notification": device.OpenNotification (words.Length > 1 ? int.Parse (words [1]) : -1); break;
 					case "pick": device.Pick (Rest (1)); break;
+					case "referrer": device.Broadcast (new Android.Content.Intent ("com.android.vending.INSTALL_REFERRER").PutExtra ("referrer", Rest (1))); break;
 					case "offline": device.Online = false; break;
 					case "online": device.Online = true; break;
+					// The app's process ends and the app starts again from the launcher, with what it stored kept.
+					case "restart": device = Android.App.Device.Start (device.AppAssembly, null, clearData: false); break;
+					case "calls":
+						foreach (var call in Java.Interop.JavaVM.Calls.Skip (calls))
+							Console.WriteLine (call);
+						calls = Java.Interop.JavaVM.Calls.Count;
+						continue;
 					case "wait": if (!device.WaitIdle ()) Console.WriteLine ("(the app is still busy)"); break;
 					case "screen": break;
 					case "help": Console.WriteLine (Help); continue;

@@ -37,6 +37,12 @@ namespace TinyIoC {
 
 		public static TinyIoCContainer Current { get; } = new TinyIoCContainer ();
 
+		/// <summary>Forgets every registration, as a new process of the app starts with none (for the stand-in device).</summary>
+		internal void Reset ()
+		{
+			lock (_registrations) _registrations.Clear ();
+		}
+
 		/// <summary>Interfaces and abstract types default to singletons, concrete types to one instance per resolve.</summary>
 		public RegisterOptions Register (Type registerType, Type registerImplementation)
 		{

@@ -1,4 +1,3 @@
-using System.Net.Http;
 using Xunit;
 using Android.App;
 using Android.Content;
@@ -6,7 +5,6 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using Java.Interop;
-using TinyIoC;
 using Jallanor.Android;
 using Jallanor.Android.Activities;
 using Jallanor.Tests.Data;
@@ -45,7 +43,7 @@ public class UserProfileTests
 
         device = Phone.Start(clearData: false);
         Assert.True(device.WaitFor(() => device.CurrentActivity is MainActivity));
-        device.Run(() => TinyIoCContainer.Current.Register<HttpClient>(new HttpClient { BaseAddress = new Uri("http://127.0.0.1:9/api/") }));
+        device.Online = false;
         device.Tap("ProfileContainer");
         Assert.True(device.WaitFor(() => device.Toasts.Contains("Unable to retrieve profile. Check your network connection.")));
         Assert.Equal("6", Text(device, "predictionsView"));

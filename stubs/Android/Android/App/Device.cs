@@ -33,13 +33,13 @@ namespace Android.App {
 	// The phone. Start it with the app's assembly; then act as the user and read the screen.
 	// Every action runs on the main thread and returns when the device is idle again (see WaitIdle).
 	public sealed class Device {
-		static int _count;
+		// The app's data folder: kept from one start of the app to the next, as a phone keeps it.
+		static readonly string DataDir = System.IO.Path.Combine (System.IO.Path.GetTempPath (), $"jallanor-device-{Environment.ProcessId}");
 		readonly MainLooper _looper;
 		readonly List<object> _stack = new List<object> ();
 		readonly Dictionary<System.Type, Service> _services = new Dictionary<System.Type, Service> ();
 		readonly NotificationManager _notifications = new NotificationManager ();
 		readonly InputMethodManager _keyboard = new InputMethodManager ();
-		readonly string _dataDir;
 		int _toastsShown, _errorsShown;
 		bool _traversal;
 
@@ -52,7 +52,6 @@ namespace Android.App {
 		Device (Assembly app)
 		{
 			Package = new AppPackage (app);
-			_dataDir = System.IO.Path.Combine (System.IO.Path.GetTempPath (), $"jallanor-device-{Environment.ProcessId}-{Interlocked.Increment (ref _count)}");
 			_looper = new MainLooper (this);
 		}
 
@@ -77,7 +76,16 @@ namespace Android.App {
 		public bool Crashed { get; private set; }
 		// Web pages whose URL starts with one of these ("*": all) fail to load.
 		public List<string> FailingUrls { get; } = new List<string> ();
-		public bool Online { get; set; } = true;
+		// The phone's network: offline, connectivity checks, web views and the app's HTTP calls fail.
+		static bool _online = true;
+		public bool Online { get => _online; set => _online = value; }
+		static readonly System.Net.IWebProxy Network = new PhoneNetwork ();
+		// While offline, requests go to a proxy that is not there, and fail as they would without network.
+		sealed class PhoneNetwork : System.Net.IWebProxy {
+			public System.Net.ICredentials Credentials { get; set; }
+			public System.Uri GetProxy (System.Uri destination) => new System.Uri ("http://127.0.0.1:0/");
+			public bool IsBypassed (System.Uri host) => _online;
+		}
 		// The other apps installed, which take shared items.
 		public List<(string Package, string Activity, string Label)> SharingApps { get; } = new List<(string, string, string)> {
 			("com.google.android.gm", "com.google.android.gm.ComposeActivityGmail", "Gmail"),
@@ -89,13 +97,18 @@ namespace Android.App {
 		public string GcmRegistrationId { get => _gcmRegistrationId; internal set => _gcmRegistrationId = value; }
 		public TimeSpan Timeout { get; set; } = TimeSpan.FromSeconds (30);
 
-		// Starts the app: its Application (OnCreate), then its main launcher activity, or the activity
+		// Starts the app in a new process: its Application (OnCreate), then its main launcher activity, or the activity
 		// the launch intent (e.g. a deep link) names. clearData forgets what an earlier run stored.
 		public static Device Start (Assembly app, Intent launch = null, bool clearData = true)
 		{
 			Current?.Stop ();
+			// The HTTP calls of the app's process go through the phone's network (see Online).
+			System.Net.Http.HttpClient.DefaultProxy = Network;
 			if (clearData) {
+				if (Directory.Exists (DataDir))
+					Directory.Delete (DataDir, true);
 				PerpetualEngine.Storage.SimpleStorage.Reset ();
+				_online = true;
 				Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
 				_gcmRegistrationId = null;
 			}
@@ -136,11 +149,31 @@ namespace Android.App {
 
 		void NewProcess ()
 		{
+			FreshStatics ();
+			TinyIoC.TinyIoCContainer.Current.Reset ();
 			var appType = Package.Assembly.GetTypes ().FirstOrDefault (t => t.IsDefined (typeof (ApplicationAttribute), false) && typeof (Application).IsAssignableFrom (t));
 			Application = appType == null ? new Application () : (Application) Activator.CreateInstance (appType,
 				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
 				new object[] { Java.Interop.JavaVM.NewObject ("android/app/Application"), JniHandleOwnership.DoNotTransfer }, null);
 			Guard (Application.OnCreate);
+		}
+
+		// A new process starts the app's own code afresh: the statics of the app and of the unsigned assemblies it
+		// references (NuGet packages are signed; the platform stays) go back to their initial values.
+		void FreshStatics ()
+		{
+			var own = Package.Assembly.GetReferencedAssemblies ()
+				.Where (n => (n.GetPublicKeyToken ()?.Length ?? 0) == 0 && n.Name != typeof (Device).Assembly.GetName ().Name)
+				.Select (Assembly.Load).Prepend (Package.Assembly).ToList ();
+			var types = own.SelectMany (a => a.GetTypes ()).SelectMany (t => new[] { t, t.BaseType })
+				.Where (t => t != null && !t.ContainsGenericParameters && own.Contains (t.Assembly)).Distinct ();
+			foreach (var type in types) {
+				foreach (var f in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
+				if (type.TypeInitializer != null)
+					unsafe { ((delegate*<void>) type.TypeInitializer.MethodHandle.GetFunctionPointer ()) (); } // reflection would not run it twice
+			}
 		}
 
 		// The OS kills the app's process while it is away, and the user comes back: the shown activity saves its
@@ -463,6 +496,8 @@ namespace Android.App {
 					sb.Append (" (invisible)");
 				if (!v.Enabled)
 					sb.Append (" (disabled)");
+				if (v.IsFocused)
+					sb.Append (" (focused)");
 				sb.AppendLine ();
 			}
 			if (group == null || v.Visibility != ViewStates.Visible || v is NumberPicker)
@@ -487,7 +522,7 @@ namespace Android.App {
 
 		internal Java.IO.File Dir (string name)
 		{
-			var path = System.IO.Path.Combine (_dataDir, name);
+			var path = System.IO.Path.Combine (DataDir, name);
 			Directory.CreateDirectory (path);
 			return new Java.IO.File (path);
 		}
