@@ -36,7 +36,7 @@ public class Store
         foreach (var g in s.Games) g.At = s.T0.AddHours(g.StartsInHours);
         foreach (var u in s.Users) u.Registered = s.T0.AddDays(-30);
         var id = 0;
-        foreach (var p in s.Predictions) { p.Id = ++id; p.At = s.GameById(p.GameId).At.AddHours(-20); }
+        foreach (var p in s.Predictions) { p.Id = ++id; p.At = new[] { s.GameById(p.GameId).At, s.T0 }.Min().AddHours(-20); }
         return s;
     }
 
@@ -236,7 +236,7 @@ public class Store
     public object DailyLeaderboard()
     {
         var day = Games.Where(Finished).Select(g => g.Done.Date).DefaultIfEmpty(Now.Date).Max();
-        return new { DailyPlayers = Ranking(g => g.Done.Date == day, onlyPlayers: true).Select(s => LeaderboardUser(s)).ToList(), EffectiveDate = day, Message = "Top predictors of " + day.ToString("MMMM d", System.Globalization.CultureInfo.InvariantCulture) };
+        return new { DailyPlayers = Ranking(g => g.Done.Date == day, onlyPlayers: true).Select(s => LeaderboardUser(s)).ToList(), EffectiveDate = day.AddHours(12), Message = "Top predictors of " + day.ToString("MMMM d", System.Globalization.CultureInfo.InvariantCulture) };
     }
 
     public string LeaderboardMessage(User u)
@@ -326,11 +326,15 @@ public class Store
         var global = Events.Select(e => JObject.FromObject(new { e.Id, e.EventType, e.Title, e.Message, OccurredOn = new DateTimeOffset(T0.AddHours(-e.HoursAgo)), e.Metadata, e.IsGlobal, GameId = (int?)null, Rationale = (string)null, Confidence = (float?)null }));
         var own = Predictions.Where(p => p.UserId == u.Id && Points(p) != null).Select(p =>
         {
-            var g = GameById(p.GameId); var pts = Points(p).Value;
+            var g = GameById(p.GameId); var pts = Points(p).Value; var aWon = g.Score[0] >= g.Score[1];
             return JObject.FromObject(new
             {
-                Id = 1000 + p.Id, EventType = 1, Title = $"{TeamById(g.TeamA).Name} {g.Score[0]} - {g.Score[1]} {TeamById(g.TeamB).Name}", Message = $"You earned {pts} points.",
-                OccurredOn = new DateTimeOffset(g.Done), Metadata = JsonConvert.SerializeObject(new { GameId = g.Id, Points = pts, ContestId = -1, League = LeagueOf(g).Code }),
+                Id = 1000 + p.Id, EventType = 1, Title = $"{TeamById(g.TeamA).Name} {g.Score[0]} - {g.Score[1]} {TeamById(g.TeamB).Name}", Message = "{0} beat {1} {2} - {3}.",
+                OccurredOn = new DateTimeOffset(g.Done), Metadata = JsonConvert.SerializeObject(new
+                {
+                    GameId = g.Id, Points = pts, ContestId = -1, League = LeagueOf(g).Code, WinningTeam = TeamById(aWon ? g.TeamA : g.TeamB).Name, LosingTeam = TeamById(aWon ? g.TeamB : g.TeamA).Name,
+                    WinningTeamScore = g.Score.Max(), LosingTeamScore = g.Score.Min(), p.Confidence, p.Rationale
+                }),
                 IsGlobal = false, GameId = (int?)g.Id, p.Rationale, Confidence = (float?)p.Confidence
             });
         });

@@ -30,6 +30,8 @@ public class PagesTests
         Assert.True(d.WaitFor(() => Text(d, "leaderboardRank") == "#1" && d.FindView("leaderboard_header_label") != null));
         Assert.NotNull(Text(d, "leaderboardName"));
         Assert.EndsWith("%", Text(d, "leaderboardAccuracy"));
+        var store = Data.Api.Server.Store;
+        Assert.Equal("Top Players as of " + store.Games.Where(store.Finished).Max(g => g.Done).ToString("MMMM dd"), Text(d, "leaderboard_header_label"));
         Assert.Contains("DailyPlayers", d.Run(() => SimpleStorage.EditGroup("JallanorData").Get("Leaderboard")));
 
         d.Tap("leaderboard_header_label");

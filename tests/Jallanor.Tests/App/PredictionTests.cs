@@ -194,6 +194,10 @@ public class PredictionTests
         d.Tap("CommitPrediction");
         Assert.True(d.WaitFor(() => d.CurrentActivity is PredictionsActivity));
         Assert.Equal((28, 20), (Saved(userId, 4).TeamAScore, Saved(userId, 4).TeamBScore));
+        d.Back();
+        OpenLeague(d, Nfl); // game 4's newest pick, 28-20, lifts A's crowd line and lowers B's
+        Assert.True(d.WaitFor(() => d.Screen().Contains("#jallanor_live_game_team_a_crowd_change src=arrow_green")));
+        Assert.DoesNotContain("#jallanor_live_game_team_b_crowd_change src=arrow_green", d.Screen());
         Assert.Empty(d.Errors);
     }
 }

@@ -37,7 +37,7 @@ public class FeedTests
         var token = await Api.SignIn("bob@example.com", "bob123");
         var list = (await events.GetEvents(CancellationToken.None, token)).ToList();
         Assert.Equal(list.OrderByDescending(e => e.OccurredOn), list);
-        Assert.Contains(list, e => e.GameId == 10 && e.Message == "You earned 10 points.");
+        Assert.Contains(list, e => e.GameId == 10 && (int)JObject.Parse(e.Metadata)["Points"] == 10);
 
         await events.DismissEvent(token, new DismissedEvent { EventId = list[0].Id, IsGlobal = list[0].IsGlobal });
         Assert.DoesNotContain(await events.GetEvents(CancellationToken.None, token), e => e.Id == list[0].Id);
