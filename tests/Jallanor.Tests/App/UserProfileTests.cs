@@ -56,7 +56,8 @@ public class UserProfileTests
         var device = Open();
         Assert.Equal("+10", Text(device, "textIcon", 0));
         var gulls = device.FindView("details", News(device, "Harbor City Gulls 24 - 17 Redwood Lumberjacks"));
-        Assert.Equal(("Harbor City Gulls beat Redwood Lumberjacks 24 - 17.", "Gulls defence is strong"), device.Run(() => (gulls.FindViewById<TextView>(Resource.Id.message).Text, gulls.FindViewById<TextView>(Resource.Id.contestRationale).Text)));
+        Assert.Equal(("Harbor City Gulls beat Redwood Lumberjacks 24 - 17.", "MEDIUM CONFIDENCE", "Gulls defence is strong"), device.Run(() => (gulls.FindViewById<TextView>(Resource.Id.message).Text,
+            gulls.FindViewById<TextView>(Resource.Id.contestConfidence).Text, gulls.FindViewById<TextView>(Resource.Id.contestRationale).Text)));
         device.Tap("details", News(device, "Bayview Comets 101 - 98 Summit Peaks"));
         Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
         device.Back();
