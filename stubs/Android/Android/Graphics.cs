@@ -55,30 +55,19 @@ namespace Android.Graphics {
 	public enum TypefaceStyle {
 		Normal = 0,
 		Bold = 1,
-		Italic = 2,
-		BoldItalic = 3,
 	}
 
 	public class Typeface : Java.Lang.Object {
 		Typeface (string family, TypefaceStyle style) { Family = family; Style = style; }
 		internal string Family { get; }
 		public TypefaceStyle Style { get; }
-		public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
 		public static Typeface Default { get; } = new Typeface ("sans-serif", TypefaceStyle.Normal);
-		public static Typeface DefaultBold { get; } = new Typeface ("sans-serif", TypefaceStyle.Bold);
 		public static Typeface Create (string familyName, TypefaceStyle style) => new Typeface (familyName ?? "sans-serif", style);
 		public static Typeface Create (Typeface family, TypefaceStyle style) => new Typeface ((family ?? Default).Family, style);
 	}
 
 	public class Rect : Java.Lang.Object {
 		public Rect () {}
-		public Rect (int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
-		public int Left { get; set; }
-		public int Top { get; set; }
-		public int Right { get; set; }
-		public int Bottom { get; set; }
-		public int Width () => Right - Left;
-		public int Height () => Bottom - Top;
 	}
 
 	public class Matrix : Java.Lang.Object {
@@ -90,8 +79,6 @@ namespace Android.Graphics {
 		public sealed class TileMode : Java.Lang.Object {
 			TileMode () {}
 			public static TileMode Clamp { get; } = new TileMode ();
-			public static TileMode Mirror { get; } = new TileMode ();
-			public static TileMode Repeat { get; } = new TileMode ();
 		}
 	}
 
@@ -118,10 +105,7 @@ namespace Android.Graphics {
 				throw new InvalidOperationException ("Immutable bitmap passed to Canvas constructor");
 			_bitmap = bitmap;
 		}
-		public int Width => _bitmap.Width;
-		public int Height => _bitmap.Height;
 		public void DrawCircle (float cx, float cy, float radius, Paint paint) => Check (paint);
-		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint paint) { if (bitmap.IsRecycled) throw Recycled (); }
 		static void Check (Paint paint)
 		{
 			if ((paint?.Shader as BitmapShader)?.Bitmap.IsRecycled == true)
@@ -168,12 +152,6 @@ namespace Android.Graphics {
 			return new Bitmap (turned ? height : width, turned ? width : height, source._config, false);
 		}
 
-		public static Bitmap CreateScaledBitmap (Bitmap src, int dstWidth, int dstHeight, bool filter)
-		{
-			src.Alive ();
-			return dstWidth == src.Width && dstHeight == src.Height ? src : new Bitmap (dstWidth, dstHeight, src._config, false);
-		}
-
 		// Writes a small real PNG of the bitmap's size (every pixel black).
 		public bool Compress (CompressFormat format, int quality, Stream stream)
 		{
@@ -184,16 +162,12 @@ namespace Android.Graphics {
 
 		public sealed class CompressFormat : Java.Lang.Object {
 			CompressFormat () {}
-			public static CompressFormat Jpeg { get; } = new CompressFormat ();
 			public static CompressFormat Png { get; } = new CompressFormat ();
-			public static CompressFormat Webp { get; } = new CompressFormat ();
 		}
 
 		public sealed class Config : Java.Lang.Object {
 			Config () {}
-			public static Config Alpha8 { get; } = new Config ();
 			public static Config Argb8888 { get; } = new Config ();
-			public static Config Rgb565 { get; } = new Config ();
 		}
 	}
 
@@ -205,8 +179,6 @@ namespace Android.Graphics {
 			public int OutHeight { get; set; }
 			public int OutWidth { get; set; }
 		}
-
-		public static Bitmap DecodeStream (Stream @is) => DecodeStream (@is, null, null);
 
 		public static Bitmap DecodeStream (Stream @is, Rect outPadding, Options opts)
 		{
@@ -332,14 +304,9 @@ namespace Android.Graphics.Drawables {
 
 namespace Android.Media {
 	public enum Orientation {
-		Undefined = 0,
 		Normal = 1,
-		FlipHorizontal = 2,
 		Rotate180 = 3,
-		FlipVertical = 4,
-		Transpose = 5,
 		Rotate90 = 6,
-		Transverse = 7,
 		Rotate270 = 8,
 	}
 
@@ -354,7 +321,6 @@ namespace Android.Media {
 		}
 
 		public int GetAttributeInt (string tag, int defaultValue) => defaultValue;
-		public string GetAttribute (string tag) => null;
 	}
 }
 
@@ -362,12 +328,10 @@ namespace Android.Renderscripts {
 	using Android.Graphics;
 
 	public class BaseObj : Java.Lang.Object {
-		public virtual void Destroy () {}
 	}
 
 	public class RenderScript : Java.Lang.Object {
 		public static RenderScript Create (Context ctx) => new RenderScript ();
-		public void Destroy () {}
 	}
 
 	public class Element : BaseObj {
@@ -381,7 +345,6 @@ namespace Android.Renderscripts {
 	[Flags]
 	public enum AllocationUsage {
 		Script = 1,
-		GraphicsTexture = 2,
 	}
 
 	public class Allocation : BaseObj {
@@ -389,12 +352,9 @@ namespace Android.Renderscripts {
 
 		public sealed class MipmapControl : Java.Lang.Object {
 			MipmapControl () {}
-			public static MipmapControl MipmapNone { get; } = new MipmapControl ();
 			public static MipmapControl MipmapFull { get; } = new MipmapControl ();
-			public static MipmapControl MipmapOnSyncToTexture { get; } = new MipmapControl ();
 		}
 
-		public static Allocation CreateFromBitmap (RenderScript rs, Bitmap b) => CreateFromBitmap (rs, b, MipmapControl.MipmapNone, AllocationUsage.Script);
 		public static Allocation CreateFromBitmap (RenderScript rs, Bitmap b, MipmapControl mips, AllocationUsage usage) =>
 			new Allocation { Type = new Type { X = b.Width, Y = b.Height } };
 		public static Allocation CreateTyped (RenderScript rs, Type type) => new Allocation { Type = type };

@@ -19,12 +19,6 @@ namespace Android {
 		public sealed class Id {
 			public const int Content = 16908290;
 			public const int Home = 16908332;
-			public const int List = 16908298;
-			public const int Text1 = 16908308;
-		}
-
-		public sealed class Layout {
-			public const int SimpleListItem1 = 17367043;
 		}
 
 		public sealed class Style {
@@ -35,21 +29,14 @@ namespace Android {
 
 namespace Android.OS {
 	public enum BuildVersionCodes {
-		Kitkat = 19,
-		Lollipop = 21,
-		M = 23,
-		N = 24,
 		O = 26,
 	}
 
 	public class Build : Java.Lang.Object {
 		public static string Fingerprint => "jallanor/standin/device:8.0.0/OPR6.170623.013/1:user/release-keys";
-		public static string Manufacturer => "Jallanor";
-		public static string Model => "Stand-in Phone";
 
 		public class VERSION : Java.Lang.Object {
 			public static BuildVersionCodes SdkInt => BuildVersionCodes.O;
-			public static string Release => "8.0.0";
 		}
 	}
 
@@ -73,11 +60,7 @@ namespace Android.OS {
 		internal IEnumerable<KeyValuePair<string, object>> Entries => _map;
 
 		public bool IsEmpty => _map.Count == 0;
-		public int Size () => _map.Count;
-		public ICollection<string> KeySet () => _map.Keys.ToList ();
 		public bool ContainsKey (string key) => key != null && _map.ContainsKey (key);
-		public void Remove (string key) => _map.Remove (key);
-		public void Clear () => _map.Clear ();
 		public void PutAll (Bundle bundle) { if (bundle != null) foreach (var e in bundle._map) _map [e.Key] = e.Value; }
 
 		public Java.Lang.Object Get (string key)
@@ -94,22 +77,16 @@ namespace Android.OS {
 
 		public void PutString (string key, string value) => Put (key, value);
 		public void PutInt (string key, int value) => Put (key, value);
-		public void PutLong (string key, long value) => Put (key, value);
 		public void PutBoolean (string key, bool value) => Put (key, value);
 		public void PutFloat (string key, float value) => Put (key, value);
-		public void PutDouble (string key, double value) => Put (key, value);
-		public void PutParcelable (string key, IParcelable value) => Put (key, value);
 
 		public string GetString (string key) => Value (key) as string;
 		public string GetString (string key, string defaultValue) => Value (key) as string ?? defaultValue;
 		public int GetInt (string key) => GetInt (key, 0);
 		public int GetInt (string key, int defaultValue) => Value (key) is int v ? v : defaultValue;
-		public long GetLong (string key) => Value (key) is long v ? v : 0;
 		public bool GetBoolean (string key) => GetBoolean (key, false);
 		public bool GetBoolean (string key, bool defaultValue) => Value (key) is bool v ? v : defaultValue;
 		public float GetFloat (string key) => Value (key) is float v ? v : 0;
-		public double GetDouble (string key) => Value (key) is double v ? v : 0;
-		public Java.Lang.Object GetParcelable (string key) => Value (key) as Java.Lang.Object;
 
 		public override string ToString () => "Bundle[{" + string.Join (", ", _map.Select (e => e.Key + "=" + e.Value)) + "}]";
 	}
@@ -118,7 +95,6 @@ namespace Android.OS {
 namespace Android.Net {
 	public class NetworkInfo : Java.Lang.Object {
 		public bool IsConnected => Device.Current?.Online ?? true;
-		public bool IsConnectedOrConnecting => IsConnected;
 	}
 
 	public class ConnectivityManager : Java.Lang.Object {
@@ -134,12 +110,8 @@ namespace Android.Net {
 		public abstract string Scheme { get; }
 		public abstract string Host { get; }
 		public abstract string Path { get; }
-		public abstract string Query { get; }
 		public virtual IList<string> PathSegments => (Path ?? "").Split (new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).ToList ();
 		public virtual string LastPathSegment => PathSegments.LastOrDefault ();
-		public virtual string GetQueryParameter (string key) =>
-			(Query ?? "").Split ('&').Select (p => p.Split (new[] { '=' }, 2)).Where (p => WebUtility.UrlDecode (p [0]) == key)
-				.Select (p => p.Length > 1 ? WebUtility.UrlDecode (p [1]) : "").FirstOrDefault ();
 
 		public override bool Equals (object obj) => obj is Uri u && u.ToString () == ToString ();
 		public override int GetHashCode () => ToString ().GetHashCode ();
@@ -152,7 +124,6 @@ namespace Android.Net {
 			public override string Scheme => Part (1);
 			public override string Host { get { var a = Part (2); return a == null ? null : Regex.Replace (a, @"^[^@]*@|:\d*$", ""); } }
 			public override string Path => Part (3) is var p && p.Length > 0 ? System.Uri.UnescapeDataString (p) : (Part (2) != null ? "" : null);
-			public override string Query => Part (4);
 			public override string ToString () => _text;
 		}
 	}
@@ -180,14 +151,12 @@ namespace Android.Provider {
 
 namespace Android.Database {
 	public interface ICursor : IJavaObject, IJavaPeerable {
-		int Count { get; }
 		void Close ();
 		int GetColumnIndex (string columnName);
 		int GetColumnIndexOrThrow (string columnName);
 		int GetInt (int columnIndex);
 		string GetString (int columnIndex);
 		bool MoveToFirst ();
-		bool MoveToNext ();
 	}
 }
 
@@ -204,7 +173,6 @@ namespace Android.Util {
 	public enum DisplayMetricsDensity {
 		Ldpi = 120,
 		Mdpi = 160,
-		Tv = 213,
 		Hdpi = 240,
 		Xhdpi = 320,
 		Xxhdpi = 480,
@@ -227,14 +195,7 @@ namespace Android.Util {
 	}
 
 	public interface IAttributeSet : IJavaObject, IJavaPeerable {
-		int AttributeCount { get; }
-		string GetAttributeName (int index);
-		string GetAttributeValue (int index);
-		string GetAttributeValue (string @namespace, string name);
-		bool GetAttributeBooleanValue (string @namespace, string attribute, bool defaultValue);
-		float GetAttributeFloatValue (string @namespace, string attribute, float defaultValue);
 		int GetAttributeIntValue (string @namespace, string attribute, int defaultValue);
-		int GetAttributeResourceValue (string @namespace, string attribute, int defaultValue);
 	}
 
 	public sealed class Log {
@@ -243,9 +204,6 @@ namespace Android.Util {
 			Device.Current?.Logcat.Add (level + "/" + tag + ": " + msg);
 			return msg?.Length ?? 0;
 		}
-		public static int Debug (string tag, string msg) => Write ("D", tag, msg);
-		public static int Info (string tag, string msg) => Write ("I", tag, msg);
-		public static int Warn (string tag, string msg) => Write ("W", tag, msg);
 		public static int Error (string tag, string msg) => Write ("E", tag, msg);
 	}
 
@@ -282,12 +240,7 @@ namespace Android.Text {
 
 	[Flags]
 	public enum InputTypes {
-		Null = 0,
-		ClassText = 1,
 		ClassNumber = 2,
-		ClassPhone = 3,
-		TextVariationEmailAddress = 32,
-		TextVariationPassword = 128,
 	}
 
 	// Text held as a Java char sequence (what Html.FromHtml and an EditText's Editable give).

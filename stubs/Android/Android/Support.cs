@@ -34,29 +34,19 @@ namespace Android.Support.V4.App {
 			get => _arguments;
 			set { if (State > 0) throw new InvalidOperationException ("Fragment already active"); _arguments = value; }
 		}
-		public FragmentManager FragmentManager => Manager;
 		public FragmentManager ChildFragmentManager => _children ?? (_children = new FragmentManagerImpl (null, this));
 		internal FragmentManagerImpl Children => _children;
-		public Fragment ParentFragment => Manager?.Parent;
 		public View View { get; internal set; }
-		public int Id => ContainerId;
-		public string Tag => FragmentTag;
 		public bool IsAdded => Manager != null && Added;
-		public bool IsDetached => Detached;
 		public bool IsResumed => State == 4;
-		public bool IsHidden => false;
 		public bool IsVisible => IsAdded && View != null && View.IsAttachedToWindow && View.Visibility == ViewStates.Visible;
 		public virtual bool HasOptionsMenu { get; set; }
-		public virtual bool RetainInstance { get; set; }
 		public Resources Resources => Attached.Resources;
-		public LayoutInflater LayoutInflater => Attached.LayoutInflater;
-		public string GetString (int resId) => Resources.GetString (resId);
 		FragmentActivity Attached => Activity ?? throw new InvalidOperationException ($"Fragment {GetType ().Name} not attached to Activity");
 
 		public virtual void StartActivity (Intent intent) => Attached.StartActivity (intent);
 		public virtual void StartActivityForResult (Intent intent, int requestCode) => Attached.StartActivityFromFragment (this, intent, requestCode);
 
-		public virtual void OnAttach (Context context) { if (context is Android.App.Activity a) OnAttach (a); }
 		public virtual void OnAttach (Android.App.Activity activity) {}
 		public virtual void OnCreate (Bundle savedInstanceState) {}
 		public virtual View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
@@ -69,7 +59,6 @@ namespace Android.Support.V4.App {
 		public virtual void OnDestroyView () {}
 		public virtual void OnDestroy () {}
 		public virtual void OnDetach () {}
-		public virtual void OnSaveInstanceState (Bundle outState) {}
 		public virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) {}
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
 
@@ -84,16 +73,13 @@ namespace Android.Support.V4.App {
 		bool _cancelable = true, _dismissing;
 
 		public DialogFragment () {}
-		protected DialogFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public Dialog Dialog { get; private set; }
 		public bool Cancelable { get => _cancelable; set { _cancelable = value; Dialog?.SetCancelable (value); } }
 		public bool ShowsDialog { get; set; } = true;
 		public virtual Dialog OnCreateDialog (Bundle savedInstanceState) => new Dialog (Activity, 0);
 		public virtual void Show (FragmentManager manager, string tag) => manager.BeginTransaction ().Add (this, tag).Commit ();
-		public virtual int Show (FragmentTransaction transaction, string tag) => transaction.Add (this, tag).Commit ();
 		public virtual void Dismiss () => Close ();
-		public virtual void DismissAllowingStateLoss () => Close ();
 
 		void Close ()
 		{
@@ -128,7 +114,6 @@ namespace Android.Support.V4.App {
 		readonly List<Fragment> _requesters = new List<Fragment> ();
 
 		public FragmentActivity () {}
-		protected FragmentActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		internal FragmentManagerImpl Fragments => _fragments ?? (_fragments = new FragmentManagerImpl (this, null));
 		public virtual FragmentManager SupportFragmentManager => Fragments;
@@ -179,10 +164,7 @@ namespace Android.Support.V4.App {
 		public abstract Fragment FindFragmentById (int id);
 		public abstract Fragment FindFragmentByTag (string tag);
 		public abstract bool ExecutePendingTransactions ();
-		public abstract void PopBackStack ();
 		public abstract bool PopBackStackImmediate ();
-		public abstract int BackStackEntryCount { get; }
-		public abstract IList<Fragment> Fragments { get; }
 	}
 
 	// Moves fragments through their lifecycle with their host (an activity or a parent fragment).
@@ -202,9 +184,6 @@ namespace Android.Support.V4.App {
 		public override FragmentTransaction BeginTransaction () => new Transaction (this);
 		public override Fragment FindFragmentById (int id) => Added.LastOrDefault (f => f.ContainerId == id) ?? _known.LastOrDefault (f => f.ContainerId == id);
 		public override Fragment FindFragmentByTag (string tag) => tag == null ? null : Added.LastOrDefault (f => f.FragmentTag == tag) ?? _known.LastOrDefault (f => f.FragmentTag == tag);
-		public override int BackStackEntryCount => _stack.Count;
-		public override IList<Fragment> Fragments => Added.ToList ();
-		public override void PopBackStack () => Context.Phone.Post (() => PopBackStackImmediate ());
 
 		public override bool PopBackStackImmediate ()
 		{
@@ -354,16 +333,12 @@ namespace Android.Support.V4.App {
 	}
 
 	public abstract class FragmentTransaction : Java.Lang.Object {
-		public const int TransitNone = 0;
 		public const int TransitFragmentOpen = 4097;
-		public const int TransitFragmentFade = 4099;
-		public const int TransitFragmentClose = 8194;
 
 		public abstract FragmentTransaction Add (int containerViewId, Fragment fragment);
 		public abstract FragmentTransaction Add (int containerViewId, Fragment fragment, string tag);
 		public abstract FragmentTransaction Add (Fragment fragment, string tag);
 		public abstract FragmentTransaction Replace (int containerViewId, Fragment fragment);
-		public abstract FragmentTransaction Replace (int containerViewId, Fragment fragment, string tag);
 		public abstract FragmentTransaction Remove (Fragment fragment);
 		public abstract FragmentTransaction Attach (Fragment fragment);
 		public abstract FragmentTransaction Detach (Fragment fragment);
@@ -371,7 +346,6 @@ namespace Android.Support.V4.App {
 		public abstract FragmentTransaction SetTransition (int transit);
 		public abstract int Commit ();
 		public abstract int CommitAllowingStateLoss ();
-		public abstract void CommitNow ();
 		public abstract void CommitNowAllowingStateLoss ();
 	}
 
@@ -394,7 +368,6 @@ namespace Android.Support.V4.App {
 		public override FragmentTransaction Add (int containerViewId, Fragment fragment, string tag) => Op ('a', containerViewId, fragment, tag);
 		public override FragmentTransaction Add (Fragment fragment, string tag) => Op ('a', 0, fragment, tag);
 		public override FragmentTransaction Replace (int containerViewId, Fragment fragment) => Op ('r', containerViewId, fragment, null);
-		public override FragmentTransaction Replace (int containerViewId, Fragment fragment, string tag) => Op ('r', containerViewId, fragment, tag);
 		public override FragmentTransaction Remove (Fragment fragment) => Op ('d', 0, fragment, null);
 		public override FragmentTransaction Attach (Fragment fragment) => Op ('t', 0, fragment, null);
 		public override FragmentTransaction Detach (Fragment fragment) => Op ('x', 0, fragment, null);
@@ -402,7 +375,6 @@ namespace Android.Support.V4.App {
 		public override FragmentTransaction SetTransition (int transit) => this;
 		public override int Commit () => Commit (false);
 		public override int CommitAllowingStateLoss () => Commit (false);
-		public override void CommitNow () => Commit (true);
 		public override void CommitNowAllowingStateLoss () => Commit (true);
 
 		int Commit (bool now)
@@ -458,7 +430,6 @@ namespace Android.Support.V4.App {
 		FragmentTransaction _tx;
 
 		protected FragmentPagerAdapter (FragmentManager fm) { _fm = fm; }
-		protected FragmentPagerAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public abstract Fragment GetItem (int position);
 		public virtual long GetItemId (int position) => position;
@@ -516,7 +487,6 @@ namespace Android.Support.V4.App {
 			public Builder SetContentTitle (string title) { _n.Title = title; return this; }
 			public Builder SetContentText (string text) { _n.Text = text; return this; }
 			public Builder SetContentIntent (PendingIntent intent) { _n.ContentIntent = intent; return this; }
-			public Builder SetAutoCancel (bool autoCancel) { _n.Flags = autoCancel ? _n.Flags | NotificationFlags.AutoCancel : _n.Flags & ~NotificationFlags.AutoCancel; return this; }
 			public Builder SetStyle (Style style) { _n.BigText = (style as BigTextStyle)?.Text; return this; }
 			public Notification Build () => new Notification {
 				SmallIcon = _n.SmallIcon, LargeIcon = _n.LargeIcon, Title = _n.Title, Text = _n.Text, ContentIntent = _n.ContentIntent, BigText = _n.BigText, Flags = _n.Flags,
@@ -546,7 +516,6 @@ namespace Android.Support.V4.View {
 		internal event Action Changed;
 
 		protected PagerAdapter () {}
-		protected PagerAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public abstract int Count { get; }
 		public abstract bool IsViewFromObject (Android.Views.View view, Java.Lang.Object @object);
@@ -568,7 +537,6 @@ namespace Android.Support.V4.View {
 		readonly Dictionary<int, Java.Lang.Object> _items = new Dictionary<int, Java.Lang.Object> ();
 		readonly List<IOnPageChangeListener> _listeners = new List<IOnPageChangeListener> ();
 
-		public ViewPager (Context context) : base (context) {}
 		public ViewPager (Context context, IAttributeSet attrs) : base (context, attrs) {}
 		protected ViewPager (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
@@ -609,9 +577,6 @@ namespace Android.Support.V4.View {
 			PageSelected?.Invoke (this, new PageSelectedEventArgs (item));
 		}
 
-		public virtual void AddOnPageChangeListener (IOnPageChangeListener listener) => _listeners.Add (listener);
-		public virtual void RemoveOnPageChangeListener (IOnPageChangeListener listener) => _listeners.Remove (listener);
-
 		void Changed () { _dirty = true; RequestLayout (); }
 
 		bool Android.Widget.IRows.Dirty => _dirty;
@@ -643,8 +608,6 @@ namespace Android.Support.V4.View {
 		internal override string Describe () => _adapter == null ? null : _adapter.Count == 0 ? "no pages" : $"page {_current + 1}/{_adapter.Count}";
 
 		public interface IOnPageChangeListener : IJavaObject, IJavaPeerable {
-			void OnPageScrollStateChanged (int state);
-			void OnPageScrolled (int position, float positionOffset, int positionOffsetPixels);
 			void OnPageSelected (int position);
 		}
 
@@ -662,22 +625,15 @@ namespace Android.Support.V4.Widget {
 		readonly List<IDrawerListener> _listeners = new List<IDrawerListener> ();
 		readonly HashSet<View> _open = new HashSet<View> ();
 
-		public DrawerLayout (Context context) : base (context) {}
 		public DrawerLayout (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public DrawerLayout (Context context, IAttributeSet attrs, int defStyle) : base (context, attrs, defStyle) {}
 		protected DrawerLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		// The first child is the content; the others are drawers.
 		internal View FirstDrawer => GetChildAt (1);
 
 		public virtual void SetDrawerListener (IDrawerListener listener) { _listeners.Clear (); if (listener != null) _listeners.Add (listener); }
-		public virtual void AddDrawerListener (IDrawerListener listener) => _listeners.Add (listener);
 		public virtual void SetScrimColor (int color) {}
 		public virtual bool IsDrawerOpen (View drawer) => drawer != null && _open.Contains (drawer);
-		public virtual bool IsDrawerOpen (int gravity) => _open.Count > 0;
-		public virtual void OpenDrawer (int gravity) => OpenDrawer (FirstDrawer);
-		public virtual void CloseDrawer (int gravity) => CloseDrawer (FirstDrawer);
-		public virtual void CloseDrawers () { foreach (var d in _open.ToList ()) CloseDrawer (d); }
 
 		// The drawer settles on the next turn of the main looper; then the listeners hear of it.
 		public virtual void OpenDrawer (View drawerView)
@@ -739,12 +695,9 @@ namespace Android.Support.V4.Widget {
 namespace Android.Support.V7.Widget {
 	public class Toolbar : ViewGroup {
 		string _title;
-		public Toolbar (Context context) : base (context) {}
 		public Toolbar (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public Toolbar (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected Toolbar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public string Title { get => _title; set { _title = value; RequestLayout (); } }
-		public string Subtitle { get; set; }
 		internal bool ShowTitle = true;
 		internal override string Describe () => ShowTitle && _title != null ? "\"" + _title + "\"" : null;
 	}
@@ -755,7 +708,6 @@ namespace Android.Support.V7.App {
 
 	public abstract class ActionBar : Java.Lang.Object {
 		public abstract string Title { get; set; }
-		public abstract View CustomView { get; }
 		public abstract void SetCustomView (View view, LayoutParams layoutParams);
 		public abstract void SetDisplayHomeAsUpEnabled (bool showHomeAsUp);
 		public abstract void SetDisplayShowCustomEnabled (bool showCustom);
@@ -781,7 +733,6 @@ namespace Android.Support.V7.App {
 			get => _toolbar?.Title ?? _activity.Title;
 			set { _activity.Title = value; if (_toolbar != null) _toolbar.Title = value; }
 		}
-		public override View CustomView => _custom;
 		public override void SetCustomView (View view, LayoutParams layoutParams)
 		{
 			if (_custom != null)
@@ -808,7 +759,6 @@ namespace Android.Support.V7.App {
 	public class AppCompatActivity : Android.Support.V4.App.FragmentActivity {
 		AppBar _bar;
 		public AppCompatActivity () {}
-		protected AppCompatActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public virtual void SetSupportActionBar (Toolbar toolbar) => _bar = new AppBar (this, toolbar);
 		public virtual ActionBar SupportActionBar => _bar ?? (_bar = new AppBar (this, null));
 	}
@@ -848,7 +798,6 @@ namespace Android.Support.V7.App {
 
 	public class AlertDialog : Android.App.Dialog {
 		protected internal AlertDialog (Context context) : base (context) {}
-		protected AlertDialog (Context context, int themeResId) : base (context, themeResId) {}
 		public void SetMessage (string message) => MessageText = message;
 		public void SetButton (int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => base.SetButton (whichButton, text, handler);
 
@@ -860,17 +809,12 @@ namespace Android.Support.V7.App {
 			View _view;
 
 			public Builder (Context context) { _context = context; }
-			public Builder (Context context, int themeResId) : this (context) {}
 
 			public virtual Builder SetTitle (string title) { _title = title; return this; }
-			public virtual Builder SetTitle (int titleId) => SetTitle (_context.GetString (titleId));
 			public virtual Builder SetMessage (string message) { _message = message; return this; }
-			public virtual Builder SetMessage (int messageId) => SetMessage (_context.GetString (messageId));
 			public virtual Builder SetCancelable (bool cancelable) { _cancelable = cancelable; return this; }
-			public virtual Builder SetView (View view) { _view = view; return this; }
 			public virtual Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) { _buttons.Add ((-1, text, handler)); return this; }
 			public virtual Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) { _buttons.Add ((-2, text, handler)); return this; }
-			public virtual Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler) { _buttons.Add ((-3, text, handler)); return this; }
 
 			public virtual AlertDialog Create ()
 			{
@@ -897,9 +841,7 @@ namespace Android.Support.V7.App {
 
 namespace Android.Support.Constraints {
 	public class ConstraintLayout : ViewGroup {
-		public ConstraintLayout (Context context) : base (context) {}
 		public ConstraintLayout (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public ConstraintLayout (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected ConstraintLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 }

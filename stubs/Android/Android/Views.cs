@@ -27,38 +27,22 @@ namespace Android.Views {
 
 	[Flags]
 	public enum GravityFlags {
-		NoGravity = 0,
-		CenterHorizontal = 1,
 		Left = 3,
-		Right = 5,
-		CenterVertical = 16,
 		Center = 17,
-		Top = 48,
-		Bottom = 80,
-		Start = 8388611,
-		End = 8388613,
 	}
 
 	public enum LayerType {
-		None = 0,
 		Software = 1,
-		Hardware = 2,
 	}
 
 	public enum MeasureSpecMode {
 		Unspecified = 0,
-		Exactly = 0x40000000,
 		AtMost = int.MinValue,
 	}
 
 	[Flags]
 	public enum SoftInput {
-		StateUnspecified = 0,
 		StateHidden = 2,
-		StateAlwaysHidden = 3,
-		StateVisible = 4,
-		AdjustResize = 16,
-		AdjustPan = 32,
 	}
 
 	public interface IViewParent : IJavaObject, IJavaPeerable {
@@ -88,15 +72,12 @@ namespace Android.Views {
 
 	public class ContextThemeWrapper : ContextWrapper {
 		public ContextThemeWrapper () {}
-		public ContextThemeWrapper (Context @base, int themeResId) : base (@base) { Theme = themeResId; }
 		protected ContextThemeWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public override void SetTheme (int resid) { base.SetTheme (resid); }
 	}
 
 	public sealed class Display : Java.Lang.Object {
 		public void GetMetrics (DisplayMetrics outMetrics) => outMetrics.SetTo (Device.Metrics ());
-		public int Width => Device.Metrics ().WidthPixels;
-		public int Height => Device.Metrics ().HeightPixels;
 	}
 
 	public interface IWindowManager : IJavaObject, IJavaPeerable {
@@ -188,11 +169,9 @@ namespace Android.Views {
 		public int Top { get; internal set; }
 		public int Width { get; internal set; }
 		public int Height { get; internal set; }
-		public int Right => Left + Width;
 		public int Bottom => Top + Height;
 		public int MeasuredWidth { get; internal set; }
 		public int MeasuredHeight { get; internal set; }
-		public int ScrollX { get; set; }
 		public int ScrollY { get; set; }
 		public int PaddingLeft { get; private set; }
 		public int PaddingTop { get; private set; }
@@ -275,9 +254,6 @@ namespace Android.Views {
 			Animation = animation;
 			Context.Phone.Post (() => animation.Run (this));
 		}
-		public void ClearAnimation () => Animation = null;
-
-		public static View Inflate (Context context, int resource, ViewGroup root) => LayoutInflater.From (context).Inflate (resource, root);
 
 		protected virtual void OnFinishInflate () {}
 		internal void FinishInflate () => OnFinishInflate ();
@@ -305,8 +281,6 @@ namespace Android.Views {
 
 		public sealed class MeasureSpec : Java.Lang.Object {
 			public static int MakeMeasureSpec (int size, MeasureSpecMode mode) => (size & 0x3fffffff) | (int) mode;
-			public static int GetSize (int measureSpec) => measureSpec & 0x3fffffff;
-			public static MeasureSpecMode GetMode (int measureSpec) => (MeasureSpecMode) (measureSpec & unchecked ((int) 0xc0000000));
 		}
 	}
 
@@ -326,7 +300,6 @@ namespace Android.Views {
 		public virtual void AddView (View child) => AddView (child, -1);
 		public virtual void AddView (View child, int index) => AddView (child, index, child?.LayoutParameters ?? GenerateDefaultLayoutParams ());
 		public virtual void AddView (View child, LayoutParams @params) => AddView (child, -1, @params);
-		public virtual void AddView (View child, int width, int height) => AddView (child, -1, NewParams (width, height));
 		public virtual void AddView (View child, int index, LayoutParams @params) => AddChild (child, index, @params);
 
 		internal void AddChild (View child, int index, LayoutParams p)
@@ -351,7 +324,6 @@ namespace Android.Views {
 				RequestLayout ();
 			}
 		}
-		public virtual void RemoveViewAt (int index) => RemoveView (GetChildAt (index));
 		public virtual void RemoveAllViews ()
 		{
 			foreach (var c in Children)
@@ -405,18 +377,15 @@ namespace Android.Views {
 		}
 
 		public class LayoutParams : Java.Lang.Object {
-			public const int FillParent = -1;
 			public const int MatchParent = -1;
 			public const int WrapContent = -2;
 			public LayoutParams (int width, int height) { Width = width; Height = height; }
-			public LayoutParams (LayoutParams source) : this (source.Width, source.Height) {}
 			public int Width { get; set; }
 			public int Height { get; set; }
 		}
 
 		public class MarginLayoutParams : LayoutParams {
 			public MarginLayoutParams (int width, int height) : base (width, height) {}
-			public MarginLayoutParams (LayoutParams source) : base (source) {}
 			public int LeftMargin { get; set; }
 			public int TopMargin { get; set; }
 			public int RightMargin { get; set; }
@@ -448,12 +417,7 @@ namespace Android.Views {
 		XAttribute Find (string ns, string name) => _attrs.FirstOrDefault (a => a.Name.LocalName == name && a.Name.NamespaceName == (ns ?? ""));
 		internal string Android (string name) => Find (AndroidNs, name)?.Value;
 
-		public int AttributeCount => _attrs.Count;
-		public string GetAttributeName (int index) => _attrs [index].Name.LocalName;
-		public string GetAttributeValue (int index) => _attrs [index].Value;
 		public string GetAttributeValue (string @namespace, string name) => Find (@namespace, name)?.Value;
-		public bool GetAttributeBooleanValue (string @namespace, string attribute, bool defaultValue) =>
-			bool.TryParse (GetAttributeValue (@namespace, attribute), out var v) ? v : defaultValue;
 		public float GetAttributeFloatValue (string @namespace, string attribute, float defaultValue) =>
 			float.TryParse (GetAttributeValue (@namespace, attribute), NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : defaultValue;
 		public int GetAttributeIntValue (string @namespace, string attribute, int defaultValue)
@@ -464,11 +428,6 @@ namespace Android.Views {
 			if (s.StartsWith ("0x", StringComparison.OrdinalIgnoreCase))
 				return int.Parse (s.Substring (2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
 			return int.TryParse (s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var v) ? v : defaultValue;
-		}
-		public int GetAttributeResourceValue (string @namespace, string attribute, int defaultValue)
-		{
-			var s = GetAttributeValue (@namespace, attribute);
-			return s != null && s.StartsWith ("@") ? Layouts.Ref (s, Layout) : defaultValue;
 		}
 	}
 
@@ -641,9 +600,7 @@ namespace Android.Views {
 
 namespace Android.Views.Animations {
 	public enum Dimension {
-		Absolute = 0,
 		RelativeToSelf = 1,
-		RelativeToParent = 2,
 	}
 
 	public interface ITimeInterpolator : IJavaObject, IJavaPeerable {
@@ -662,7 +619,6 @@ namespace Android.Views.Animations {
 
 	public class Transformation : Java.Lang.Object {
 		public float Alpha { get; set; } = 1f;
-		public Matrix Matrix { get; } = new Matrix ();
 	}
 
 	// Runs to its end at once: the final transformation is applied and AnimationEnd fires, on the next turn of the main looper.
@@ -706,7 +662,6 @@ namespace Android.Views.Animations {
 	}
 
 	public class ScaleAnimation : Animation {
-		public ScaleAnimation (float fromX, float toX, float fromY, float toY) {}
 		public ScaleAnimation (float fromX, float toX, float fromY, float toY, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue) {}
 	}
 
@@ -730,8 +685,6 @@ namespace Android.Views.InputMethods {
 	[Flags]
 	public enum HideSoftInputFlags {
 		None = 0,
-		ImplicitOnly = 1,
-		NotAlways = 2,
 	}
 
 	[Flags]

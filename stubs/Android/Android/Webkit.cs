@@ -12,17 +12,11 @@ using Android.Widget;
 namespace Android.Webkit {
 	public enum CacheModes {
 		Default = -1,
-		Normal = 0,
-		CacheElseNetwork = 1,
-		NoCache = 2,
 		CacheOnly = 3,
 	}
 
 	public enum ClientError {
-		Unknown = -1,
 		HostLookup = -2,
-		Connect = -6,
-		Timeout = -8,
 	}
 
 	public abstract class WebSettings : Java.Lang.Object {
@@ -36,8 +30,6 @@ namespace Android.Webkit {
 		public sealed class PluginState : Java.Lang.Enum {
 			PluginState () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {}
 			public static PluginState On { get; } = new PluginState ();
-			public static PluginState OnDemand { get; } = new PluginState ();
-			public static PluginState Off { get; } = new PluginState ();
 		}
 	}
 
@@ -52,7 +44,6 @@ namespace Android.Webkit {
 
 	public class WebViewClient : Java.Lang.Object {
 		public WebViewClient () {}
-		protected WebViewClient (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public virtual void OnPageStarted (WebView view, string url, Bitmap favicon) {}
 		public virtual void OnPageFinished (WebView view, string url) {}
 		public virtual void OnReceivedError (WebView view, ClientError errorCode, string description, string failingUrl) {}
@@ -62,16 +53,13 @@ namespace Android.Webkit {
 	public class WebView : AbsoluteLayout {
 		WebViewClient _client;
 
-		public WebView (Context context) : base (context) {}
 		public WebView (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public WebView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected WebView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public virtual WebSettings Settings { get; } = new Settings ();
 		public virtual string Url { get; private set; }
 		public virtual void SetWebViewClient (WebViewClient client) => _client = client;
 		public virtual void ClearCache (bool includeDiskFiles) => Context.Phone.WebCache.Clear ();
-		public virtual void Reload () { if (Url != null) LoadUrl (Url); }
 
 		// Loads on the next turn of the main looper. A load fails when the device says the URL fails, or
 		// when it is offline and the page is not in the cache the settings allow.

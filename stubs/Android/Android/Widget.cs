@@ -29,7 +29,6 @@ namespace Android.Widget {
 		readonly string _text;
 		Toast (string text) { _text = text; }
 		public static Toast MakeText (Context context, string text, ToastLength duration) => new Toast (text);
-		public static Toast MakeText (Context context, int resId, ToastLength duration) => new Toast (context.GetString (resId));
 		public virtual void Show () => Context.Phone.Toasts.Add (_text);
 	}
 
@@ -37,14 +36,11 @@ namespace Android.Widget {
 		public FrameLayout (Context context) : base (context) {}
 		public FrameLayout (Context context, IAttributeSet attrs) : base (context, attrs) {}
 		public FrameLayout (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
-		public FrameLayout (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr, defStyleRes) {}
 		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
 	public class AbsoluteLayout : ViewGroup {
-		public AbsoluteLayout (Context context) : base (context) {}
 		public AbsoluteLayout (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public AbsoluteLayout (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected AbsoluteLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
@@ -52,7 +48,6 @@ namespace Android.Widget {
 		public LinearLayout (Context context) : base (context) {}
 		public LinearLayout (Context context, IAttributeSet attrs) : base (context, attrs) {}
 		public LinearLayout (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
-		public LinearLayout (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr, defStyleRes) {}
 		protected LinearLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		internal override void ReadAttributes (AttributeSet a)
@@ -81,8 +76,6 @@ namespace Android.Widget {
 
 		public new class LayoutParams : ViewGroup.MarginLayoutParams {
 			public LayoutParams (int width, int height) : base (width, height) {}
-			public LayoutParams (int width, int height, float weight) : base (width, height) { Weight = weight; }
-			public LayoutParams (ViewGroup.LayoutParams source) : base (source) {}
 			public GravityFlags Gravity { get; set; }
 			public float Weight { get; set; }
 		}
@@ -91,14 +84,12 @@ namespace Android.Widget {
 	public class RelativeLayout : ViewGroup {
 		public RelativeLayout (Context context) : base (context) {}
 		public RelativeLayout (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public RelativeLayout (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected RelativeLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		internal override ViewGroup.LayoutParams NewParams (int width, int height) => new LayoutParams (width, height);
 
 		public new class LayoutParams : ViewGroup.MarginLayoutParams {
 			public LayoutParams (int width, int height) : base (width, height) {}
-			public LayoutParams (ViewGroup.LayoutParams source) : base (source) {}
 		}
 	}
 
@@ -109,30 +100,22 @@ namespace Android.Widget {
 		protected ScrollView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		internal override int Arrange (int width, int height) => base.Arrange (width, -1);
-		public void ScrollTo (int x, int y) { ScrollX = x; ScrollY = y; }
 	}
 
 	public class HorizontalScrollView : FrameLayout {
-		public HorizontalScrollView (Context context) : base (context) {}
 		public HorizontalScrollView (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public HorizontalScrollView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected HorizontalScrollView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
 	public class ProgressBar : View {
 		public ProgressBar (Context context) : base (context) {}
 		public ProgressBar (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public ProgressBar (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected ProgressBar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
-		public bool Indeterminate { get; set; } = true;
-		public int Progress { get; set; }
-		public int Max { get; set; } = 100;
 	}
 
 	public class ImageView : View {
 		public ImageView (Context context) : base (context) {}
 		public ImageView (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public ImageView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected ImageView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		internal override void ReadAttributes (AttributeSet a)
@@ -145,7 +128,6 @@ namespace Android.Widget {
 		public Drawable Drawable { get; private set; }
 		public virtual void SetImageResource (int resId) => Drawable = new ColorDrawable (Color.Transparent) { ResourceId = resId };
 		public virtual void SetImageDrawable (Drawable drawable) => Drawable = drawable;
-		public virtual void SetImageBitmap (Bitmap bm) => Drawable = new BitmapDrawable (bm);
 
 		internal override string Describe ()
 		{
@@ -161,9 +143,7 @@ namespace Android.Widget {
 	}
 
 	public class ImageButton : ImageView {
-		public ImageButton (Context context) : base (context) {}
 		public ImageButton (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public ImageButton (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected ImageButton (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
@@ -175,8 +155,6 @@ namespace Android.Widget {
 
 		public TextView (Context context) : base (context) {}
 		public TextView (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public TextView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
-		public TextView (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr, defStyleRes) {}
 		protected TextView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		internal override void ReadAttributes (AttributeSet a)
@@ -220,7 +198,6 @@ namespace Android.Widget {
 		public Java.Lang.ICharSequence TextFormatted { get => new CharSequence (_text); set => Text = value?.ToString (); }
 		public string Hint { get; set; }
 		public void AddTextChangedListener (ITextWatcher watcher) => _watchers.Add (watcher);
-		public void RemoveTextChangedListener (ITextWatcher watcher) => _watchers.Remove (watcher);
 
 		public int TextAppearance { get; private set; }
 		public virtual void SetTextAppearance (Context context, int resId) => TextAppearance = resId;
@@ -241,16 +218,13 @@ namespace Android.Widget {
 	public class EditText : TextView {
 		public EditText (Context context) : base (context) {}
 		public EditText (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public EditText (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected EditText (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public void SelectAll () {}
-		public void SetSelection (int index) {}
 	}
 
 	public class Button : TextView {
 		public Button (Context context) : base (context) {}
 		public Button (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public Button (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected Button (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
@@ -258,7 +232,6 @@ namespace Android.Widget {
 		bool _checked;
 		protected CompoundButton (Context context) : base (context) {}
 		protected CompoundButton (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		protected CompoundButton (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected CompoundButton (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		internal override void ReadAttributes (AttributeSet a)
@@ -291,16 +264,8 @@ namespace Android.Widget {
 		}
 	}
 
-	public class CheckBox : CompoundButton {
-		public CheckBox (Context context) : base (context) {}
-		public CheckBox (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public CheckBox (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
-	}
-
 	public class RadioButton : CompoundButton {
-		public RadioButton (Context context) : base (context) {}
 		public RadioButton (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public RadioButton (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
 		protected RadioButton (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public override void Toggle () { if (!Checked) Checked = true; }
 	}
@@ -321,7 +286,6 @@ namespace Android.Widget {
 			AddView (_input);
 			Show ();
 		}
-		protected NumberPicker (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public event EventHandler<ValueChangeEventArgs> ValueChanged;
 		public virtual int MinValue { get => _min; set { _min = value; if (_max < _min) _max = _min; _value = Math.Max (_value, _min); Show (); } }
@@ -386,7 +350,6 @@ namespace Android.Widget {
 	public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter {
 		internal event Action Changed;
 		protected BaseAdapter () {}
-		protected BaseAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public abstract int Count { get; }
 		public abstract Java.Lang.Object GetItem (int position);
@@ -400,7 +363,6 @@ namespace Android.Widget {
 		public virtual bool IsEnabled (int position) => true;
 		public virtual View GetDropDownView (int position, View convertView, ViewGroup parent) => GetView (position, convertView, parent);
 		public virtual void NotifyDataSetChanged () => Changed?.Invoke ();
-		public virtual void NotifyDataSetInvalidated () => Changed?.Invoke ();
 	}
 
 	public abstract class BaseAdapter<T> : BaseAdapter {
@@ -421,7 +383,6 @@ namespace Android.Widget {
 			Objects = objects.ToList ();
 		}
 
-		public Context Context => _context;
 		public override int Count => Objects.Count;
 		public override Java.Lang.Object GetItem (int position) => Objects [position] is Java.Lang.Object o ? o : (Java.Lang.Object) Objects [position]?.ToString ();
 		public override long GetItemId (int position) => position;
@@ -437,11 +398,8 @@ namespace Android.Widget {
 	}
 
 	public class ArrayAdapter<T> : ArrayAdapter {
-		public ArrayAdapter (Context context, int textViewResourceId) : base (context, textViewResourceId, new object [0]) {}
 		public ArrayAdapter (Context context, int textViewResourceId, IList<T> objects) : base (context, textViewResourceId, objects.Cast<object> ()) {}
-		public void Add (T @object) { Objects.Add (@object); NotifyDataSetChanged (); }
 		public void AddAll (ICollection<T> collection) { Objects.AddRange (collection.Cast<object> ()); NotifyDataSetChanged (); }
-		public new T GetItem (int position) => (T) Objects [position];
 	}
 
 	public interface IExpandableListAdapter : IJavaObject, IJavaPeerable {
@@ -462,7 +420,6 @@ namespace Android.Widget {
 	public abstract class BaseExpandableListAdapter : Java.Lang.Object, IExpandableListAdapter {
 		internal event Action Changed;
 		protected BaseExpandableListAdapter () {}
-		protected BaseExpandableListAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public abstract int GroupCount { get; }
 		public abstract bool HasStableIds { get; }
@@ -474,15 +431,9 @@ namespace Android.Widget {
 		public abstract long GetGroupId (int groupPosition);
 		public abstract View GetGroupView (int groupPosition, bool isExpanded, View convertView, ViewGroup parent);
 		public abstract bool IsChildSelectable (int groupPosition, int childPosition);
-		public virtual int ChildTypeCount => 1;
-		public virtual int GroupTypeCount => 1;
-		public virtual int GetChildType (int groupPosition, int childPosition) => 0;
-		public virtual int GetGroupType (int groupPosition) => 0;
-		public virtual bool IsEmpty => GroupCount == 0;
 		public virtual void OnGroupCollapsed (int groupPosition) {}
 		public virtual void OnGroupExpanded (int groupPosition) {}
 		public virtual void NotifyDataSetChanged () => Changed?.Invoke ();
-		public virtual void NotifyDataSetInvalidated () => Changed?.Invoke ();
 	}
 
 	// Views whose children come from an adapter, made on the layout pass after the data changed.
@@ -504,7 +455,6 @@ namespace Android.Widget {
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 		internal abstract IAdapter RawAdapter { get; }
 		public virtual int Count => RawAdapter?.Count ?? 0;
-		public virtual int FirstVisiblePosition => 0;
 
 		public virtual bool PerformItemClick (View view, int position, long id)
 		{
@@ -572,16 +522,12 @@ namespace Android.Widget {
 			else if (CheckedItemPosition == position)
 				CheckedItemPosition = -1;
 		}
-		public virtual bool IsItemChecked (int position) => CheckedItemPosition == position;
-		public void SmoothScrollToPosition (int position) {}
-		public void SmoothScrollToPositionFromTop (int position, int offset) {}
 
 		internal override ViewGroup.LayoutParams NewParams (int width, int height) => new LayoutParams (width, height);
 		internal void RaiseScroll () => Scroll?.Invoke (this, new ScrollEventArgs (this, 0, ChildCount, ChildCount));
 
 		public new class LayoutParams : ViewGroup.LayoutParams {
 			public LayoutParams (int w, int h) : base (w, h) {}
-			public LayoutParams (ViewGroup.LayoutParams source) : base (source) {}
 		}
 
 		public class ScrollEventArgs : EventArgs {
@@ -620,12 +566,8 @@ namespace Android.Widget {
 			}
 		}
 		public Drawable Divider { get; set; }
-		public int DividerHeight { get; set; }
-		public int HeaderViewsCount => _headers.Count;
-		public int FooterViewsCount => _footers.Count;
 		public virtual void AddHeaderView (View v) { _headers.Add (v); DataChanged (); }
 		public virtual void AddFooterView (View v) { _footers.Add (v); DataChanged (); }
-		public virtual bool RemoveHeaderView (View v) { var removed = _headers.Remove (v); DataChanged (); return removed; }
 
 		internal override void Populate ()
 		{
@@ -663,15 +605,12 @@ namespace Android.Widget {
 
 		public ExpandableListView (Context context) : base (context) {}
 		public ExpandableListView (Context context, IAttributeSet attrs) : base (context, attrs) {}
-		public ExpandableListView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) {}
-		protected ExpandableListView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public event EventHandler<ChildClickEventArgs> ChildClick;
 		public event EventHandler<GroupClickEventArgs> GroupClick;
 		public event EventHandler<GroupExpandEventArgs> GroupExpand;
 		public event EventHandler<GroupCollapseEventArgs> GroupCollapse;
 
-		public virtual IExpandableListAdapter ExpandableListAdapter => _adapter;
 		public virtual void SetAdapter (IExpandableListAdapter adapter)
 		{
 			if (_adapter is BaseExpandableListAdapter old)

@@ -14,16 +14,13 @@ namespace Java.Interop {
 
 		public JniArgumentValue (bool value) : this () { z = value; }
 		public JniArgumentValue (int value) : this () { i = value; }
-		public JniArgumentValue (long value) : this () { j = value; }
 		public JniArgumentValue (IntPtr value) : this () { l = value; }
-		public JniArgumentValue (JniObjectReference value) : this () { l = value.Handle; }
 	}
 
 	public struct JniObjectReference {
 		public JniObjectReference (IntPtr handle) { Handle = handle; }
 
 		public IntPtr Handle { get; }
-		public bool IsValid => Handle != IntPtr.Zero;
 	}
 
 	public sealed class JniType {

@@ -34,11 +34,6 @@ namespace Microsoft.AppCenter.Crashes {
 
 		Crashes () {}
 
-		/// <summary>Errors handed to TrackError while crash reporting was on, oldest first.</summary>
-		public static IReadOnlyList<KeyValuePair<Exception, IDictionary<string, string>>> TrackedErrors {
-			get { lock (_errors) return _errors.ToArray (); }
-		}
-
 		static bool Enabled => AppCenter.StartedServices.Contains (typeof (Crashes));
 
 		/// <summary>On once App Center was started with the Crashes service.</summary>

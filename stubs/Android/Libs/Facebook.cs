@@ -28,7 +28,6 @@ namespace Xamarin.Facebook {
 
 	public class FacebookException : Java.Lang.Exception {
 		public FacebookException () {}
-		public FacebookException (string message) : base (message) {}
 	}
 
 	public interface IFacebookCallback : IJavaObject, IJavaPeerable {

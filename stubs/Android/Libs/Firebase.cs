@@ -9,7 +9,5 @@ namespace Firebase.Analytics {
 		public static FirebaseAnalytics GetInstance (Context context) => new FirebaseAnalytics ();
 		public void LogEvent (string name, Bundle @params) => Context.Phone.Analytics.Add ("firebase event " + name + " " + @params);
 		public void SetCurrentScreen (Activity activity, string screenName, string screenClassOverride) => Context.Phone.Analytics.Add ("firebase screen " + screenName + " " + screenClassOverride);
-		public void SetUserId (string id) => Context.Phone.Analytics.Add ("firebase user " + id);
-		public void SetUserProperty (string name, string value) => Context.Phone.Analytics.Add ("firebase property " + name + "=" + value);
 	}
 }

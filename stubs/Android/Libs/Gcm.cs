@@ -20,21 +20,12 @@ namespace Gcm.Client {
 		}
 
 		public static string GetRegistrationId (Context context) => Context.Phone.GcmRegistrationId ?? "";
-		public static bool IsRegistered (Context context) => Context.Phone.GcmRegistrationId != null;
 
 		public static void Register (Context context, params string[] senderIds)
 		{
 			var device = Context.Phone;
 			device.GcmRegistrationId = device.GcmRegistrationId ?? "gcm-" + Guid.NewGuid ().ToString ("N");
 			device.Post (() => device.Deliver (new Intent (Registration).PutExtra ("registration_id", device.GcmRegistrationId), null));
-		}
-
-		public static void UnRegister (Context context)
-		{
-			var device = Context.Phone;
-			var id = device.GcmRegistrationId;
-			device.GcmRegistrationId = null;
-			device.Post (() => device.Deliver (new Intent (Registration).PutExtra ("unregistered", id), null));
 		}
 	}
 

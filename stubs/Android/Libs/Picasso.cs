@@ -32,20 +32,16 @@ namespace Square.Picasso {
 
 	public class OkHttpDownloader : Java.Lang.Object, IDownloader {
 		public OkHttpDownloader (Context context) {}
-		public OkHttpDownloader (Square.OkHttp.OkHttpClient client) {}
 	}
 
 	public sealed class MemoryPolicy : Java.Lang.Enum {
 		MemoryPolicy () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {}
 		public static MemoryPolicy NoCache { get; } = new MemoryPolicy ();
-		public static MemoryPolicy NoStore { get; } = new MemoryPolicy ();
 	}
 
 	public sealed class NetworkPolicy : Java.Lang.Enum {
 		NetworkPolicy () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {}
 		public static NetworkPolicy NoCache { get; } = new NetworkPolicy ();
-		public static NetworkPolicy NoStore { get; } = new NetworkPolicy ();
-		public static NetworkPolicy Offline { get; } = new NetworkPolicy ();
 	}
 
 	public class Picasso : Java.Lang.Object {
@@ -70,8 +66,6 @@ namespace Square.Picasso {
 
 		public sealed class LoadedFrom : Java.Lang.Enum {
 			LoadedFrom () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {}
-			public static LoadedFrom Memory { get; } = new LoadedFrom ();
-			public static LoadedFrom Disk { get; } = new LoadedFrom ();
 			public static LoadedFrom Network { get; } = new LoadedFrom ();
 		}
 	}
@@ -86,7 +80,6 @@ namespace Square.Picasso {
 		internal RequestCreator (string path) { _path = path; }
 
 		public RequestCreator CenterCrop () => this;
-		public RequestCreator CenterInside () => this;
 		public RequestCreator Fit () { _fit = true; return this; }
 		public RequestCreator Error (Drawable errorDrawable) => this;
 		public RequestCreator Error (int errorResId) => this;

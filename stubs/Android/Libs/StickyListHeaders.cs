@@ -18,7 +18,6 @@ namespace com.refractored.components.stickylistheaders {
 		internal readonly ListView List;
 		IStickyListHeadersAdapter _adapter;
 
-		public StickyListHeadersListView (Context context) : this (context, null) {}
 		public StickyListHeadersListView (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 			List = new ListView (context) { LayoutParameters = new ViewGroup.LayoutParams (-1, -1) };
@@ -35,9 +34,7 @@ namespace com.refractored.components.stickylistheaders {
 		}
 		public Drawable Divider { get => List.Divider; set => List.Divider = value; }
 		public void AddHeaderView (View v) => List.AddHeaderView (v);
-		public void AddFooterView (View v) => List.AddFooterView (v);
 		public void ScrollListBy (int y) {}
-		public void SmoothScrollToPosition (int position) {}
 		public void SmoothScrollToPositionFromTop (int position, int offset) {}
 
 		sealed class Sections : BaseAdapter {

@@ -19,7 +19,6 @@ namespace DK.Ostebaronen.Droid.ViewPagerIndicator {
 		readonly LinearLayout _tabs;
 		ViewPager _pager;
 
-		public TabPageIndicator (Context context) : this (context, null) {}
 		public TabPageIndicator (Context context, IAttributeSet attrs) : base (context, attrs)
 		{
 			_tabs = new LinearLayout (context);
@@ -63,7 +62,6 @@ namespace DK.Ostebaronen.Droid.ViewPagerIndicator {
 		ViewPager _pager;
 		int _current;
 
-		public CirclePageIndicator (Context context) : base (context) {}
 		public CirclePageIndicator (Context context, IAttributeSet attrs) : base (context, attrs) {}
 		protected CirclePageIndicator (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 

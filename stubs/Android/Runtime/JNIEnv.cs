@@ -14,14 +14,11 @@ namespace Android.Runtime {
 
 		public JValue (bool value) : this () { z = value; }
 		public JValue (int value) : this () { i = value; }
-		public JValue (long value) : this () { j = value; }
 		public JValue (IntPtr value) : this () { l = value; }
 		public JValue (IJavaObject value) : this () { l = value == null ? IntPtr.Zero : value.Handle; }
 	}
 
 	public static class JNIEnv {
-		public static IntPtr Handle => JavaVM.JniEnv;
-
 		public static IntPtr StartCreateInstance (string jniClassName, string jniCtorSignature, params JValue[] constructorParameters) =>
 			JavaVM.Alloc (jniClassName, null, false);
 
@@ -40,8 +37,6 @@ namespace Android.Runtime {
 		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => JavaVM.MethodId (kls, name, signature);
 
 		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => Call (jobject, jmethod, parms);
-
-		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod) => Call (jobject, jmethod, null);
 
 		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => JavaVM.DefaultObject (Call (jobject, jmethod, parms));
 

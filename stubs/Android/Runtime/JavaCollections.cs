@@ -59,13 +59,6 @@ namespace Android.Runtime {
 			return Java.Interop.JavaVM.PeerOf (handle) as IList<T> ?? new JavaArray<T> (handle, transfer);
 		}
 
-		public static IntPtr ToLocalJniHandle (IList<T> value)
-		{
-			if (value == null)
-				return IntPtr.Zero;
-			return (value as IJavaObject ?? new JavaArray<T> (value)).Handle;
-		}
-
 		public T this [int index] { get => _items [index]; set => _items [index] = value; }
 		public int Count => _items.Length;
 		public bool IsReadOnly => false;

@@ -14,7 +14,6 @@ using Android.Widget;
 namespace Android.App {
 	public enum Result {
 		Canceled = 0,
-		FirstUser = 1,
 		Ok = -1,
 	}
 
@@ -24,7 +23,6 @@ namespace Android.App {
 		public string Label { get; set; }
 		public bool MainLauncher { get; set; }
 		public string Name { get; set; }
-		public bool NoHistory { get; set; }
 		public ScreenOrientation ScreenOrientation { get; set; }
 		public string Theme { get; set; }
 	}
@@ -34,7 +32,6 @@ namespace Android.App {
 		public bool Debuggable { get; set; }
 		public string Icon { get; set; }
 		public string Label { get; set; }
-		public string Theme { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
@@ -45,21 +42,17 @@ namespace Android.App {
 		public string DataHost { get; set; }
 		public string DataPathPrefix { get; set; }
 		public string DataScheme { get; set; }
-		public string Label { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true)]
 	public sealed class MetaDataAttribute : Attribute {
 		public MetaDataAttribute (string name) { Name = name; }
 		public string Name { get; }
-		public string Resource { get; set; }
 		public string Value { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class)]
 	public sealed class ServiceAttribute : Attribute {
-		public bool Exported { get; set; }
-		public string Name { get; set; }
 	}
 
 	public class Application : ContextWrapper {
@@ -72,10 +65,8 @@ namespace Android.App {
 
 	public abstract class Service : ContextWrapper {
 		protected Service () {}
-		protected Service (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public Application Application => Phone.Application;
 		public virtual void OnCreate () {}
-		public virtual void OnDestroy () {}
 	}
 
 	internal enum Life { New, Created, Started, Resumed, Paused, Stopped, Destroyed }
@@ -96,7 +87,6 @@ namespace Android.App {
 		public Application Application => Phone.Application;
 		public virtual Intent Intent { get; set; }
 		public bool IsFinishing { get; private set; }
-		public bool IsDestroyed => State == Life.Destroyed;
 		public virtual bool IsTaskRoot => Phone.Activities.FirstOrDefault () == this;
 		public virtual LayoutInflater LayoutInflater => _inflater ?? (_inflater = new Inflater (this));
 		public virtual IWindowManager WindowManager => Phone.Windows;
@@ -110,12 +100,6 @@ namespace Android.App {
 		{
 			Window.Content.RemoveAllViews ();
 			LayoutInflater.Inflate (layoutResID, Window.Content, true);
-		}
-
-		public virtual void SetContentView (View view)
-		{
-			Window.Content.RemoveAllViews ();
-			Window.Content.AddView (view);
 		}
 
 		public virtual void Finish ()
@@ -143,11 +127,9 @@ namespace Android.App {
 		protected virtual void OnPause () {}
 		protected virtual void OnStop () {}
 		protected virtual void OnDestroy () {}
-		protected virtual void OnNewIntent (Intent intent) {}
 		protected virtual void OnSaveInstanceState (Bundle outState) {}
 		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) {}
 		public virtual void OnBackPressed () => Finish ();
-		public virtual bool OnCreateOptionsMenu (IMenu menu) => true;
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
 		public virtual void OnConfigurationChanged (Configuration newConfig) {}
 
@@ -162,7 +144,6 @@ namespace Android.App {
 		internal void SaveState (Bundle outState) => OnSaveInstanceState (outState);
 		internal void Quit () { State = Life.Stopped; OnStop (); }
 		internal void Destroy () { State = Life.Destroyed; OnDestroy (); }
-		internal void NewIntent (Intent intent) => OnNewIntent (intent);
 		internal virtual void DeliverResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 		internal virtual bool SelectMenuItem (IMenuItem item) => OnOptionsItemSelected (item);
 	}
@@ -192,9 +173,6 @@ namespace Android.App {
 		public void SetCancelable (bool flag) => IsCancelable = flag;
 		public virtual void SetTitle (string title) => TitleText = title;
 		public void SetContentView (View view) { DialogWindow.Content.RemoveAllViews (); DialogWindow.Content.AddView (view); }
-		public void SetContentView (int layoutResID) { DialogWindow.Content.RemoveAllViews (); LayoutInflater.From (Context).Inflate (layoutResID, DialogWindow.Content, true); }
-		public View FindViewById (int id) => DialogWindow.DecorView.FindViewById (id);
-		public T FindViewById<T> (int id) where T : View => (T) FindViewById (id);
 
 		public void Show ()
 		{
@@ -243,22 +221,17 @@ namespace Android.App {
 	}
 
 	public class ProgressDialog : AlertDialog {
-		public ProgressDialog (Context context) : base (context) {}
 		public ProgressDialog (Context context, int theme) : base (context, theme) {}
 		public bool Indeterminate { get; set; }
 	}
 
 	[Flags]
 	public enum NotificationDefaults {
-		Sound = 1,
-		Vibrate = 2,
-		Lights = 4,
 		All = -1,
 	}
 
 	[Flags]
 	public enum NotificationFlags {
-		OngoingEvent = 2,
 		AutoCancel = 16,
 	}
 
@@ -277,15 +250,10 @@ namespace Android.App {
 
 	public class NotificationManager : Java.Lang.Object {
 		public void Notify (int id, Notification notification) => Context.Phone.Notify (id, notification);
-		public void Cancel (int id) => Context.Phone.Notifications.RemoveAll (n => n.Id == id);
-		public void CancelAll () => Context.Phone.Notifications.Clear ();
 	}
 
 	[Flags]
 	public enum PendingIntentFlags {
-		UpdateCurrent = 134217728,
-		CancelCurrent = 268435456,
-		NoCreate = 536870912,
 		OneShot = 1073741824,
 	}
 

@@ -29,13 +29,10 @@ namespace Android.Content {
 
 		public virtual Java.Lang.Object GetSystemService (string name) => Phone.SystemService (name, this);
 		public virtual void StartActivity (Intent intent) => Phone.StartIntent (this, intent, -1, null);
-		public virtual void SendBroadcast (Intent intent) { var phone = Phone; phone.Post (() => phone.Deliver (intent, null)); }
 		public virtual Context ApplicationContext => Phone.Application;
 		public virtual AssetManager Assets => Phone.Package.Assets;
 		public virtual ContentResolver ContentResolver => Phone.Resolver;
 		public virtual Java.IO.File ExternalCacheDir => Phone.Dir ("external-cache");
-		public virtual Java.IO.File CacheDir => Phone.Dir ("cache");
-		public virtual Java.IO.File FilesDir => Phone.Dir ("files");
 		public virtual PackageManager PackageManager => Phone.Packages;
 		public virtual string PackageName => Phone.Package.Name;
 		public virtual Resources Resources => Phone.Package.Resources;
@@ -46,18 +43,14 @@ namespace Android.Content {
 
 	public class ContextWrapper : Context {
 		protected ContextWrapper () {}
-		public ContextWrapper (Context @base) { BaseContext = @base; }
 		protected ContextWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 		public virtual Context BaseContext { get; internal set; }
 	}
 
 	[Flags]
 	public enum ActivityFlags {
-		ClearTask = 0x8000,
 		ClearTop = 0x4000000,
 		NewTask = 0x10000000,
-		SingleTop = 0x20000000,
-		NoHistory = 0x40000000,
 	}
 
 	public partial class Intent : Java.Lang.Object, IParcelable {
@@ -102,7 +95,6 @@ namespace Android.Content {
 		public virtual string Package { get; private set; }
 		public virtual ComponentName Component { get; private set; }
 		public virtual ActivityFlags Flags { get; private set; }
-		public virtual ICollection<string> Categories => _categories;
 		public virtual Bundle Extras => _extras == null ? null : new Bundle (_extras);
 		internal Bundle RawExtras => _extras ?? (_extras = new Bundle ());
 
@@ -126,19 +118,13 @@ namespace Android.Content {
 		public virtual Intent PutExtra (string name, bool value) => Put (name, value);
 		public virtual Intent PutExtra (string name, int value) => Put (name, value);
 		public virtual Intent PutExtra (string name, long value) => Put (name, value);
-		public virtual Intent PutExtra (string name, float value) => Put (name, value);
-		public virtual Intent PutExtra (string name, double value) => Put (name, value);
 		public virtual Intent PutExtra (string name, string value) => Put (name, value);
-		public virtual Intent PutExtra (string name, string[] value) => Put (name, value);
 		public virtual Intent PutExtra (string name, IParcelable value) => Put (name, value);
 		public virtual Intent PutExtra (string name, IParcelable[] value) => Put (name, value);
 		public virtual Intent PutExtras (Bundle extras) { RawExtras.PutAll (extras); return this; }
 
-		public virtual bool HasExtra (string name) => _extras != null && _extras.ContainsKey (name);
 		public virtual string GetStringExtra (string name) => _extras?.GetString (name);
-		public virtual int GetIntExtra (string name, int defaultValue) => _extras?.Value (name) is int i ? i : defaultValue;
 		public virtual long GetLongExtra (string name, long defaultValue) => _extras?.Value (name) is long l ? l : defaultValue;
-		public virtual bool GetBooleanExtra (string name, bool defaultValue) => _extras?.Value (name) is bool b ? b : defaultValue;
 		public virtual Java.Lang.Object GetParcelableExtra (string name) => _extras?.Value (name) as Java.Lang.Object;
 
 		public override string ToString ()
@@ -162,10 +148,6 @@ namespace Android.Content {
 
 	[AttributeUsage (AttributeTargets.Class)]
 	public sealed class BroadcastReceiverAttribute : Attribute {
-		public bool Enabled { get; set; }
-		public bool Exported { get; set; }
-		public string Label { get; set; }
-		public string Name { get; set; }
 		public string Permission { get; set; }
 	}
 
@@ -216,9 +198,7 @@ namespace Android.Content {
 			readonly object[] _values;
 			int _position = -1;
 			public RowCursor (string[] columns, object[] values) { _columns = columns; _values = values; }
-			public int Count => 1;
 			public bool MoveToFirst () { _position = 0; return true; }
-			public bool MoveToNext () => ++_position == 0;
 			public int GetColumnIndex (string columnName) => Array.IndexOf (_columns, columnName);
 			public int GetColumnIndexOrThrow (string columnName) => GetColumnIndex (columnName) is var i && i >= 0 ? i : throw new ArgumentException ("column '" + columnName + "' does not exist");
 			object At (int i) => _position == 0 ? _values [i] : throw new InvalidOperationException ("Cursor is not on a row.");
@@ -241,23 +221,16 @@ namespace Android.Content.PM {
 	[Flags]
 	public enum PackageInfoFlags {
 		Activities = 1,
-		Receivers = 2,
-		Services = 4,
 		MetaData = 128,
 	}
 
 	public enum ScreenOrientation {
-		Unspecified = -1,
-		Landscape = 0,
 		Portrait = 1,
-		Sensor = 4,
 	}
 
 	public class PackageItemInfo : Java.Lang.Object {
 		public string Name { get; set; }
 		public string PackageName { get; set; }
-		public int Icon { get; set; }
-		public int LabelRes { get; set; }
 		public string NonLocalizedLabel { get; set; }
 	}
 
@@ -329,11 +302,6 @@ namespace Android.Content.Res {
 				throw new FileNotFoundException ("Asset not found: " + fileName, path);
 			return File.OpenRead (path);
 		}
-		public string[] List (string path)
-		{
-			var dir = System.IO.Path.Combine (_root, path);
-			return Directory.Exists (dir) ? Directory.GetFileSystemEntries (dir).Select (System.IO.Path.GetFileName).ToArray () : new string [0];
-		}
 	}
 
 	public sealed class Configuration : Java.Lang.Object {
@@ -345,7 +313,6 @@ namespace Android.Content.Res {
 		internal Resources (AppPackage package) { _package = package; }
 
 		public virtual DisplayMetrics DisplayMetrics => Device.Metrics ();
-		public virtual Configuration Configuration { get; } = new Configuration ();
 		public virtual string GetString (int id) => _package.String (_package.NameOf ("String", id) ?? throw NotFound ("String", id));
 		public virtual Color GetColor (int id) => _package.Color (_package.NameOf ("Color", id) ?? throw NotFound ("Color", id));
 		public virtual int GetDimensionPixelSize (int id) => id == StatusBarHeight ? 72

@@ -59,8 +59,6 @@ namespace Java.Lang {
 		public static implicit operator Object (string value) => value == null ? null : new String (value);
 
 		public static explicit operator int (Object value) => ((Integer) value).IntValue ();
-
-		public static explicit operator string (Object value) => value?.ToString ();
 	}
 }
 
@@ -72,7 +70,6 @@ namespace Android.Runtime {
 	public enum JniHandleOwnership {
 		DoNotTransfer = 0,
 		TransferLocalRef = 1,
-		TransferGlobalRef = 2,
 		DoNotRegister = 16,
 	}
 }
