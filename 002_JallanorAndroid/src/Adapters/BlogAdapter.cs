@@ -89,8 +89,9 @@ namespace Jallanor.Android.Adapters
             else
             {
                 // A recycled row still shows the previous entry, so text and image are reset
-                // before binding.
+                // before binding, and the previous entry's pending download is cancelled.
                 viewHolder = (BlogEntryViewHolder)convertView.Tag;
+                Picasso.With(_context).CancelRequest(viewHolder.FeaturedImage);
                 viewHolder.Id = entry.Id;
                 viewHolder.Date.Text = "";
                 viewHolder.Title.Text = "";

@@ -97,8 +97,8 @@ namespace Jallanor.Android.Adapters
 
 			var user = _users[position];
 
-			// Rows are recycled, so the no-avatar case must reset the image too, or another user's
-			// picture would remain.
+			// Rows are recycled, so the no-avatar case must reset the image too and cancel a pending
+			// download, or another user's picture would remain or arrive later.
 			if (!string.IsNullOrEmpty(user.Avatar))
 			{
 				Picasso.With(_context)
@@ -111,6 +111,7 @@ namespace Jallanor.Android.Adapters
 			}
 			else
 			{
+				Picasso.With(_context).CancelRequest(holder.Avatar);
 				holder.Avatar.SetImageResource(Resource.Drawable.avatar_default);
 			}
 

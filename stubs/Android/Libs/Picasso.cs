@@ -58,6 +58,14 @@ namespace Square.Picasso {
 
 		public void Invalidate (string path) {}
 
+		// Drops the view's pending request, so its image no longer arrives.
+		public void CancelRequest (ImageView view)
+		{
+			if (view == null)
+				throw new ArgumentNullException (nameof (view), "view cannot be null.");
+			view.ImageUrl = null;
+		}
+
 		public class Builder : Java.Lang.Object {
 			public Builder (Context context) {}
 			public Builder Downloader (IDownloader downloader) => this;

@@ -1,6 +1,11 @@
 using Xunit;
+using Android.App;
 using Jallanor.Tests.Data;
+using Android.Graphics.Drawables;
+using Android.Views;
 using Android.Widget;
+using Jallanor.Data.Models;
+using Jallanor.Android.Adapters;
 using Jallanor.Android;
 using Jallanor.Android.Activities;
 using static Jallanor.Tests.App.Phone;
@@ -39,6 +44,29 @@ public class ContestScreenTests
         Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
         Assert.Equal("Hoops Showdown", device.CurrentActivity.Intent.GetStringExtra("Contest"));
         Assert.Empty(device.Errors);
+    }
+
+    static Device OpenContest()
+    {
+        var device = Phone.SignIn();
+        Assert.True(device.WaitFor(() => Text(device, "Type", 1) == "Basketball week"));
+        device.Item("ContestList", 1);
+        Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && device.FindView("ContestGameInfo", 5) != null));
+        return device;
+    }
+
+    [Fact]
+    public void A_leaderboard_row_reused_for_a_user_without_an_avatar_keeps_the_default_one()
+    {
+        var device = OpenContest();
+        var avatar = device.Run(() => {
+            var adapter = new ContestLeaderboardAdapter(device.CurrentActivity);
+            adapter.SetUsers(new[] { new ContestLeaderboardUser { Id = 1, Username = "alice", Avatar = "http://127.0.0.1/avatars/1" }, new ContestLeaderboardUser { Id = 2, Username = "bob" } });
+            var row = adapter.GetView(0, null, (ViewGroup)device.FindView("ContestDetailPager"));
+            adapter.GetView(1, row, (ViewGroup)device.FindView("ContestDetailPager")); // reused before alice's picture arrived
+            return row.FindViewById<ImageView>(Resource.Id.avatar);
+        });
+        Assert.IsNotType<BitmapDrawable>(device.Run(() => avatar.Drawable)); // the default, not alice's picture arriving later
     }
 
     [Fact]

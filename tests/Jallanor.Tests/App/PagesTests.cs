@@ -6,6 +6,7 @@ using Android.Webkit;
 using Android.Widget;
 using PerpetualEngine.Storage;
 using Jallanor.Android;
+using Jallanor.Android.Adapters;
 using static Jallanor.Tests.App.Phone;
 
 namespace Jallanor.Tests.App;
@@ -78,5 +79,21 @@ public class PagesTests
         d.Online = false;
         d.Refresh("swipeRefreshLayout");
         Assert.True(d.WaitFor(() => d.FindView("placeholderView") != null));
+    }
+
+    [Fact]
+    public void A_blog_row_reused_before_its_image_arrives_keeps_the_next_posts_image()
+    {
+        var d = OpenDrawerItem(0);
+        Assert.True(d.WaitFor(() => Text(d, "title", 1) == "Hoops Showdown preview"));
+        var list = (ListView)d.FindView("BlogEntryList");
+        var images = d.Run(() => new[] { 0, 2 }.Select(next => {
+            var adapter = (BlogAdapter)list.Adapter;
+            var row = adapter.GetView(1, null, list); // the hoops post's image is on its way
+            adapter.GetView(next, row, list); // the row is reused for a post without one (0) or with the placeholder (2)
+            var image = row.FindViewById<ImageView>(Resource.Id.featuredImage);
+            return (image, image.Drawable);
+        }).ToList());
+        Assert.All(images, i => Assert.Same(i.Drawable, d.Run(() => i.image.Drawable))); // nothing arrived later
     }
 }
