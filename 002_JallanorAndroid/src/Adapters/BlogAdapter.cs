@@ -20,7 +20,7 @@ namespace Jallanor.Android.Adapters
     {
         private readonly Activity _context;
         private List<BlogEntry> _entries;
-        private Picasso picasso;
+        private static Picasso picasso;
         public App JallanorApp { get { return (App)_context.Application; } }
         private OkHttpClient client = new OkHttpClient();
         /// <summary>
@@ -48,7 +48,9 @@ namespace Jallanor.Android.Adapters
                 height = (int)(metrics.HeightPixels / 3.5);
             }
 
-            picasso = new Picasso.Builder(context).Downloader(new OkHttpDownloader(context)).Build();
+            // Built once per process: every Build() starts threads of its own that are never shut
+            // down.
+            picasso = picasso ?? new Picasso.Builder(context).Downloader(new OkHttpDownloader(context)).Build();
 
         }
 
