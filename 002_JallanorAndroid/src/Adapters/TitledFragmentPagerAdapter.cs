@@ -13,6 +13,7 @@ namespace Jallanor.Android.Adapters
     public class TitledFragmentPagerAdapter : FragmentPagerAdapter
     {
         private readonly List<TitledFragment> _fragments;
+        private long _firstItemId;
         public TitledFragmentPagerAdapter(FragmentManager fm) : base(fm)
         {
             _fragments = new List<TitledFragment>();
@@ -34,10 +35,12 @@ namespace Jallanor.Android.Adapters
 
         /// <summary>
         /// Old fragments are removed before the new ones are added; the pager still has to be told
-        /// about the change through NotifyDataSetChanged.
+        /// about the change through NotifyDataSetChanged. The new pages get ids no page had
+        /// before, so the pager does not reattach the old fragments cached under their ids.
         /// </summary>
         public void SetFragments(IEnumerable<TitledFragment> fragments)
         {
+            _firstItemId += _fragments.Count;
             ClearFragments();
             _fragments.AddRange(fragments);
         }
@@ -53,6 +56,17 @@ namespace Jallanor.Android.Adapters
         {
             // Positions at or past the end give null instead of throwing.
             return position < Count ? _fragments[position] : null;
+        }
+
+        public override long GetItemId(int position)
+        {
+            return _firstItemId + position;
+        }
+
+        public override int GetItemPosition(Object @object)
+        {
+            var position = _fragments.IndexOf(@object as TitledFragment);
+            return position < 0 ? PositionNone : position;
         }
 
         public override ICharSequence GetPageTitleFormatted(int position)

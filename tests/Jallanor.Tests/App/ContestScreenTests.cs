@@ -2,6 +2,7 @@ using Xunit;
 using Android.App;
 using Jallanor.Tests.Data;
 using Android.Graphics.Drawables;
+using Android.Support.V4.View;
 using Android.Views;
 using Android.Widget;
 using Jallanor.Data.Models;
@@ -67,6 +68,19 @@ public class ContestScreenTests
             return row.FindViewById<ImageView>(Resource.Id.avatar);
         });
         Assert.IsNotType<BitmapDrawable>(device.Run(() => avatar.Drawable)); // the default, not alice's picture arriving later
+    }
+
+    [Fact]
+    public void Pages_set_anew_replace_the_shown_ones()
+    {
+        var device = OpenContest();
+        device.Run(() => {
+            var adapter = (TitledFragmentPagerAdapter)((ViewPager)device.FindView("ContestDetailPager")).Adapter;
+            adapter.SetFragments(new[] { new ContestActivity.ContestPageFragment("RULES", Resource.Layout.ContestPrizesRules, view => { }) });
+            adapter.NotifyDataSetChanged();
+        });
+        Assert.True(device.WaitFor(() => device.FindView("Rules") != null));
+        Assert.Null(device.FindView("GamesList"));
     }
 
     [Fact]
