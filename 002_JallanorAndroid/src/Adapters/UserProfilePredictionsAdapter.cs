@@ -123,7 +123,8 @@ namespace Jallanor.Android.Adapters
 
                 viewHolder.MoreInfo = convertView.FindViewById<TextView>(Resource.Id.more_info);
                 // This toggles both teams' detail sections together. It records the new state on
-                // the model so the state survives row recycling.
+                // the model of the game the row shows now (its tag, refreshed on every bind), so the
+                // state survives row recycling.
                 viewHolder.MoreInfo.Click += (sender, args) =>
                 {
                     if (viewHolder.TeamAMoreInfoContainer.Visibility == ViewStates.Gone)
@@ -131,14 +132,14 @@ namespace Jallanor.Android.Adapters
                         Expand(viewHolder.TeamAMoreInfoContainer);
                         Expand(viewHolder.TeamBMoreInfoContainer);
                         viewHolder.MoreInfo.Text = "LESS INFO";
-                        _contestGames[position].IsPressed = true;
+                        ((ContestGameWrapper)viewHolder.ContestGameInfo.Tag).Game.IsPressed = true;
                     }
                     else
                     {
                         Collapse(viewHolder.TeamAMoreInfoContainer);
                         Collapse(viewHolder.TeamBMoreInfoContainer);
                         viewHolder.MoreInfo.Text = "MORE INFO";
-                        _contestGames[position].IsPressed = false;
+                        ((ContestGameWrapper)viewHolder.ContestGameInfo.Tag).Game.IsPressed = false;
                     }
                 };
 

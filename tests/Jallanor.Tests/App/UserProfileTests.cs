@@ -7,6 +7,8 @@ using Android.Widget;
 using Java.Interop;
 using Jallanor.Android;
 using Jallanor.Android.Activities;
+using Jallanor.Android.Adapters;
+using com.refractored.components.stickylistheaders;
 using Jallanor.Tests.Data;
 using static Jallanor.Tests.App.Phone;
 
@@ -98,6 +100,23 @@ public class UserProfileTests
         Assert.True(device.WaitFor(() => Text(device, "more_info", 1) == "MORE INFO"));
         device.Tap("contest_game_info", 1);
         Assert.True(device.WaitFor(() => device.CurrentActivity is GameViewNewActivity));
+    }
+
+    [Fact]
+    public void More_info_on_a_reused_row_expands_the_game_it_shows_now()
+    {
+        var device = Open();
+        device.Item("TitledFragmentIndicator", 1);
+        Assert.True(device.WaitFor(() => Text(device, "header_text", 1) == "PAST PREDICTIONS"));
+        var pressed = device.Run(() => {
+            var list = (StickyListHeadersListView)device.FindView("predictionsListView");
+            var adapter = (UserProfilePredictionsAdapter)list.Adapter;
+            var row = adapter.GetView(0, null, list);
+            adapter.GetView(1, row, list);
+            row.FindViewById(Resource.Id.more_info).PerformClick();
+            return (adapter[0].IsPressed, adapter[1].IsPressed);
+        });
+        Assert.Equal((false, true), pressed);
     }
 
     [Fact]
