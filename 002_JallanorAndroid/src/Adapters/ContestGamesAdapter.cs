@@ -60,7 +60,7 @@ namespace Jallanor.Android.Adapters
         /// </summary>
         public static void Expand(View view)
         {
-            view.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+            view.Measure(View.MeasureSpec.MakeMeasureSpec(((View)view.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
             var targetHeight = view.MeasuredHeight;
             view.LayoutParameters.Height = 0;
             view.Visibility = ViewStates.Visible;

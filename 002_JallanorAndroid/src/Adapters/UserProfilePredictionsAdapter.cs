@@ -44,7 +44,7 @@ namespace Jallanor.Android.Adapters
         {
             // The view is measured before it is made visible, so the final height is known while
             // it is still hidden.
-            view.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+            view.Measure(View.MeasureSpec.MakeMeasureSpec(((View)view.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
             var targetHeight = view.MeasuredHeight;
 
             // The height is set to 0 before the view becomes Visible. Without this, the view would

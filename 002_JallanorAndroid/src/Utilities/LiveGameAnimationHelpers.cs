@@ -95,7 +95,7 @@ namespace Jallanor.Android.Utilities
                         // Measure with wrap content first so MeasuredHeight holds the full target
                         // height; the strip is then pinned to zero and made visible so it can grow
                         // from nothing.
-                        _clickedTapToPredict.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                        _clickedTapToPredict.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_clickedTapToPredict.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                         _clickedTapToPredictHeight = (_clickedTapToPredict.MeasuredHeight);
                         _clickedTapToPredict.LayoutParameters.Height = 0;
                         _clickedTapToPredict.Visibility = ViewStates.Visible;
@@ -108,19 +108,19 @@ namespace Jallanor.Android.Utilities
                     _detailView = status.DetailView;
                     // The detail view is made visible without pinning its height to zero, so it
                     // may show at full size until the first frame sets its height.
-                    _detailView.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                    _detailView.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_detailView.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                     _detailViewHeight = (_detailView.MeasuredHeight);
                     _detailView.Visibility = ViewStates.Visible;
 
                     _listSpace = status.ListSpace;
-                    _listSpace.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                    _listSpace.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_listSpace.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                     _listSpaceHeight = (_listSpace.MeasuredHeight);
                     _listSpace.Visibility = ViewStates.Visible;
 
                     if (status.IsUpcoming)
                     {
                         _clickedTapToPredict = (_status.ClickedView.Tag as LiveGameViewHolder).TapToPredictContainer;
-                        _clickedTapToPredict.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                        _clickedTapToPredict.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_clickedTapToPredict.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                         _clickedTapToPredictHeight = (_clickedTapToPredict.MeasuredHeight);
                         _clickedTapToPredict.LayoutParameters.Height = 0;
                         _clickedTapToPredict.Visibility = ViewStates.Visible;
@@ -128,8 +128,8 @@ namespace Jallanor.Android.Utilities
                 }
 
                 _detailToggle = status.DetailToggle;
-                _detailToggle.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
-                _detailView.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                _detailToggle.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_detailToggle.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+                _detailView.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_detailView.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                 // The total space the open row will need below its top; the scroll amounts below
                 // are derived from it.
                 var detailHeight = _detailView.MeasuredHeight + _detailToggle.MeasuredHeight;
@@ -283,18 +283,18 @@ namespace Jallanor.Android.Utilities
                 _clickedTapToPredict = (_status.ClickedView.Tag as LiveGameViewHolder).TapToPredictContainer;
                 if (status.IsUpcoming)
                 {
-                    _clickedTapToPredict.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                    _clickedTapToPredict.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_clickedTapToPredict.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                     _clickedTapToPredictHeight = (_clickedTapToPredict.MeasuredHeight);
                     _clickedTapToPredict.Visibility = ViewStates.Visible;
                 }
 
                 _detailView = status.DetailView;
-                _detailView.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                _detailView.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_detailView.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                 _detailViewHeight = (_detailView.MeasuredHeight);
                 _detailView.Visibility = ViewStates.Visible;
 
                 _listSpace = status.ListSpace;
-                _listSpace.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                _listSpace.Measure(View.MeasureSpec.MakeMeasureSpec(((View)_listSpace.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
                 _listSpaceHeight = (_listSpace.MeasuredHeight);
                 _listSpace.Visibility = ViewStates.Visible;
             }
