@@ -221,9 +221,8 @@ namespace Jallanor.Android.Adapters
             {
                 viewHolder = (ContestGameViewHolder)convertView.Tag;
                 viewHolder.Id = item.Id;
-                // Resets text and indicator fields left over from the game this recycled view
-                // showed before. Text appearance and the more-info expansion state are not reset
-                // here.
+                // Resets text, text appearance and indicator fields left over from the game this
+                // recycled view showed before. The more-info expansion state is not reset here.
                 viewHolder.League.Text = "";
                 viewHolder.DateTime.Text = "";
                 viewHolder.TeamAWinnerIndicator.Visibility = ViewStates.Invisible;
@@ -239,6 +238,11 @@ namespace Jallanor.Android.Adapters
                 viewHolder.TeamBCrowdScore.Text = "";
                 viewHolder.TeamBVegasScore.Text = "";
                 viewHolder.PredictionStatus.Visibility = ViewStates.Gone;
+                foreach (var text in new[] { viewHolder.TeamAName, viewHolder.TeamAFinalScore, viewHolder.TeamAUserScore, viewHolder.TeamACrowdScore, viewHolder.TeamAVegasScore,
+                    viewHolder.TeamBName, viewHolder.TeamBFinalScore, viewHolder.TeamBUserScore, viewHolder.TeamBCrowdScore, viewHolder.TeamBVegasScore })
+                {
+                    text.SetTextAppearance(_context, Resource.Style.BlackHeader);
+                }
             }
             // The game is wrapped in a Java object because a View's Tag must be a Java object;
             // ContestGameInfoOnClick unwraps it.
@@ -277,8 +281,7 @@ namespace Jallanor.Android.Adapters
                 viewHolder.TeamAFinalOU.Text = string.Format("{0:0}", item.Result.OU);
                 viewHolder.TeamBFinalOU.Text = string.Format("{0:0}", item.Result.OU);
 
-                // A tie falls to the else branch, which styles team B as the winner and shows team
-                // B's indicator.
+                // A tie styles neither team as the winner.
                 if (item.Result.TeamAScore > item.Result.TeamBScore)
                 {
                     // Team A wins
@@ -295,7 +298,7 @@ namespace Jallanor.Android.Adapters
                     viewHolder.TeamAWinnerIndicator.Visibility = ViewStates.Visible;
                     viewHolder.TeamBWinnerIndicator.Visibility = ViewStates.Invisible;
                 }
-                else
+                else if (item.Result.TeamBScore > item.Result.TeamAScore)
                 {
                     viewHolder.TeamAName.SetTextAppearance(_context, Resource.Style.BlackHeader);
                     viewHolder.TeamAFinalScore.SetTextAppearance(_context, Resource.Style.BlackHeader);
@@ -313,9 +316,8 @@ namespace Jallanor.Android.Adapters
             }
             else
             {
-                // With no result, winner styling and indicators are left as they are. Recycled
-                // views have the indicators hidden, but text appearance from a previous game
-                // stays.
+                // With no result, no team is styled as the winner; a recycled view had its
+                // indicators and text appearance reset above.
                 viewHolder.TeamAFinalScore.Text = "-";
                 viewHolder.TeamBFinalScore.Text = "-";
 

@@ -147,8 +147,8 @@ namespace Jallanor.Android.Adapters
             }
             else
             {
-                // A recycled row still shows the previous game's values. These fields are blanked
-                // before the new game is bound.
+                // A recycled row still shows the previous game's values. These fields are blanked,
+                // and the winner styling undone, before the new game is bound.
                 viewHolder = (UserProfilePredictionViewHolder)convertView.Tag;
                 viewHolder.Id = game.Id;
                 viewHolder.League.Text = "";
@@ -166,6 +166,11 @@ namespace Jallanor.Android.Adapters
                 viewHolder.TeamBCrowdScore.Text = "";
                 viewHolder.TeamBVegasScore.Text = "";
                 viewHolder.PredictionStatus.Visibility = ViewStates.Gone;
+                foreach (var text in new[] { viewHolder.TeamAName, viewHolder.TeamAFinalScore, viewHolder.TeamAUserScore, viewHolder.TeamACrowdScore, viewHolder.TeamAVegasScore,
+                    viewHolder.TeamBName, viewHolder.TeamBFinalScore, viewHolder.TeamBUserScore, viewHolder.TeamBCrowdScore, viewHolder.TeamBVegasScore })
+                {
+                    text.SetTextAppearance(_context, Resource.Style.TextAppearance_Bold);
+                }
             }
 
             // The tag lets the shared click handler find which game the tapped row shows. In
@@ -226,8 +231,7 @@ namespace Jallanor.Android.Adapters
                     viewHolder.PredictionStatus.SetTextColor(_context.Resources.GetColor(Resource.Color.green));
                 }
 
-                // Only a strictly higher score for team A makes A the winner. A tie falls through
-                // to the else branch, which marks team B as the winner.
+                // Only a strictly higher score makes a team the winner; a tie marks neither.
                 if (game.Result.TeamAScore > game.Result.TeamBScore)
                 {
                     viewHolder.TeamBName.SetTextAppearance(_context, Resource.Style.TextAppearance_Bold);
@@ -245,7 +249,7 @@ namespace Jallanor.Android.Adapters
                     viewHolder.TeamAWinnerIndicator.Visibility = ViewStates.Visible;
                     viewHolder.TeamBWinnerIndicator.Visibility = ViewStates.Invisible;
                 }
-                else
+                else if (game.Result.TeamBScore > game.Result.TeamAScore)
                 {
                     viewHolder.TeamAName.SetTextAppearance(_context, Resource.Style.TextAppearance_Bold);
                     viewHolder.TeamAFinalScore.SetTextAppearance(_context, Resource.Style.TextAppearance_Bold);
