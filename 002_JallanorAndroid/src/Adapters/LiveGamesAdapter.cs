@@ -61,7 +61,7 @@ namespace Jallanor.Android.Adapters
         {
             // Measuring first gives the full wrap-content height to animate toward, before the
             // height is forced to zero.
-            view.Measure(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+            view.Measure(View.MeasureSpec.MakeMeasureSpec(((View)view.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
             var targetHeight = view.MeasuredHeight;
 
             // Starting from zero height with the view visible makes the animation grow from

@@ -8,7 +8,7 @@ namespace Jallanor.Android.Utilities
 		public static Animation Expand(View view)
 		{
 			// Takes the height the view wants before it is shrunk to zero.
-			view.Measure(-1, -2);
+			view.Measure(View.MeasureSpec.MakeMeasureSpec(((View)view.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
 			int tragetHeight = view.MeasuredHeight;
 
 			// Height 0 before showing it, so it doesn't flash at full size.
