@@ -368,7 +368,7 @@ namespace Jallanor.Android
             }
             else
             {
-                FindViewById<TextView>(Resource.Id.team_a_title).Text = _originalGame.TeamA.Name.Remove(_originalGame.TeamA.Name.LastIndexOf(" ")).Trim();
+                FindViewById<TextView>(Resource.Id.team_a_title).Text = (_originalGame.TeamA.Name.LastIndexOf(" ") > -1) ? _originalGame.TeamA.Name.Remove(_originalGame.TeamA.Name.LastIndexOf(" ")).Trim() : _originalGame.TeamA.Name;
             }
 
             // Team B
@@ -378,7 +378,7 @@ namespace Jallanor.Android
             }
             else
             {
-                FindViewById<TextView>(Resource.Id.team_b_title).Text = _originalGame.TeamB.Name.Remove(_originalGame.TeamB.Name.LastIndexOf(" ")).Trim();
+                FindViewById<TextView>(Resource.Id.team_b_title).Text = (_originalGame.TeamB.Name.LastIndexOf(" ") > -1) ? _originalGame.TeamB.Name.Remove(_originalGame.TeamB.Name.LastIndexOf(" ")).Trim() : _originalGame.TeamB.Name;
             }
 
             FindViewById<TextView>(Resource.Id.team_a_subtitle).Text = _originalGame.TeamA.ShortName.ToUpper();
@@ -457,7 +457,7 @@ namespace Jallanor.Android
                 {
                     FindViewById<TextView>(Resource.Id.away_team_score_final).SetTextColor(Color.ParseColor("#ff96c846"));
                 }
-                else
+                else if (_originalGame.Result.TeamBScore > _originalGame.Result.TeamAScore)
                 {
                     FindViewById<TextView>(Resource.Id.home_team_score_final).SetTextColor(Color.ParseColor("#ff96c846"));
                 }

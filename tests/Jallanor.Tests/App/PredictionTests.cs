@@ -145,6 +145,23 @@ public class PredictionTests
     }
 
     [Fact]
+    public void A_one_word_team_name_without_its_short_name_is_shown_whole()
+    {
+        var d = Phone.SignIn();
+        var team = Api.Server.Store.TeamById(201);
+        var name = team.Name;
+        lock (Api.Server.Store) team.Name = "Bayview"; // short name "Comets"
+        try
+        {
+            OpenLeague(d, Nba);
+            d.Item("LiveGamesList", 0);
+            Assert.Equal("Bayview", Text(d, "team_a_title"));
+        }
+        finally { lock (Api.Server.Store) team.Name = name; }
+        Assert.Empty(d.Errors);
+    }
+
+    [Fact]
     public async Task The_round_view_opens_a_tournament_game_and_gets_the_prediction_back()
     {
         var (d, token, userId) = await NewUserSignedIn();
