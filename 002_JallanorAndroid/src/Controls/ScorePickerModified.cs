@@ -33,19 +33,19 @@ namespace Jallanor.Android.Controls
             // 0.
             var min = attrs.GetAttributeIntValue(null, "min", 0);
             var max = attrs.GetAttributeIntValue(null, "max", 0);
-            // Sized by max and indexed by the value itself, so min must be at least 0; slots below
-            // min stay null.
-            var values = new string[max];
+            // One label per wheel value from min to max - 1, indexed by value - min as the picker
+            // reads them.
+            var values = new string[max - min];
             for (var i = min; i < max; i++)
             {
                 // Labels skip "1": with min 0 and max 5 the wheel shows 0, 2, 3, 4, 5.
                 if (i < 1)
                 {
-                    values[i] = i.ToString(CultureInfo.InvariantCulture);
+                    values[i - min] = i.ToString(CultureInfo.InvariantCulture);
                 }
                 else if (i >= 1)
                 {
-                    values[i] = (i + 1).ToString(CultureInfo.InvariantCulture);
+                    values[i - min] = (i + 1).ToString(CultureInfo.InvariantCulture);
                 }
             }
             SetDisplayedValues(values);

@@ -161,6 +161,23 @@ public class PredictionTests
         Assert.Empty(d.Errors);
     }
 
+    sealed class MinMax(int min, int max) : Java.Lang.Object, global::Android.Util.IAttributeSet
+    {
+        public int GetAttributeIntValue(string ns, string name, int defaultValue) => name == "min" ? min : name == "max" ? max : defaultValue;
+    }
+
+    [Fact]
+    public void A_score_picker_from_1_labels_each_value()
+    {
+        var d = Phone.Start();
+        var shown = d.Run(() =>
+        {
+            var picker = new Jallanor.Android.Controls.ScorePickerModified(d.CurrentActivity, new MinMax(1, 5));
+            return Enumerable.Range(1, 4).Select(v => { picker.Value = v; return ((TextView)picker.GetChildAt(0)).Text; }).ToList();
+        });
+        Assert.Equal(new[] { "2", "3", "4", "5" }, shown);
+    }
+
     [Fact]
     public async Task The_round_view_opens_a_tournament_game_and_gets_the_prediction_back()
     {
