@@ -403,8 +403,8 @@ namespace Jallanor.Android.Activities
                         // averages screen reflects it. On equal scores, Winner goes to TeamB.
                         var result = new PredictionResult
                         {
-                            TeamAScore = decimal.Parse(vegasResult.TeamAScore.ToString(CultureInfo.InvariantCulture)),
-                            TeamBScore = decimal.Parse(vegasResult.TeamBScore.ToString(CultureInfo.InvariantCulture)),
+                            TeamAScore = decimal.Parse(vegasResult.TeamAScore.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
+                            TeamBScore = decimal.Parse(vegasResult.TeamBScore.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
                             Winner = vegasResult.TeamAScore > vegasResult.TeamBScore ? _originalGame.TeamA.Id : _originalGame.TeamB.Id
                         };
 

@@ -182,6 +182,11 @@ public class PredictionTests
     public async Task The_round_view_opens_a_tournament_game_and_gets_the_prediction_back()
     {
         var (d, token, userId) = await NewUserSignedIn();
+        // another pick first, and a score that leaves the crowd's average for team A fractional
+        await Api.Resolve<IPredictionService>().MakePrediction((await Api.NewUser()).Token, new Jallanor.Data.Models.V2.UserPrediction { GameId = 11, TeamAScore = 70, TeamBScore = 60 });
+        int picks, sum;
+        lock (Api.Server.Store) (picks, sum) = (Api.Server.Store.Predictions.Count(p => p.GameId == 11), Api.Server.Store.Predictions.Where(p => p.GameId == 11).Sum(p => p.TeamAScore));
+        var a = (sum + 71) % (picks + 1) != 0 ? 71 : 72;
         var tournament = await Api.Resolve<IGameService>().GetTournamentGames(CancellationToken.None, token, 21);
         d.Run(() =>
         {
@@ -196,13 +201,18 @@ public class PredictionTests
         d.Item("roundsList", 1); // "Final (1)"
         d.Item("roundsList", 2);
         Assert.IsType<GameViewActivity>(d.CurrentActivity);
-        d.Type("AwayScore", "71");
+        var german = new System.Globalization.CultureInfo("de-DE"); // a phone whose numbers take a decimal comma
+        d.Run(() => System.Globalization.CultureInfo.CurrentCulture = german);
+        d.Type("AwayScore", a.ToString());
         d.Type("HomeScore", "66");
         d.Tap("CommitPrediction");
 
         Assert.True(d.WaitFor(() => d.CurrentActivity is RoundViewActivity));
-        Assert.Equal((71, 66), (Saved(userId, 11).TeamAScore, Saved(userId, 11).TeamBScore));
-        Assert.Equal(("71", "66"), (Text(d, "teamAUserScore"), Text(d, "teamBUserScore")));
+        Assert.Equal((a, 66), (Saved(userId, 11).TeamAScore, Saved(userId, 11).TeamBScore));
+        Assert.Equal((a.ToString(), "66"), (Text(d, "teamAUserScore"), Text(d, "teamBUserScore")));
+        float crowd;
+        lock (Api.Server.Store) crowd = (float)Newtonsoft.Json.Linq.JObject.FromObject(Api.Server.Store.CrowdsLine(Api.Server.Store.GameById(11)))["TeamAScore"];
+        Assert.Equal(crowd.ToString("0.0", german), Text(d, "teamACrowdScore"));
         Assert.Empty(d.Errors);
     }
 
