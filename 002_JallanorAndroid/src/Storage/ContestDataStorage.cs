@@ -56,7 +56,7 @@ namespace Jallanor.Android.Storage
             }
         }
 
-        public DetailedContest GetContest(Guid Id)
+        public DetailedContest GetContest(int Id)
         {
             var key = String.Format(KEY_CONTEST_BY_ID, Id);
             var json = this._storage.Get(key);
