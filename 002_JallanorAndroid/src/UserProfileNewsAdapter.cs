@@ -265,7 +265,7 @@ namespace Jallanor.Android
             var gameId = -1;
             try
             {
-                gameId = Convert.ToInt32(eventData["GameId"]);
+                gameId = Convert.ToInt32(eventData["GameId"] ?? -1);
             }
             catch
             {
@@ -299,6 +299,8 @@ namespace Jallanor.Android
                 }
                 catch
                 {
+                    // A failed request enables the view again, so a later tap can retry.
+                    detailsView.Enabled = true;
                 }
             }
             else if (eventData["ContestId"].Value == -1)
@@ -321,26 +323,34 @@ namespace Jallanor.Android
             else
             {
                 long contestId = eventData["ContestId"].Value;
-                using (Data.Services.IContestService service = TinyIoCContainer.Current.Resolve<Data.Services.IContestService>())
+                try
                 {
-                    if (detailsView.Enabled)
+                    using (Data.Services.IContestService service = TinyIoCContainer.Current.Resolve<Data.Services.IContestService>())
                     {
-                        // This uses the same Enabled guard as the game branch. The token comes
-                        // from a fresh source, so the request is never cancelled here.
-                        detailsView.Enabled = false;
-                        var contest = await service.GetContest(new System.Threading.CancellationTokenSource().Token, ((App)_context.Activity.Application).ApiAccessToken, (int)contestId);
-                        if (contest != null)
+                        if (detailsView.Enabled)
                         {
-                            var contestJson = JsonConvert.SerializeObject(contest);
-                            var intent = new Intent(_context.Activity, typeof(Activities.ContestActivity));
-                            intent.PutExtra("Contest", contestJson);
-                            // ContestId is passed alongside the serialized contest.
-                            intent.PutExtra("ContestId", contestId);
-                            _context.Activity.StartActivity(intent);
-                        }
+                            // This uses the same Enabled guard as the game branch. The token comes
+                            // from a fresh source, so the request is never cancelled here.
+                            detailsView.Enabled = false;
+                            var contest = await service.GetContest(new System.Threading.CancellationTokenSource().Token, ((App)_context.Activity.Application).ApiAccessToken, (int)contestId);
+                            if (contest != null)
+                            {
+                                var contestJson = JsonConvert.SerializeObject(contest);
+                                var intent = new Intent(_context.Activity, typeof(Activities.ContestActivity));
+                                intent.PutExtra("Contest", contestJson);
+                                // ContestId is passed alongside the serialized contest.
+                                intent.PutExtra("ContestId", contestId);
+                                _context.Activity.StartActivity(intent);
+                            }
 
-                        detailsView.Enabled = true;
+                            detailsView.Enabled = true;
+                        }
                     }
+                }
+                catch
+                {
+                    // As in the game branch, a failed request enables the view again.
+                    detailsView.Enabled = true;
                 }
             }
         }
@@ -371,9 +381,9 @@ namespace Jallanor.Android
 
                 animation.AnimationEnd += (sender, e) =>
                 {
-                    // position is the one captured when the row was bound. Removing it shifts
-                    // every later item down by one until the list is rebound.
-                    _news.RemoveAt(position);
+                    // The dismissed event itself is removed, not the position captured when the
+                    // row was bound: an earlier removal or a second tap would make that stale.
+                    _news.Remove(newsEvent);
                     NotifyDataSetChanged();
                 };
             }

@@ -70,6 +70,30 @@ public class UserProfileTests
     }
 
     [Fact]
+    public void A_result_without_a_game_opens_its_contest_and_an_event_tapped_offline_opens_on_the_next_tap()
+    {
+        var noGame = new Jallanor.ApiServer.Store.Event { Id = 90, EventType = 1, Title = "Bonus points", Message = "{0} beat {1} {2} - {3}.", HoursAgo = 150, Metadata = "{\"Points\":5,\"ContestId\":2}", IsGlobal = true };
+        lock (Api.Server.Store) Api.Server.Store.Events.Add(noGame);
+        Device device;
+        try { device = Open(); }
+        finally { lock (Api.Server.Store) Api.Server.Store.Events.Remove(noGame); }
+        device.Tap("details", News(device, "Bonus points"));
+        Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && device.CurrentActivity.Title == "Hoops Showdown"));
+        device.Back();
+
+        foreach (var title in new[] { "Bayview Comets 101 - 98 Summit Peaks", "Hoops Showdown is open" })
+        {
+            device.Online = false;
+            device.Tap("details", News(device, title));
+            device.Online = true;
+            device.Tap("details", News(device, title));
+            Assert.True(device.WaitFor(() => device.CurrentActivity is not UserProfileActivity));
+            device.Back();
+        }
+        Assert.Empty(device.Errors);
+    }
+
+    [Fact]
     public async Task Dismissing_an_event_removes_it_and_sharing_one_goes_to_the_chooser()
     {
         var (email, _) = await Api.NewUser();
@@ -78,6 +102,12 @@ public class UserProfileTests
         device.Tap("dismissButton", News(device, "Opening Week has ended"));
         Assert.True(device.WaitFor(() => device.FindView("details", count - 1) == null));
         Assert.DoesNotContain(Api.Server.Store.EventsFor(Api.Server.Store.UserByEmail(email)), e => (int)e["Id"] == 1);
+        // a second tap before the row has faded out removes no other row
+        var dismiss = device.FindView("dismissButton", News(device, "Hoops Showdown is open"));
+        device.Run(() => { dismiss.PerformClick(); dismiss.PerformClick(); });
+        Assert.True(device.WaitFor(() => device.FindView("details", count - 2) == null));
+        Assert.NotNull(device.FindView("details", count - 3));
+        Assert.Empty(device.Errors);
 
         device.Tap("shareButton", 0);
         Assert.Equal(Intent.ActionChooser, device.OutsideOnTop.Action);
