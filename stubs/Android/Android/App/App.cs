@@ -258,10 +258,32 @@ namespace Android.App {
 	}
 
 	public sealed class PendingIntent : Java.Lang.Object {
-		PendingIntent (Context context, Intent intent) { Context = context; Intent = intent; }
+		readonly int _requestCode;
+		readonly PendingIntentFlags _flags;
+		bool _canceled;
+		PendingIntent (Context context, int requestCode, Intent intent, PendingIntentFlags flags) { Context = context; _requestCode = requestCode; Intent = intent; _flags = flags; }
 		internal Context Context { get; }
 		public Intent Intent { get; }
-		public static PendingIntent GetActivity (Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent (context, new Intent (intent));
-		public void Send () => Context.Phone.StartIntent (null, new Intent (Intent).AddFlags (ActivityFlags.NewTask), -1, null);
+		// As the system does, the phone keeps one pending intent per request code and intent (extras aside): asking
+		// again hands back the kept one with its first extras, until a one-shot one is sent.
+		public static PendingIntent GetActivity (Context context, int requestCode, Intent intent, PendingIntentFlags flags)
+		{
+			var kept = Context.Phone.PendingIntents;
+			var pending = kept.Find (p => p._requestCode == requestCode && p.Intent.FilterEquals (intent));
+			if (pending == null)
+				kept.Add (pending = new PendingIntent (context, requestCode, new Intent (intent), flags));
+			return pending;
+		}
+		// A one-shot one is canceled once sent; a canceled one starts nothing (its notification's tap does nothing).
+		public void Send ()
+		{
+			if (_canceled)
+				return;
+			if ((_flags & PendingIntentFlags.OneShot) != 0) {
+				_canceled = true;
+				Context.Phone.PendingIntents.Remove (this);
+			}
+			Context.Phone.StartIntent (null, new Intent (Intent).AddFlags (ActivityFlags.NewTask), -1, null);
+		}
 	}
 }

@@ -67,6 +67,8 @@ namespace Android.App {
 		// Everything the app asked another app to do, in order.
 		public List<Intent> OutsideIntents { get; } = new List<Intent> ();
 		public List<Notification> Notifications { get; } = new List<Notification> ();
+		// The pending intents the system keeps for the app (PendingIntent.GetActivity).
+		internal List<PendingIntent> PendingIntents { get; } = new List<PendingIntent> ();
 		public List<string> Toasts { get; } = new List<string> ();
 		public List<string> Analytics { get; } = new List<string> ();
 		public List<string> Logcat { get; } = new List<string> ();

@@ -114,6 +114,10 @@ namespace Android.Content {
 		public virtual Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
 		public virtual Intent AddCategory (string category) { (_categories ?? (_categories = new List<string> ())).Add (category); return this; }
 
+		// As Android's filterEquals: the same action, data, type, package, component and categories; extras and flags aside.
+		internal bool FilterEquals (Intent o) => Action == o.Action && Equals (Data, o.Data) && Type == o.Type && Package == o.Package
+			&& Component?.FlattenToString () == o.Component?.FlattenToString () && new HashSet<string> (_categories ?? new List<string> ()).SetEquals (o._categories ?? new List<string> ());
+
 		Intent Put (string name, object value) { RawExtras.Put (name, value); return this; }
 		public virtual Intent PutExtra (string name, bool value) => Put (name, value);
 		public virtual Intent PutExtra (string name, int value) => Put (name, value);
