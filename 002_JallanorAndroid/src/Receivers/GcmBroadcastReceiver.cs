@@ -94,7 +94,9 @@ namespace Jallanor.Android.Receivers
             {
                 Intent activityIntent = new Intent(context, typeof(SplashActivity));
 
-                var pendingIntent = PendingIntent.GetActivity(context, 0,
+                // Each message takes a request code of its own, so its notification keeps its own
+                // pending intent and extras instead of sharing one with an earlier message.
+                var pendingIntent = PendingIntent.GetActivity(context, (int)System.DateTime.Now.Ticks,
                     activityIntent, PendingIntentFlags.OneShot);
                 
                 string title = string.Empty;
@@ -131,7 +133,7 @@ namespace Jallanor.Android.Receivers
                             activityIntent.PutExtra("ExternalUrl", externalUrl);
                         }
 
-                        pendingIntent = PendingIntent.GetActivity(context, 0,
+                        pendingIntent = PendingIntent.GetActivity(context, (int)System.DateTime.Now.Ticks,
                         activityIntent, PendingIntentFlags.OneShot);
                     }
                 }
@@ -146,7 +148,7 @@ namespace Jallanor.Android.Receivers
                     .SetContentTitle(title)
                     .SetContentText(message)
                     .SetContentIntent(pendingIntent)
-                    .SetStyle(new NotificationCompat.BigTextStyle().BigText(intent.Extras.GetString("message")))
+                    .SetStyle(new NotificationCompat.BigTextStyle().BigText(message))
                     .Build();
 
                 notification.Defaults = NotificationDefaults.All;

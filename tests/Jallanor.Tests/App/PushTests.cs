@@ -54,6 +54,18 @@ public class PushTests
 
         d.Push("{\"mp_message\":\"Come back and pick\"}");
         Assert.Equal(("Game Picks", "Come back and pick"), (d.Notifications.Last().Title, d.Notifications.Last().Text));
+
+        // two messages to the same screen: each notification opens with its own title
+        d.Push("{\"title\":\"First\",\"message\":\"One\"}");
+        d.Push("{\"title\":\"Second\",\"message\":\"Two\"}");
+        var first = d.Notifications[^2];
+        foreach (var title in new[] { "Second", "First" })
+        {
+            var before = d.Activities.Count;
+            d.OpenNotification(title == "Second" ? -1 : d.Notifications.IndexOf(first));
+            Assert.True(d.WaitFor(() => d.Activities.Count > before && d.CurrentActivity is UserProfileActivity));
+            Assert.Equal(title, d.Activities.OfType<MainActivity>().Last().Intent.GetStringExtra("Title"));
+        }
     }
 
     [Fact]
