@@ -51,6 +51,10 @@ namespace Jallanor.Data
                 catch (Exception)
                 {
                     retryCount += 1;
+                    if (retryCount >= 5)
+                    {
+                        throw;
+                    }
                     continue;
                 }
             } while (retryCount < 5);
@@ -85,6 +89,10 @@ namespace Jallanor.Data
                 catch (Exception)
                 {
                     retryCount += 1;
+                    if (retryCount >= 5)
+                    {
+                        throw;
+                    }
                     continue;
                 }
             } while (retryCount < 5);

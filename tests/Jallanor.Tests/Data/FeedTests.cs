@@ -53,6 +53,10 @@ public class FeedTests
 
         await notifications.Unregister(token + "-device", token);
         Assert.DoesNotContain(Api.Server.Store.Registrations, r => r.Handle == token + "-device");
+
+        // a session the server no longer knows fails every attempt
+        await Assert.ThrowsAsync<HttpRequestException>(() => notifications.Register(new DeviceNotificationRegistration { Platform = "gcm", Handle = token + "-other" }, "expired"));
+        await Assert.ThrowsAsync<HttpRequestException>(() => notifications.Unregister(token + "-device", "expired"));
     }
 
     [Fact]
