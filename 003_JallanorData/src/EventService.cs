@@ -53,7 +53,7 @@ namespace Jallanor.Data
             {
                 throw new JallanorApiHttpException(exception);
             }
-            catch (JsonSerializationException exception)
+            catch (JsonException exception)
             {
                 throw new JallanorApiDeserializationException(exception);
             }

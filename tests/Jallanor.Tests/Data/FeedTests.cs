@@ -41,6 +41,16 @@ public class FeedTests
 
         await events.DismissEvent(token, new DismissedEvent { EventId = list[0].Id, IsGlobal = list[0].IsGlobal });
         Assert.DoesNotContain(await events.GetEvents(CancellationToken.None, token), e => e.Id == list[0].Id);
+
+        // an HTML page sent with 200 (as a proxy or captive portal does) is the library's deserialization error
+        var page = new EventService(new HttpClient(new HtmlPage()) { BaseAddress = new Uri(Api.Server.ApiUrl) });
+        await Assert.ThrowsAsync<JallanorApiDeserializationException>(() => page.GetEvents(CancellationToken.None, token));
+    }
+
+    class HtmlPage : HttpMessageHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+            Task.FromResult(new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new StringContent("<html><body>Sign in to the network</body></html>", System.Text.Encoding.UTF8, "text/html") });
     }
 
     [Fact]
