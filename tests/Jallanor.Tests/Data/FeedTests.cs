@@ -28,6 +28,9 @@ public class FeedTests
         var basketball = sports.Single(s => s.Name == "Basketball");
         var leagues = await Api.Resolve<ILeagueService>().GetLeagues(CancellationToken.None, token, basketball.Id);
         Assert.Equal(new[] { "NBA", "NCAAM" }, leagues.Select(l => l.Name));
+
+        await Assert.ThrowsAsync<JallanorApiDeserializationException>(() => new Jallanor.Data.Services.Api.SportService(HtmlPage.Client()).GetSports(CancellationToken.None, token));
+        await Assert.ThrowsAsync<JallanorApiDeserializationException>(() => new Jallanor.Data.Services.Api.LeagueService(HtmlPage.Client()).GetLeagues(CancellationToken.None, token, basketball.Id));
     }
 
     [Fact]
@@ -43,12 +46,14 @@ public class FeedTests
         Assert.DoesNotContain(await events.GetEvents(CancellationToken.None, token), e => e.Id == list[0].Id);
 
         // an HTML page sent with 200 (as a proxy or captive portal does) is the library's deserialization error
-        var page = new EventService(new HttpClient(new HtmlPage()) { BaseAddress = new Uri(Api.Server.ApiUrl) });
+        var page = new EventService(HtmlPage.Client());
         await Assert.ThrowsAsync<JallanorApiDeserializationException>(() => page.GetEvents(CancellationToken.None, token));
     }
 
     class HtmlPage : HttpMessageHandler
     {
+        public static HttpClient Client() => new HttpClient(new HtmlPage()) { BaseAddress = new Uri(Api.Server.ApiUrl) };
+
         protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
             Task.FromResult(new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new StringContent("<html><body>Sign in to the network</body></html>", System.Text.Encoding.UTF8, "text/html") });
     }

@@ -51,7 +51,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(exHttp);
             }
-            catch (JsonSerializationException exJson)
+            catch (JsonException exJson)
             {
                 throw new JallanorApiDeserializationException(exJson);
             }

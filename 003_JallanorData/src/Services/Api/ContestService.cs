@@ -71,10 +71,10 @@ namespace Jallanor.Data.Services.Api
                 // caught and reaches the caller unwrapped.
                 throw new JallanorApiHttpException(hre);
             }
-            catch (JsonSerializationException jse)
+            catch (JsonException jse)
             {
-                // Only JsonSerializationException is wrapped. Any other exception from reading or
-                // parsing the body propagates as thrown.
+                // Any JSON error, including a body that is not JSON, is wrapped. Any other exception
+                // from reading the body propagates as thrown.
                 throw new JallanorApiDeserializationException(jse);
             }
         }
@@ -111,7 +111,7 @@ namespace Jallanor.Data.Services.Api
                 // bypasses this catch.
                 throw new JallanorApiHttpException(hre);
             }
-            catch (JsonSerializationException jse)
+            catch (JsonException jse)
             {
                 // A JSON null body returns a null Contest instead of throwing.
                 throw new JallanorApiDeserializationException(jse);
@@ -149,7 +149,7 @@ namespace Jallanor.Data.Services.Api
                 // HttpRequestException from the send or the status check lands here.
                 throw new JallanorApiHttpException(hre);
             }
-            catch (JsonSerializationException jse)
+            catch (JsonException jse)
             {
                 // Only serializer mapping errors are wrapped; other exception types pass through.
                 throw new JallanorApiDeserializationException(jse);
@@ -187,7 +187,7 @@ namespace Jallanor.Data.Services.Api
                 // HttpRequestException from the send or the status check lands here.
                 throw new JallanorApiHttpException(hre);
             }
-            catch (JsonSerializationException jse)
+            catch (JsonException jse)
             {
                 // Only serializer mapping errors are wrapped; other exception types pass through.
                 throw new JallanorApiDeserializationException(jse);
@@ -225,7 +225,7 @@ namespace Jallanor.Data.Services.Api
                 // HttpRequestException from the send or the status check lands here.
                 throw new JallanorApiHttpException(hre);
             }
-            catch (JsonSerializationException jse)
+            catch (JsonException jse)
             {
                 // Only serializer mapping errors are wrapped; other exception types pass through.
                 throw new JallanorApiDeserializationException(jse);

@@ -42,7 +42,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -69,7 +69,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -94,7 +94,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -121,7 +121,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -146,7 +146,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }

@@ -48,7 +48,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(exception);
             }
-            catch (JsonSerializationException exception)
+            catch (JsonException exception)
             {
                 throw new JallanorApiDeserializationException(exception);
             }

@@ -41,7 +41,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -63,7 +63,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -87,7 +87,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -124,7 +124,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }

@@ -40,7 +40,7 @@ namespace Jallanor.Data.Services.Api
             {
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }

@@ -66,7 +66,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -95,7 +95,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -122,7 +122,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -205,7 +205,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -235,7 +235,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -324,7 +324,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
@@ -356,7 +356,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 throw new JallanorApiHttpException(ex);
             }
-            catch (JsonSerializationException ex)
+            catch (JsonException ex)
             {
                 throw new JallanorApiDeserializationException(ex);
             }
