@@ -71,6 +71,7 @@ public class UserTests
         Assert.True(user.Points > 0);
         Assert.Equal("alice", profile.Username);
         Assert.Equal(80, profile.WinPercent);
+        Assert.Equal("", profile.Avatar);
         Assert.Contains(profile.LeagueStatistics, s => s.LeagueName == "NFL");
 
         Assert.Null(await _users.GetUser("not-a-token"));

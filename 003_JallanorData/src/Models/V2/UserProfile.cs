@@ -12,7 +12,7 @@ namespace Jallanor.Data.Models.V2
         public string Username { get; set; }
 
         /// <summary>
-        /// Kept nullable so the Avatar getter can tell whether a source was ever set.
+        /// Kept nullable; an unset source reads as Password.
         /// </summary>
         private AccountSource? _source;
         public AccountSource Source
@@ -37,9 +37,8 @@ namespace Jallanor.Data.Models.V2
         {
             get
             {
-                // An explicitly set Password source still yields the Facebook URL; only an unset
-                // one gives empty.
-                if (_source.HasValue)
+                // Only a Facebook account has a Facebook picture.
+                if (_source == AccountSource.Facebook)
                 {
                     return $"https://graph.facebook.com/{SourceId}/picture?type=large";
                 }
