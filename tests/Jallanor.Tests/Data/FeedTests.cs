@@ -81,5 +81,10 @@ public class FeedTests
         Assert.Equal(new[] { 3, 2, 1 }, posts.Select(p => p.Id));
         Assert.Equal("Week 1 recap: Gulls & Forge start strong", posts.Last().Title);
         Assert.StartsWith(Api.Server.BlogUrl, posts[0].Permalink);
+
+        // the overload that takes a client, twice with the same client
+        using var client = new HttpClient();
+        await Api.Resolve<IBlogService>().GetBlogEntries(client, CancellationToken.None);
+        Assert.Equal(3, (await Api.Resolve<IBlogService>().GetBlogEntries(client, CancellationToken.None)).Count());
     }
 }

@@ -31,14 +31,20 @@ namespace Jallanor.Data.Services.Api
         {
             try
             {
-                client.BaseAddress = new Uri(ApplicationSettings.WordPressUrl);
+                // A client that has already sent a request refuses a new base address, so a reused
+                // client keeps the one it has.
+                var baseAddress = new Uri(ApplicationSettings.WordPressUrl);
+                if (client.BaseAddress != baseAddress)
+                {
+                    client.BaseAddress = baseAddress;
+                }
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", ApplicationSettings.WordPressSharedKey);
 
                 var requestUri = string.Format($"posts?page=1&limit=30");
 
                 var request = new HttpRequestMessage(HttpMethod.Get, requestUri);
 
-                var response = await client.SendAsync(request);
+                var response = await client.SendAsync(request, cancellationToken);
 
                 response.EnsureSuccessStatusCode();
 
