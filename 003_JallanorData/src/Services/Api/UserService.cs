@@ -46,12 +46,12 @@ namespace Jallanor.Data.Services.Api
                 _CancellationTokenSource.Cancel();
             }
             //Create a new tokensource for the new Cancellable task
-            _CancellationTokenSource = new CancellationTokenSource();
+            _CancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
             try
             {
                 var uri = $"leaderboard/daily";
                 var httpRequestMessage = new JallanorHttpRequestMessage(HttpMethod.Get, uri, apiAccessToken);
-                var response = await _client.SendAsync(httpRequestMessage, cancellationToken);
+                var response = await _client.SendAsync(httpRequestMessage, _CancellationTokenSource.Token);
                 response.EnsureSuccessStatusCode();
                 var json = await response.Content.ReadAsStringAsync();
                 return JsonConvert.DeserializeObject<DailyLeaderboard>(json);
@@ -299,7 +299,7 @@ namespace Jallanor.Data.Services.Api
         {
             try
             {
-                var uri = $"users/checkusernameavailability?username={username}&firstname={firstname}&lastname={lastname}";
+                var uri = $"users/checkusernameavailability?username={WebUtility.UrlEncode(username)}&firstname={WebUtility.UrlEncode(firstname)}&lastname={WebUtility.UrlEncode(lastname)}";
                 var httpRequestMessage = new JallanorHttpRequestMessage(HttpMethod.Get, uri);
 
                 var response = await _client.SendAsync(httpRequestMessage, cancellationToken);
