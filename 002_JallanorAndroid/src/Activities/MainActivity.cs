@@ -213,13 +213,14 @@ namespace Jallanor.Android.Activities
                         _drawerList.SetItemChecked(0, false);
                         break;
                     case "games":
-                        // With no last path segment the link falls back to NFL; a segment must be
-                        // a numeric GameLeague value, since int.Parse throws on anything else.
+                        // With no numeric last path segment the link falls back to NFL; a number
+                        // is taken as the GameLeague value.
                         var league = GameLeague.NFL;
 
-                        if (!string.IsNullOrEmpty(data.LastPathSegment))
+                        int leagueValue;
+                        if (int.TryParse(data.LastPathSegment, out leagueValue))
                         {
-                            league = (GameLeague)int.Parse(data.LastPathSegment);
+                            league = (GameLeague)leagueValue;
                         }
 
                         SwitchToLeagueFragment(league);
@@ -542,6 +543,7 @@ namespace Jallanor.Android.Activities
 
                 var reg = new RegisterClient(this);
                 await reg.UnregisterAsync(registrationId);
+                dlg.Dismiss();
             }
 
             // Logout of FB
