@@ -96,7 +96,7 @@ namespace Jallanor.Android.Activities
 				_cancellationTokenSource.Cancel();
 			}
 
-			_cancellationTokenSource = new CancellationTokenSource();
+			var cancellationTokenSource = _cancellationTokenSource = new CancellationTokenSource();
 
 			var spinner = new ProgressDialog(this, Resource.Style.Theme_CustomProgressDialog);
 			spinner.SetTitle("Checking username availability");
@@ -166,6 +166,12 @@ namespace Jallanor.Android.Activities
 						return;
                     }
                 }
+				catch (OperationCanceledException) when (cancellationTokenSource.IsCancellationRequested)
+				{
+					// A newer check replaced this one and answers instead.
+					spinner.Dismiss();
+					return;
+				}
 				catch (Exception e)
 				{
 					spinner.Dismiss();
@@ -179,9 +185,11 @@ namespace Jallanor.Android.Activities
 				finally
 				{
 					// Clearing the source here means a later tap never cancels a request that
-					// already finished. An earlier call that was cancelled also reaches this
-					// finally, so it can null out the source of the newer check that replaced it.
-					_cancellationTokenSource = null;
+					// already finished. A cancelled earlier call leaves the newer check's source.
+					if (_cancellationTokenSource == cancellationTokenSource)
+					{
+						_cancellationTokenSource = null;
+					}
 				}
 			}
 
