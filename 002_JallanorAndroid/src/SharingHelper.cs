@@ -92,11 +92,14 @@ namespace Jallanor.Android
             Bitmap bitmap = Bitmap.CreateBitmap(view.GetDrawingCache(false));
             view.DrawingCacheEnabled = false;
 
-            var stream = new FileStream(tmpname, FileMode.Create);
-            // PNG is lossless, so the quality value of 100 has no effect on the output.
-            bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
-            stream.Flush();
-            stream.Close();
+            using (var stream = new FileStream(tmpname, FileMode.Create))
+            {
+                // PNG is lossless, so the quality value of 100 has no effect on the output.
+                bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
+                stream.Flush();
+                stream.Close();
+            }
+            bitmap.Recycle();
 
             return tmpname;
         }
@@ -113,10 +116,13 @@ namespace Jallanor.Android
             Bitmap bitmap = Bitmap.CreateBitmap(parentView.GetDrawingCache(false), 0, 0, parentView.Width, view.Height);
             parentView.DrawingCacheEnabled = false;
 
-            var stream = new FileStream(tmpname, FileMode.Create);
-            bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
-            stream.Flush();
-            stream.Close();
+            using (var stream = new FileStream(tmpname, FileMode.Create))
+            {
+                bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
+                stream.Flush();
+                stream.Close();
+            }
+            bitmap.Recycle();
 
             return tmpname;
         }
@@ -142,10 +148,13 @@ namespace Jallanor.Android
                 view.Height);
             rootView.DrawingCacheEnabled = false;
 
-            var stream = new FileStream(tmpname, FileMode.Create);
-            bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
-            stream.Flush();
-            stream.Close();
+            using (var stream = new FileStream(tmpname, FileMode.Create))
+            {
+                bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
+                stream.Flush();
+                stream.Close();
+            }
+            bitmap.Recycle();
 
             return tmpname;
         }

@@ -67,7 +67,10 @@ namespace Jallanor.Android.Helpers
             var options = new BitmapFactory.Options();
             options.InJustDecodeBounds = true;
             // This first pass reads only the dimensions and allocates no pixels.
-            BitmapFactory.DecodeStream(context.ContentResolver.OpenInputStream(selectedImageUri), null, options);
+            using (var stream = context.ContentResolver.OpenInputStream(selectedImageUri))
+            {
+                BitmapFactory.DecodeStream(stream, null, options);
+            }
 
             int width_tmp = options.OutWidth, height_tmp = options.OutHeight;
             int scale = 1;
@@ -86,7 +89,11 @@ namespace Jallanor.Android.Helpers
             }
 
             var opts = new BitmapFactory.Options {InJustDecodeBounds = false, InSampleSize = scale};
-	        var bitmap = BitmapFactory.DecodeStream(context.ContentResolver.OpenInputStream(selectedImageUri), null, opts);
+	        Bitmap bitmap;
+	        using (var stream = context.ContentResolver.OpenInputStream(selectedImageUri))
+	        {
+	            bitmap = BitmapFactory.DecodeStream(stream, null, opts);
+	        }
 	        return GetBitmapWithProperOrientation(bitmap, orientation);
 	    }
 
