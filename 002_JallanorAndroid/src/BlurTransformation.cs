@@ -43,6 +43,10 @@ namespace Jallanor.Android
 			blur.ForEach(allocOut);
 
 			allocOut.CopyTo(output);
+			allocIn.Destroy();
+			allocOut.Destroy();
+			blur.Destroy();
+			rs.Destroy();
 			// Picasso requires the source to be recycled when a different bitmap is returned.
 			source.Recycle();
 

@@ -27,8 +27,8 @@ namespace Jallanor.Android
 				source.Recycle();
 			}
 
-			// The config is read from source after it may have been recycled.
-			Bitmap bitmap = Bitmap.CreateBitmap(size, size, source.GetConfig());
+			// The config is read from the squared bitmap, which stays alive until the end.
+			Bitmap bitmap = Bitmap.CreateBitmap(size, size, squaredBitmap.GetConfig());
 
 			Canvas canvas = new Canvas(bitmap);
 			Paint paint = new Paint();

@@ -328,10 +328,12 @@ namespace Android.Renderscripts {
 	using Android.Graphics;
 
 	public class BaseObj : Java.Lang.Object {
+		public virtual void Destroy () {}
 	}
 
 	public class RenderScript : Java.Lang.Object {
 		public static RenderScript Create (Context ctx) => new RenderScript ();
+		public void Destroy () {}
 	}
 
 	public class Element : BaseObj {
