@@ -28,6 +28,9 @@ public class FeedTests
         var basketball = sports.Single(s => s.Name == "Basketball");
         var leagues = await Api.Resolve<ILeagueService>().GetLeagues(CancellationToken.None, token, basketball.Id);
         Assert.Equal(new[] { "NBA", "NCAAM" }, leagues.Select(l => l.Name));
+
+        await Assert.ThrowsAsync<JallanorApiDeserializationException>(() => new Jallanor.Data.Services.Api.SportService(HtmlPage.Client()).GetSports(CancellationToken.None, token));
+        await Assert.ThrowsAsync<JallanorApiDeserializationException>(() => new Jallanor.Data.Services.Api.LeagueService(HtmlPage.Client()).GetLeagues(CancellationToken.None, token, basketball.Id));
     }
 
     [Fact]
@@ -41,6 +44,18 @@ public class FeedTests
 
         await events.DismissEvent(token, new DismissedEvent { EventId = list[0].Id, IsGlobal = list[0].IsGlobal });
         Assert.DoesNotContain(await events.GetEvents(CancellationToken.None, token), e => e.Id == list[0].Id);
+
+        // an HTML page sent with 200 (as a proxy or captive portal does) is the library's deserialization error
+        var page = new EventService(HtmlPage.Client());
+        await Assert.ThrowsAsync<JallanorApiDeserializationException>(() => page.GetEvents(CancellationToken.None, token));
+    }
+
+    class HtmlPage : HttpMessageHandler
+    {
+        public static HttpClient Client() => new HttpClient(new HtmlPage()) { BaseAddress = new Uri(Api.Server.ApiUrl) };
+
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+            Task.FromResult(new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new StringContent("<html><body>Sign in to the network</body></html>", System.Text.Encoding.UTF8, "text/html") });
     }
 
     [Fact]
@@ -53,6 +68,10 @@ public class FeedTests
 
         await notifications.Unregister(token + "-device", token);
         Assert.DoesNotContain(Api.Server.Store.Registrations, r => r.Handle == token + "-device");
+
+        // a session the server no longer knows fails every attempt
+        await Assert.ThrowsAsync<HttpRequestException>(() => notifications.Register(new DeviceNotificationRegistration { Platform = "gcm", Handle = token + "-other" }, "expired"));
+        await Assert.ThrowsAsync<HttpRequestException>(() => notifications.Unregister(token + "-device", "expired"));
     }
 
     [Fact]
@@ -62,5 +81,10 @@ public class FeedTests
         Assert.Equal(new[] { 3, 2, 1 }, posts.Select(p => p.Id));
         Assert.Equal("Week 1 recap: Gulls & Forge start strong", posts.Last().Title);
         Assert.StartsWith(Api.Server.BlogUrl, posts[0].Permalink);
+
+        // the overload that takes a client, twice with the same client
+        using var client = new HttpClient();
+        await Api.Resolve<IBlogService>().GetBlogEntries(client, CancellationToken.None);
+        Assert.Equal(3, (await Api.Resolve<IBlogService>().GetBlogEntries(client, CancellationToken.None)).Count());
     }
 }
