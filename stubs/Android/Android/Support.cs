@@ -118,7 +118,8 @@ namespace Android.Support.V4.App {
 		internal FragmentManagerImpl Fragments => _fragments ?? (_fragments = new FragmentManagerImpl (this, null));
 		public virtual FragmentManager SupportFragmentManager => Fragments;
 
-		protected override void OnCreate (Bundle savedInstanceState) { base.OnCreate (savedInstanceState); Fragments.Dispatch (1); }
+		protected override void OnCreate (Bundle savedInstanceState) { base.OnCreate (savedInstanceState); Fragments.Restore (savedInstanceState); Fragments.Dispatch (1); }
+		protected override void OnSaveInstanceState (Bundle outState) { base.OnSaveInstanceState (outState); Fragments.Save (outState); }
 		protected override void OnStart ()
 		{
 			base.OnStart ();
@@ -229,6 +230,24 @@ namespace Android.Support.V4.App {
 				_stack.Add (t);
 		}
 
+		// The added fragments go into the activity's saved state: class, arguments, container and tag.
+		internal void Save (Bundle outState) =>
+			outState.Put ("android:support:fragments", Added.Select (f => (f.GetType (), f.Arguments, f.ContainerId, f.FragmentTag)).ToList ());
+
+		// The system recreates saved fragments through their public empty constructor and gives them their arguments back.
+		internal void Restore (Bundle saved)
+		{
+			if (!(saved?.Value ("android:support:fragments") is List<(System.Type, Bundle, int, string)> fragments))
+				return;
+			foreach (var (type, arguments, container, tag) in fragments) {
+				if (type.GetConstructor (System.Type.EmptyTypes) == null)
+					throw new InvalidOperationException ($"Fragment$InstantiationException: Unable to instantiate fragment {type.FullName}: make sure class name exists, is public, and has an empty constructor that is public");
+				var f = (Fragment) Activator.CreateInstance (type);
+				f.Arguments = arguments;
+				Add (f, container, tag);
+			}
+		}
+
 		internal void Dispatch (int state)
 		{
 			State = state;
@@ -306,7 +325,7 @@ namespace Android.Support.V4.App {
 					f.View?.ParentGroup?.RemoveView (f.View);
 					f.View = null;
 					break;
-				case 1: f.OnDestroy (); f.OnDetach (); break;
+				case 1: f.OnDestroy (); f.OnDetach (); f.Manager = null; break; // a detached fragment has no Activity
 				}
 				f.State--;
 			}

@@ -28,7 +28,8 @@ namespace Android.Widget {
 	public class Toast : Java.Lang.Object {
 		readonly string _text;
 		Toast (string text) { _text = text; }
-		public static Toast MakeText (Context context, string text, ToastLength duration) => new Toast (text);
+		public static Toast MakeText (Context context, string text, ToastLength duration) =>
+			context == null ? throw new NullReferenceException ("Attempt to invoke virtual method 'Context.getResources()' on a null object reference") : new Toast (text);
 		public virtual void Show () => Context.Phone.Toasts.Add (_text);
 	}
 

@@ -92,6 +92,9 @@ namespace Android.App {
 			("com.twitter.android", "com.twitter.composer.ComposerActivity", "Twitter"),
 			("com.facebook.katana", "com.facebook.composer.shareintent.ImplicitShareIntentHandler", "Facebook"),
 		};
+		// URI schemes that no app on the phone handles (e.g. "tel" on a tablet without a dialer): starting an
+		// intent for one throws ActivityNotFoundException, as Android does.
+		public HashSet<string> UnhandledSchemes { get; } = new HashSet<string> ();
 		// The GCM client keeps its registration id in the app's data, so it outlives a restart.
 		static string _gcmRegistrationId;
 		public string GcmRegistrationId { get => _gcmRegistrationId; internal set => _gcmRegistrationId = value; }
@@ -641,6 +644,8 @@ namespace Android.App {
 				Post (() => Launch (type, intent, caller, requestCode));
 				return;
 			}
+			if (intent.Data?.Scheme != null && UnhandledSchemes.Contains (intent.Data.Scheme))
+				throw new ActivityNotFoundException ("No Activity found to handle Intent { " + Describe (intent) + " }");
 			OutsideIntents.Add (intent);
 			var outside = new Outside { Intent = intent, Caller = caller, RequestCode = requestCode };
 			Post (() => Cover (outside));

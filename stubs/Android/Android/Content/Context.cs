@@ -47,6 +47,12 @@ namespace Android.Content {
 		public virtual Context BaseContext { get; internal set; }
 	}
 
+	// Thrown by StartActivity when no app on the phone takes the intent (see Device.UnhandledSchemes).
+	[Register ("android/content/ActivityNotFoundException", DoNotGenerateAcw = true)]
+	public class ActivityNotFoundException : Java.Lang.Exception {
+		public ActivityNotFoundException (string message) : base (message) {}
+	}
+
 	[Flags]
 	public enum ActivityFlags {
 		ClearTop = 0x4000000,
