@@ -186,7 +186,7 @@ namespace Jallanor.Android
 			{
 				// mailto and tel go to the system apps. Other links open externally once a page
 				// has loaded without error; until then, redirects included, they stay in this
-				// view.
+				// view. A link that no app on the phone handles is ignored.
 				Intent intent = null;
 
 				if (url.StartsWith("mailto:"))
@@ -204,7 +204,13 @@ namespace Jallanor.Android
 
 				if (intent != null)
 				{
-					this.ScoringContext.StartActivity(intent);
+					try
+					{
+						this.ScoringContext.StartActivity(intent);
+					}
+					catch (ActivityNotFoundException)
+					{
+					}
 				}
 				else
 				{

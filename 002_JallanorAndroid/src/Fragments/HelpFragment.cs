@@ -138,8 +138,7 @@ namespace Jallanor.Android.Fragments
 
             /// <summary>
             /// Every link is handed to an outside app by scheme and never opens inside the WebView,
-            /// since true is always returned. A URI with no app to handle it will make
-            /// StartActivity throw.
+            /// since true is always returned. A URI that no app on the phone handles is ignored.
             /// </summary>
             public override bool ShouldOverrideUrlLoading(WebView view, string url)
             {
@@ -159,7 +158,13 @@ namespace Jallanor.Android.Fragments
 
                 if(intent != null)
                 {
-                    HelpContext.StartActivity(intent);
+                    try
+                    {
+                        HelpContext.StartActivity(intent);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                    }
                 }
                 return true;
             }

@@ -135,7 +135,8 @@ namespace Jallanor.Android.Fragments
 
             /// <summary>
             /// Every link opens in an outside app, chosen by mailto, tel or other scheme. The
-            /// WebView itself never navigates, since true is always returned.
+            /// WebView itself never navigates, since true is always returned. A URI that no app on
+            /// the phone handles is ignored.
             /// </summary>
             public override bool ShouldOverrideUrlLoading(WebView view, string url)
             {
@@ -155,7 +156,13 @@ namespace Jallanor.Android.Fragments
 
                 if (intent != null)
                 {
-                    ScoringContext.StartActivity(intent);
+                    try
+                    {
+                        ScoringContext.StartActivity(intent);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                    }
                 }
 
                 return true;

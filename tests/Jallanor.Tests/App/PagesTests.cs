@@ -58,6 +58,25 @@ public class PagesTests
     }
 
     [Fact]
+    public void A_phone_or_mail_link_that_no_app_on_the_phone_takes_leaves_the_page_open()
+    {
+        var d = OpenDrawerItem(11);
+        d.UnhandledSchemes.UnionWith(new[] { "tel", "mailto" }); // a tablet without dialer or mail app
+        Assert.True(d.WaitFor(() => d.FindView("help_webview") != null));
+        d.Link("help_webview", "tel:5551234");
+        d.Item("LeftDrawer", 10);
+        Assert.True(d.WaitFor(() => d.FindView("scoring_webview") != null));
+        d.Link("scoring_webview", "mailto:team@example.com");
+        d.Item("LeftDrawer", 0);
+        Assert.True(d.WaitFor(() => d.FindView("ripple", 1) != null));
+        d.Tap("ripple", 1);
+        Assert.True(d.WaitFor(() => d.CurrentActivity is ExternalSiteActivity));
+        d.Link("webview", "tel:5551234");
+        Assert.Empty(d.OutsideIntents);
+        Assert.Empty(d.Errors);
+    }
+
+    [Fact]
     public void A_blog_post_opens_in_the_app_which_hands_mail_and_phone_links_to_the_system()
     {
         var d = OpenDrawerItem(0);
