@@ -42,12 +42,15 @@ namespace Jallanor.Android.Fragments
 
         /// <summary>
         /// The leaderboard is awaited before the message request starts, so the two never overlap.
-        /// Tracking runs only after both have been started.
+        /// Tracking runs only after both have been started. A pause while the leaderboard loads
+        /// stops here; the next resume starts again.
         /// </summary>
         public override async void OnResume()
         {
             base.OnResume();
             await UpdateDataFromApi();
+            if (!IsResumed)
+                return;
             UpdateMessageFromApi();
             JallanorApp.Mixpanel.Track("Opened Leaderboard", new JSONObject());
             GoogleAnalyticsHelper.Instance.OpenedScreen(Activity, "Leaderboard", nameof(LeaderboardFragment));
@@ -96,7 +99,7 @@ namespace Jallanor.Android.Fragments
 
         /// <summary>
         /// The async void method is started without being awaited, so all of its exceptions must be
-        /// caught here. Any failure is ignored and the announcement stays hidden.
+        /// caught here. Any failure hides the progress bar and the announcement stays hidden.
         /// </summary>
         async void UpdateMessageFromApi()
         {
@@ -142,7 +145,7 @@ namespace Jallanor.Android.Fragments
                 }
                 catch (Exception)
                 {
-                    //eat it
+                    _progressBar.Visibility = ViewStates.Gone;
                 }
             }
         }

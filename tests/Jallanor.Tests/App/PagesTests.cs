@@ -42,6 +42,40 @@ public class PagesTests
     }
 
     [Fact]
+    public void The_leaderboard_without_network_says_so_and_stops_its_spinner()
+    {
+        var d = Phone.SignIn();
+        Assert.True(d.WaitFor(() => d.FindView("LeftDrawer") != null));
+        d.Online = false;
+        d.Item("LeftDrawer", 9);
+        Assert.True(d.WaitFor(() => d.Toasts.Contains("Unable to retrieve the leaderboard. Check your network connection.")));
+        Assert.True(d.WaitIdle());
+        var spinner = d.Run(() => { var list = (ListView)d.FindView("leaderboard_list"); return ((ViewGroup)list.GetChildAt(list.ChildCount - 1)).GetChildAt(0); });
+        Assert.IsType<ProgressBar>(spinner);
+        Assert.Equal(ViewStates.Gone, spinner.Visibility);
+        d.Online = true;
+    }
+
+    [Fact]
+    public void Leaving_the_leaderboard_before_it_loads_stops_it_there()
+    {
+        var d = Phone.SignIn();
+        Assert.True(d.WaitFor(() => d.FindView("LeftDrawer") != null));
+        var calls = Java.Interop.JavaVM.Calls.Count;
+        lock (Data.Api.Server.Store) // the server answers nothing until the user has moved on to Scoring
+        {
+            d.Timeout = TimeSpan.FromSeconds(1);
+            d.Item("LeftDrawer", 9);
+            d.Menu("home");
+            d.Item("LeftDrawer", 10);
+        }
+        d.Timeout = TimeSpan.FromSeconds(30);
+        Assert.True(d.WaitIdle());
+        Assert.DoesNotContain(Java.Interop.JavaVM.Calls.Skip(calls), c => c.Arguments.FirstOrDefault() as string == "Opened Leaderboard");
+        Assert.Empty(d.Errors);
+    }
+
+    [Fact]
     public void Scoring_and_help_load_their_pages_and_a_failed_load_shows_the_placeholder()
     {
         var d = OpenDrawerItem(10);
