@@ -9,16 +9,24 @@ namespace Jallanor.Android.Fragments
     public class SimpleLayoutFragment : TitledFragment
     {
         public App JallanorApp => (App)Activity.Application;
-        public int LayoutId { get; private set; }
+        public int LayoutId => Arguments.GetInt("LayoutId");
 
         /// <summary>
-        /// Private, so instances come only from NewInstance. The layout id is kept in a field
-        /// rather than in arguments, so it is not restored when the system recreates the fragment.
+        /// Public and empty, as the system recreates the fragment through this constructor.
+        /// </summary>
+        public SimpleLayoutFragment() : base(null)
+        {
+        }
+
+        /// <summary>
+        /// Used by NewInstance. The layout id is kept in the arguments, so it is restored when the
+        /// system recreates the fragment.
         /// </summary>
         private SimpleLayoutFragment(string title, int layout)
             : base(title)
         {
-            LayoutId = layout;
+            Arguments = new Bundle();
+            Arguments.PutInt("LayoutId", layout);
         }
 
         public static SimpleLayoutFragment NewInstance(string title, int layout)

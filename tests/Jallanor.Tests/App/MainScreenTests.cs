@@ -79,6 +79,19 @@ public class MainScreenTests
     }
 
     [Fact]
+    public void A_simple_layout_fragment_comes_back_with_its_layout_after_the_process_died()
+    {
+        var device = Phone.SignIn();
+        Assert.True(device.WaitFor(() => Shows<CurrentContestsFragment>(device)));
+        device.Run(() => ((MainActivity)device.CurrentActivity).SupportFragmentManager.BeginTransaction()
+            .Replace(Resource.Id.MainContainer, SimpleLayoutFragment.NewInstance("Help", Resource.Layout.jallanor_help_fragment)).Commit());
+        Assert.True(device.WaitFor(() => device.FindView("help_app_version") != null));
+        device.Recreate();
+        Assert.NotNull(device.FindView("help_app_version"));
+        Assert.Empty(device.Errors);
+    }
+
+    [Fact]
     public void Deep_links_open_their_screens()
     {
         Phone.SignIn().WaitFor(() => Device.Current.CurrentActivity is MainActivity);
