@@ -36,7 +36,7 @@ namespace Jallanor.Android
 
 		private View panelComment;
 
-		private Action<float, string> OnSubmit;
+		internal Action<float, string> OnSubmit;
 		private RadioButton currentSelected;
 		private List<string> BlacklistedTexts = new List<string>();
 
@@ -52,6 +52,14 @@ namespace Jallanor.Android
 		public ConfidenceCommentDialogFragment(Action<float, string> onSubmit)
 		{
 			OnSubmit = onSubmit;
+		}
+
+		/// <summary>
+		/// Public and empty, as the system recreates the dialog through this constructor; the
+		/// activity then hands the callback back.
+		/// </summary>
+		public ConfidenceCommentDialogFragment()
+		{
 		}
 
 		public override void OnCreate(Bundle savedInstanceState)

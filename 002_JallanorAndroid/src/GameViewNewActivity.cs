@@ -83,6 +83,14 @@ namespace Jallanor.Android
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.GameViewNew);
 
+            // A confidence dialog that the system recreated gets its callback and mode back.
+            var restoredDialog = SupportFragmentManager.FindFragmentByTag("confidenceRationale") as ConfidenceCommentDialogFragment;
+            if (restoredDialog != null)
+            {
+                restoredDialog.OnSubmit = OnConfidenceRationaleSubmit;
+                RetainPrediction = restoredDialog.Arguments.GetBoolean("retainPrediction");
+            }
+
             var toolbar = FindViewById<global::Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
             SetSupportActionBar(toolbar);
 

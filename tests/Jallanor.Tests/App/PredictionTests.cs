@@ -99,6 +99,21 @@ public class PredictionTests
     }
 
     [Fact]
+    public async Task The_confidence_dialog_restored_after_the_process_died_still_submits_the_prediction()
+    {
+        var (d, _, userId) = await NewUserSignedIn();
+        OpenLeague(d, Ncaam);
+        d.Item("LiveGamesList", 2);
+        d.Type("team_a_score_spinner", "30");
+        d.Type("team_b_score_spinner", "25");
+        d.Tap("action_save_prediction");
+        d.Recreate();
+        d.Tap("btnComment");
+        Assert.True(d.WaitFor(() => Saved(userId, 11) != null));
+        Assert.Empty(d.Errors);
+    }
+
+    [Fact]
     public void Started_undecided_and_server_refused_games_take_no_prediction()
     {
         var d = Phone.SignIn();
