@@ -207,9 +207,18 @@ namespace Jallanor.Android.Fragments
                 .Into(_avatarBackgroundView);
 
             // Performance is awaited before news, so news starts only after the profile request
-            // finishes or fails.
+            // finishes or fails. A pause while either loads stops here; the next resume starts
+            // again.
             await FetchPerformance();
+            if (!IsResumed)
+            {
+                return;
+            }
             await FetchNewsItems();
+            if (!IsResumed)
+            {
+                return;
+            }
 
             // The blurred background is requested again after both fetches. This request replaces
             // the earlier one on the same target.
@@ -267,16 +276,13 @@ namespace Jallanor.Android.Fragments
                     _profileCancellationTokenSource = new CancellationTokenSource();
 
                     var profile = await service.GetUserProfile(_profileCancellationTokenSource.Token, JallanorApp.ApiAccessToken);
-                    // Only a non-null profile updates _profile and the cache.
+                    // Only a non-null profile updates _profile, the cache and the views.
                     if (profile != null)
                     {
                         _profile = profile;
                         Storage.Put(UserProfilePerformance, JsonConvert.SerializeObject(profile));
+                        PopulatePerformance(profile);
                     }
-
-                    // Runs even when profile is null; PopulatePerformance dereferences its
-                    // argument.
-                    PopulatePerformance(profile);
                 }
                 catch (OperationCanceledException)
                 {
@@ -333,7 +339,7 @@ namespace Jallanor.Android.Fragments
         }
 
         /// <summary>
-        /// The progress bar stays up until the API answers; a failed request leaves it visible.
+        /// The progress bar stays up until the API answers or fails.
         /// </summary>
         private async Task FetchNewsItems()
         {
@@ -382,6 +388,7 @@ namespace Jallanor.Android.Fragments
                 }
                 catch (Exception)
                 {
+                    HideProgress();
                     Toast.MakeText(Activity, "Unable to retrieve news. Check your network connection.", ToastLength.Short).Show();
                 }
             }
@@ -518,8 +525,8 @@ namespace Jallanor.Android.Fragments
 
         /// <summary>
         /// The picked image is scaled down with 130 passed to ImageHelper and re-encoded as PNG.
-        /// Quality 100 is ignored for the lossless PNG format. Any failure, including cancellation,
-        /// only dismisses the dialog.
+        /// Quality 100 is ignored for the lossless PNG format. Any failure, including an unreadable
+        /// image or cancellation, only dismisses the dialog.
         /// </summary>
         private async void PrepareAndUploadPhoto(global::Android.Net.Uri selectedImageUri)
         {
@@ -529,10 +536,10 @@ namespace Jallanor.Android.Fragments
             dialog.SetButton("Cancel", Dialog_CancelEvent);
             dialog.Show();
 
-            var stream = new System.IO.MemoryStream();
-            ImageHelper.DecodeAndScaleDownStream(Activity, selectedImageUri, 130).Compress(Bitmap.CompressFormat.Png, 100, stream);
             try
             {
+                var stream = new System.IO.MemoryStream();
+                ImageHelper.DecodeAndScaleDownStream(Activity, selectedImageUri, 130).Compress(Bitmap.CompressFormat.Png, 100, stream);
                 if (_uploadImageCancellationTokenSource != null)
                 {
                     // A newer upload cancels an older one still running.

@@ -101,7 +101,7 @@ namespace Jallanor.Android.Fragments
 
         /// <summary>
         /// async void called without await. A newer call cancels the previous request, and a
-        /// cancelled request returns silently. On other failures the progress bar remains visible.
+        /// cancelled request returns silently. Other failures hide the progress bar.
         /// </summary>
         private async void FetchPredictionsFromApi()
         {
@@ -141,7 +141,12 @@ namespace Jallanor.Android.Fragments
                 }
                 catch (Exception)
                 {
-                    Toast.MakeText(Activity, "Unable to retrieve predictions. Check your network connection.", ToastLength.Short).Show();
+                    HideProgress();
+                    // The fragment may have left its activity while the request ran.
+                    if (Activity != null)
+                    {
+                        Toast.MakeText(Activity, "Unable to retrieve predictions. Check your network connection.", ToastLength.Short).Show();
+                    }
                 }
             }
         }

@@ -48,6 +48,10 @@ public class UserProfileTests
         Assert.True(device.WaitFor(() => device.Toasts.Contains("Unable to retrieve profile. Check your network connection.")));
         Assert.Equal("6", Text(device, "predictionsView"));
         Assert.Equal("80.0", Text(device, "winView"));
+        Assert.True(device.WaitFor(() => device.Toasts.Contains("Unable to retrieve news. Check your network connection.")));
+        Assert.Null(device.FindView("gamesProgressBar")); // nothing is loading any more
+        device.Item("TitledFragmentIndicator", 1);
+        Assert.Null(device.FindView("gamesProgressBar"));
     }
 
     [Fact]
@@ -127,6 +131,41 @@ public class UserProfileTests
         device.Tap("avatarChangeButton");
         Assert.Equal(ViewStates.Gone, device.FindView("profileImageOverlay")?.Visibility ?? ViewStates.Gone);
         Assert.StartsWith("https://graph.facebook.com/", ((ImageView)device.FindView("profileImage")).ImageUrl);
+    }
+
+    [Fact]
+    public async Task A_picked_file_that_is_no_image_closes_the_upload_dialog()
+    {
+        var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+        File.WriteAllText(file, "not an image");
+        var (email, _) = await Api.NewUser();
+        var device = Open(email, "pass1234");
+        device.Tap("profileImage");
+        device.Tap("avatarChangeButton");
+        device.Pick(file);
+        Assert.DoesNotContain("Uploading Picture", device.Screen());
+        Assert.Empty(device.Errors);
+    }
+
+    [Fact]
+    public async Task Leaving_the_profile_before_it_loads_starts_nothing_more_there()
+    {
+        var (email, _) = await Api.NewUser();
+        var device = Phone.SignIn(email, "pass1234");
+        Assert.True(device.WaitFor(() => device.CurrentActivity is MainActivity));
+        var store = Api.Server.Store;
+        lock (store) // the server answers nothing until the user has left the profile
+        {
+            device.Timeout = TimeSpan.FromSeconds(1);
+            device.Tap("ProfileContainer");
+            device.Back();
+            // the requests still open then fail: the sign-in has expired meanwhile
+            store.Tokens.Remove(((Jallanor.Android.App)device.Application).ApiAccessToken);
+        }
+        device.Timeout = TimeSpan.FromSeconds(30);
+        Assert.True(device.WaitIdle());
+        Assert.DoesNotContain("Unable to retrieve news. Check your network connection.", device.Toasts);
+        Assert.Empty(device.Errors);
     }
 
     [Fact]
