@@ -309,7 +309,7 @@ namespace Android.Support.V4.App {
 				case 0: f.Manager = this; f.OnAttach (Host); f.OnCreate (null); break;
 				case 1: CreateView (f); break;
 				case 2: f.OnStart (); f.Started (); break;
-				case 3: f.OnResume (); break;
+				case 3: f.State++; f.OnResume (); f.State--; break; // resumed while its OnResume runs, as on Android
 				}
 				f.State++;
 				f.Children?.Dispatch (f.State);
