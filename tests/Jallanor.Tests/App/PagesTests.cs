@@ -43,6 +43,40 @@ public class PagesTests
     }
 
     [Fact]
+    public void The_leaderboard_without_network_says_so_and_stops_its_spinner()
+    {
+        var d = Phone.SignIn();
+        Assert.True(d.WaitFor(() => d.FindView("LeftDrawer") != null));
+        d.Online = false;
+        d.Item("LeftDrawer", 9);
+        Assert.True(d.WaitFor(() => d.Toasts.Contains("Unable to retrieve the leaderboard. Check your network connection.")));
+        Assert.True(d.WaitIdle());
+        var spinner = d.Run(() => { var list = (ListView)d.FindView("leaderboard_list"); return ((ViewGroup)list.GetChildAt(list.ChildCount - 1)).GetChildAt(0); });
+        Assert.IsType<ProgressBar>(spinner);
+        Assert.Equal(ViewStates.Gone, spinner.Visibility);
+        d.Online = true;
+    }
+
+    [Fact]
+    public void Leaving_the_leaderboard_before_it_loads_stops_it_there()
+    {
+        var d = Phone.SignIn();
+        Assert.True(d.WaitFor(() => d.FindView("LeftDrawer") != null));
+        var calls = Java.Interop.JavaVM.Calls.Count;
+        lock (Data.Api.Server.Store) // the server answers nothing until the user has moved on to Scoring
+        {
+            d.Timeout = TimeSpan.FromSeconds(1);
+            d.Item("LeftDrawer", 9);
+            d.Menu("home");
+            d.Item("LeftDrawer", 10);
+        }
+        d.Timeout = TimeSpan.FromSeconds(30);
+        Assert.True(d.WaitIdle());
+        Assert.DoesNotContain(Java.Interop.JavaVM.Calls.Skip(calls), c => c.Arguments.FirstOrDefault() as string == "Opened Leaderboard");
+        Assert.Empty(d.Errors);
+    }
+
+    [Fact]
     public void Scoring_and_help_load_their_pages_and_a_failed_load_shows_the_placeholder()
     {
         var d = OpenDrawerItem(10);
@@ -56,6 +90,25 @@ public class PagesTests
         Assert.True(d.WaitFor(() => d.Run(() => ((WebView)d.FindView("help_webview"))?.Url) == Jallanor.Android.App.HelpUrl));
         Assert.StartsWith("The Crowd's Line ", Text(d, "help_app_version"));
         Assert.Null(d.FindView("help_placeholder_view"));
+    }
+
+    [Fact]
+    public void A_phone_or_mail_link_that_no_app_on_the_phone_takes_leaves_the_page_open()
+    {
+        var d = OpenDrawerItem(11);
+        d.UnhandledSchemes.UnionWith(new[] { "tel", "mailto" }); // a tablet without dialer or mail app
+        Assert.True(d.WaitFor(() => d.FindView("help_webview") != null));
+        d.Link("help_webview", "tel:5551234");
+        d.Item("LeftDrawer", 10);
+        Assert.True(d.WaitFor(() => d.FindView("scoring_webview") != null));
+        d.Link("scoring_webview", "mailto:team@example.com");
+        d.Item("LeftDrawer", 0);
+        Assert.True(d.WaitFor(() => d.FindView("ripple", 1) != null));
+        d.Tap("ripple", 1);
+        Assert.True(d.WaitFor(() => d.CurrentActivity is ExternalSiteActivity));
+        d.Link("webview", "tel:5551234");
+        Assert.Empty(d.OutsideIntents);
+        Assert.Empty(d.Errors);
     }
 
     [Fact]
