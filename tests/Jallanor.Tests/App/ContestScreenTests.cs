@@ -47,9 +47,9 @@ public class ContestScreenTests
         Assert.Empty(device.Errors);
     }
 
-    static Device OpenContest()
+    static Device OpenContest(string email = "alice@example.com", string password = "alice123")
     {
-        var device = Phone.SignIn();
+        var device = Phone.SignIn(email, password);
         Assert.True(device.WaitFor(() => Text(device, "Type", 1) == "Basketball week"));
         device.Item("ContestList", 1);
         Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && device.FindView("ContestGameInfo", 5) != null));
@@ -87,10 +87,7 @@ public class ContestScreenTests
     public async Task A_prediction_made_from_a_contest_updates_its_row_and_the_count()
     {
         var (email, _) = await Api.NewUser();
-        var device = Phone.SignIn(email, "pass1234");
-        Assert.True(device.WaitFor(() => Text(device, "Type", 1) == "Basketball week"));
-        device.Item("ContestList", 1);
-        Assert.True(device.WaitFor(() => device.CurrentActivity is ContestActivity && device.FindView("ContestGameInfo", 5) != null));
+        var device = OpenContest(email, "pass1234");
         Assert.Equal("0", Text(device, "PredictionCount"));
 
         device.Tap("ContestGameInfo", 5);
