@@ -43,11 +43,11 @@ namespace Jallanor.Data
                 response.EnsureSuccessStatusCode();
 
                 var contentString = await response.Content.ReadAsStringAsync();
-                var notfications = JsonConvert.DeserializeObject<IEnumerable<Event>>(contentString);
+                var events = JsonConvert.DeserializeObject<IEnumerable<Event>>(contentString);
 
                 // Sorting is deferred until the caller enumerates the result. The stable sort
                 // keeps the server's order for events with equal OccurredOn.
-                return notfications.OrderByDescending(c => c.OccurredOn);
+                return events.OrderByDescending(c => c.OccurredOn);
             }
             catch (HttpRequestException exception)
             {

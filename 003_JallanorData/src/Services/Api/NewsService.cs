@@ -44,16 +44,16 @@ namespace Jallanor.Data.Services.Api
                 response.EnsureSuccessStatusCode();
 
                 var contentString = await response.Content.ReadAsStringAsync();
-                var notfications = JsonConvert.DeserializeObject<IEnumerable<News>>(contentString);
+                var notifications = JsonConvert.DeserializeObject<IEnumerable<News>>(contentString);
 
                 // Json.NET materializes IEnumerable<News> as a List, so these assignments persist
                 // in the returned sequence.
-                foreach (var notification in notfications)
+                foreach (var notification in notifications)
                 {
                     notification.MetaData = JsonConvert.DeserializeObject<object>(notification.Data);
                 }
 
-                return notfications;
+                return notifications;
             }
             catch (HttpRequestException exception)
             {
