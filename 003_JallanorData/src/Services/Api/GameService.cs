@@ -139,8 +139,8 @@ namespace Jallanor.Data.Services.Api
                 var response = await _client.SendAsync(httpRequestMessage, cancellationToken);
                 response.EnsureSuccessStatusCode();
                 var json = await response.Content.ReadAsStringAsync();
-                var games = JsonConvert.DeserializeObject<Tournament>(json);
-                return games;
+                var tournament = JsonConvert.DeserializeObject<Tournament>(json);
+                return tournament;
             }
             catch (HttpRequestException ex)
             {

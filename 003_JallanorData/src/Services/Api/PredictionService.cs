@@ -56,8 +56,8 @@ namespace Jallanor.Data.Services.Api
                 var response = await _client.SendAsync(httpRequestMessage, token);
                 response.EnsureSuccessStatusCode();
                 var json = await response.Content.ReadAsStringAsync();
-                var Predictions = JsonConvert.DeserializeObject<IEnumerable<ContestGame>>(json);
-                return Predictions;
+                var predictions = JsonConvert.DeserializeObject<IEnumerable<ContestGame>>(json);
+                return predictions;
             }
             catch (HttpRequestException ex)
             {
@@ -80,8 +80,8 @@ namespace Jallanor.Data.Services.Api
                 var response = await _client.SendAsync(httpRequestMessage);
                 response.EnsureSuccessStatusCode();
                 var json = await response.Content.ReadAsStringAsync();
-                var predictions = JsonConvert.DeserializeObject<PredictionResult>(json);
-                return predictions;
+                var predictionResult = JsonConvert.DeserializeObject<PredictionResult>(json);
+                return predictionResult;
             }
             catch (HttpRequestException ex)
             {
@@ -107,8 +107,8 @@ namespace Jallanor.Data.Services.Api
                 if (response.IsSuccessStatusCode)
                 {
                     var json = await response.Content.ReadAsStringAsync();
-                    var predictions = JsonConvert.DeserializeObject<CrowdsLine>(json);
-                    return predictions;
+                    var crowdsLine = JsonConvert.DeserializeObject<CrowdsLine>(json);
+                    return crowdsLine;
                 }
                 // A 400 carries the server's message under ApiError.Prediction. Any other
                 // non-success status throws a plain JallanorApiException.
