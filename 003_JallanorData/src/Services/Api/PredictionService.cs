@@ -115,8 +115,8 @@ namespace Jallanor.Data.Services.Api
                 if (response.StatusCode == HttpStatusCode.BadRequest)
                 {
                     var json = await response.Content.ReadAsStringAsync();
-                    var r = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
-                    throw new JallanorApiException((int)ApiError.Prediction, r.Message);
+                    var errorResponse = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
+                    throw new JallanorApiException((int)ApiError.Prediction, errorResponse.Message);
                 }
                 throw new JallanorApiException();
             }

@@ -534,8 +534,8 @@ namespace Jallanor.Data.Services.Api
                 {
                     var json = await result.Content.ReadAsStringAsync();
                     
-                    var r = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
-                    throw new JallanorApiException((int)ApiError.RequestPasswordReset, r.Message);
+                    var errorResponse = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
+                    throw new JallanorApiException((int)ApiError.RequestPasswordReset, errorResponse.Message);
                 }
                 result.EnsureSuccessStatusCode();
             }
@@ -564,8 +564,8 @@ namespace Jallanor.Data.Services.Api
                 if (result.StatusCode == HttpStatusCode.BadRequest)
                 {
                     var json = await result.Content.ReadAsStringAsync();
-                    var r = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
-                    throw new JallanorApiException((int)ApiError.RequestNewPasswordReset, r.Message);
+                    var errorResponse = JsonConvert.DeserializeObject<JallanorHttpResponseMessage>(json);
+                    throw new JallanorApiException((int)ApiError.RequestNewPasswordReset, errorResponse.Message);
                 }
                 result.EnsureSuccessStatusCode();
             }
