@@ -480,8 +480,7 @@ namespace Jallanor.Data.Services.Api
                     if (result.IsSuccessStatusCode)
                     {
                         var json = await result.Content.ReadAsStringAsync();
-                        var obj = JsonConvert.DeserializeObject<AccessTokenResult>(json);
-                        return obj;
+                        return JsonConvert.DeserializeObject<AccessTokenResult>(json);
                     }
                     // A 400 ends the retries at once, with the response's reason phrase as the
                     // message.
