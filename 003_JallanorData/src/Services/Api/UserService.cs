@@ -308,8 +308,8 @@ namespace Jallanor.Data.Services.Api
                 if (response.IsSuccessStatusCode)
                 {
                     var json = await response.Content.ReadAsStringAsync();
-                    object s = JsonConvert.DeserializeObject<string>(json);
-                    return s.ToString();
+                    var availability = JsonConvert.DeserializeObject<string>(json);
+                    return availability.ToString();
                 }
                 else
                 {
