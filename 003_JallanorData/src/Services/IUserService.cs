@@ -15,7 +15,7 @@ namespace Jallanor.Data.Services
 	{
 		Task<User> GetUser(string apiAccessToken);
 		Task<UserProfile> GetUserProfile(CancellationToken cancellationToken, string apiAccessToken);
-		Task<IEnumerable<User>> GetLeaderboards(CancellationToken cancellationToken, string apiAccesstoken, bool byAccuracy, int page, int count);
+		Task<IEnumerable<User>> GetLeaderboards(CancellationToken cancellationToken, string apiAccessToken, bool byAccuracy, int page, int count);
 		Task<DailyLeaderboard> GetLeaderboard(CancellationToken cancellationToken, string apiAccessToken);
 		Task<string> GetLeaderboardMessage(string apiAccessToken);
 		Task<string> GetLeaderboardMessage(CancellationToken cancellationToken, string apiAccessToken);
