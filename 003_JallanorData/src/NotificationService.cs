@@ -28,7 +28,7 @@ namespace Jallanor.Data
                 try
                 {
                     // Build the request URI
-                    var requestUri = string.Format($"registrations");
+                    var requestUri = $"registrations";
                     // Serialize the request object
                     var requestBody = JsonConvert.SerializeObject(registration);
                     // Build the request object

@@ -40,7 +40,7 @@ namespace Jallanor.Data.Services.Api
                 }
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", ApplicationSettings.WordPressSharedKey);
 
-                var requestUri = string.Format($"posts?page=1&limit=30");
+                var requestUri = $"posts?page=1&limit=30";
 
                 var request = new HttpRequestMessage(HttpMethod.Get, requestUri);
 
