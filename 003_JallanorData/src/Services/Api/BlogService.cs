@@ -49,7 +49,7 @@ namespace Jallanor.Data.Services.Api
                 response.EnsureSuccessStatusCode();
 
                 var responseStr = await response.Content.ReadAsStringAsync();
-                var model = JsonConvert.DeserializeObject<WordPressResult<BlogEntryResult>>(responseStr); ;
+                var model = JsonConvert.DeserializeObject<WordPressResult<BlogEntryResult>>(responseStr);
 
                 return model.Data.Posts;
             }
