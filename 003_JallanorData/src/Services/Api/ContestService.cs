@@ -151,7 +151,7 @@ namespace Jallanor.Data.Services.Api
             }
             catch (JsonException jse)
             {
-                // Only serializer mapping errors are wrapped; other exception types pass through.
+                // Only JSON errors are wrapped; other exception types pass through.
                 throw new JallanorApiDeserializationException(jse);
             }
         }
@@ -189,7 +189,7 @@ namespace Jallanor.Data.Services.Api
             }
             catch (JsonException jse)
             {
-                // Only serializer mapping errors are wrapped; other exception types pass through.
+                // Only JSON errors are wrapped; other exception types pass through.
                 throw new JallanorApiDeserializationException(jse);
             }
         }
@@ -227,7 +227,7 @@ namespace Jallanor.Data.Services.Api
             }
             catch (JsonException jse)
             {
-                // Only serializer mapping errors are wrapped; other exception types pass through.
+                // Only JSON errors are wrapped; other exception types pass through.
                 throw new JallanorApiDeserializationException(jse);
             }
         }
