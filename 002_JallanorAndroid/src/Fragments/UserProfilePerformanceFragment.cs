@@ -509,11 +509,11 @@ namespace Jallanor.Android.Fragments
             base.OnActivityResult(requestCode, resultCode, data);
             // Codes 1 and 2 are treated as returns from share intents and are tracked whatever the
             // result code.
-            if (requestCode == 1)
+            if (requestCode == SharingHelper.SharePerformanceRequestCode)
             {
                 JallanorApp.Mixpanel.Track("Shared User Performance", null);
             }
-            else if (requestCode == 2)
+            else if (requestCode == SharingHelper.ShareNewsItemRequestCode)
             {
                 JallanorApp.Mixpanel.Track("Shared News Item", null);
             }
