@@ -126,7 +126,7 @@ namespace Jallanor.Android.Fragments
             // bottom margin.
             var padding = (int)Math.Round(TypedValue.ApplyDimension(ComplexUnitType.Dip, 4, Resources.DisplayMetrics));
             var tvParams = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
-            ((ViewGroup.MarginLayoutParams)tvParams).SetMargins(padding, padding, padding, padding / 2);
+            tvParams.SetMargins(padding, padding, padding, padding / 2);
             _newsHeaderTitle = new TextView(Activity);
             _newsHeaderTitle.Text = "LATEST NEWS";
             _newsHeaderTitle.TextSize = 12f;
