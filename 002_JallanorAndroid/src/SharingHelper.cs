@@ -177,8 +177,8 @@ namespace Jallanor.Android
             emailIntent.PutExtra(Intent.ExtraStream, phototUri);
             emailIntent.SetType("message/rfc822");
 
-            // This cast fails if the fragment is detached, because Activity is null then.
-            PackageManager pm = ((Context)context.Activity).PackageManager;
+            // This fails if the fragment is detached, because Activity is null then.
+            PackageManager pm = context.Activity.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
             waIntent.SetType("image/png");
 
@@ -290,7 +290,7 @@ namespace Jallanor.Android
             emailIntent.PutExtra(Intent.ExtraStream, phototUri);
             emailIntent.SetType("message/rfc822");
 
-            PackageManager pm = ((Context)context.Activity).PackageManager;
+            PackageManager pm = context.Activity.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
             waIntent.SetType("image/png");
             Intent openInChooser = Intent.CreateChooser(emailIntent, "Share your activity");
