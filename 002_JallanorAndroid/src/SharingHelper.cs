@@ -169,12 +169,12 @@ namespace Jallanor.Android
             // sit under a path that provider exposes, or GetUriForFile throws. The literal package
             // name is used only when the Activity or its context is null. In that case
             // context.Context is null too, so the call would still fail.
-            global::Android.Net.Uri phototUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, $"{title} www.zenvolin.com");
             emailIntent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
-            emailIntent.PutExtra(Intent.ExtraStream, phototUri);
+            emailIntent.PutExtra(Intent.ExtraStream, photoUri);
             emailIntent.SetType("message/rfc822");
 
             // This fails if the fragment is detached, because Activity is null then.
@@ -207,7 +207,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     // Only Twitter clients get the handle instead of the site address inside the
                     // sentence, with the site address added after it.
@@ -220,7 +220,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
 
@@ -230,7 +230,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     // Direct mail entries get the plain title as the subject. The base mail intent
                     // adds the site address to the subject.
                     intent.PutExtra(Intent.ExtraSubject, title);
@@ -282,12 +282,12 @@ namespace Jallanor.Android
             }
 
             Java.IO.File file = new Java.IO.File(imageUri);
-            global::Android.Net.Uri phototUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, $"{title} www.zenvolin.com");
             emailIntent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
-            emailIntent.PutExtra(Intent.ExtraStream, phototUri);
+            emailIntent.PutExtra(Intent.ExtraStream, photoUri);
             emailIntent.SetType("message/rfc822");
 
             PackageManager pm = context.Activity.PackageManager;
@@ -309,7 +309,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "@zenvolin") + " www.zenvolin.com");
 
@@ -320,7 +320,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
 
@@ -330,7 +330,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.PutExtra(Intent.ExtraSubject, title);
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
                     intent.SetType("message/rfc822");
@@ -373,12 +373,12 @@ namespace Jallanor.Android
             }
 
             Java.IO.File file = new Java.IO.File(imageUri);
-            global::Android.Net.Uri phototUri = FileProvider.GetUriForFile(context, $"{context?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(context, $"{context?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, title + " www.zenvolin.com");
             emailIntent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
-            emailIntent.PutExtra(Intent.ExtraStream, phototUri);
+            emailIntent.PutExtra(Intent.ExtraStream, photoUri);
             emailIntent.SetType("message/rfc822");
             PackageManager pm = context.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
@@ -400,7 +400,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "@zenvolin") + " www.zenvolin.com");
 
@@ -411,7 +411,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
 
@@ -421,7 +421,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.PutExtra(Intent.ExtraSubject, title);
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
                     intent.SetType("message/rfc822");
