@@ -159,7 +159,7 @@ namespace Jallanor.Android
             return tmpname;
         }
 
-        public static void SharePerformance(Fragment context, UserProfile profile, string imageUri)
+        public static void SharePerformance(Fragment fragment, UserProfile profile, string imageUri)
         {
 
             string title = string.Format("My accuracy is {0}!", profile.WinPercentIncreased ? "up" : "down");
@@ -168,8 +168,8 @@ namespace Jallanor.Android
             // The authority must match a FileProvider declared in the manifest, and the file must
             // sit under a path that provider exposes, or GetUriForFile throws. The literal package
             // name is used only when the Activity or its context is null. In that case
-            // context.Context is null too, so the call would still fail.
-            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            // fragment.Context is null too, so the call would still fail.
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(fragment.Context, $"{fragment?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, $"{title} www.zenvolin.com");
@@ -178,7 +178,7 @@ namespace Jallanor.Android
             emailIntent.SetType("message/rfc822");
 
             // This fails if the fragment is detached, because Activity is null then.
-            PackageManager pm = context.Activity.PackageManager;
+            PackageManager pm = fragment.Activity.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
             waIntent.SetType("image/png");
 
@@ -247,10 +247,10 @@ namespace Jallanor.Android
             openInChooser.PutExtra(Intent.ExtraInitialIntents, sorted);
             // The request code lets the caller's OnActivityResult tell this share apart from other
             // results.
-            context.StartActivityForResult(openInChooser, SharePerformanceRequestCode);
+            fragment.StartActivityForResult(openInChooser, SharePerformanceRequestCode);
         }
 
-        public static void ShareNewsItem(Fragment context, Event news, string imageUri)
+        public static void ShareNewsItem(Fragment fragment, Event news, string imageUri)
         {
             // Metadata is parsed into a dynamic JSON object. A missing key gives null, which
             // formats as empty text.
@@ -282,7 +282,7 @@ namespace Jallanor.Android
             }
 
             Java.IO.File file = new Java.IO.File(imageUri);
-            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(fragment.Context, $"{fragment?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, $"{title} www.zenvolin.com");
@@ -290,7 +290,7 @@ namespace Jallanor.Android
             emailIntent.PutExtra(Intent.ExtraStream, photoUri);
             emailIntent.SetType("message/rfc822");
 
-            PackageManager pm = context.Activity.PackageManager;
+            PackageManager pm = fragment.Activity.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
             waIntent.SetType("image/png");
             Intent openInChooser = Intent.CreateChooser(emailIntent, "Share your activity");
@@ -341,7 +341,7 @@ namespace Jallanor.Android
 
             var sorted = intentList.OrderBy(i => i.LoadLabel(pm)).ToArray();
             openInChooser.PutExtra(Intent.ExtraInitialIntents, sorted);
-            context.StartActivityForResult(openInChooser, ShareNewsItemRequestCode);
+            fragment.StartActivityForResult(openInChooser, ShareNewsItemRequestCode);
         }
 
         public static void SharePrediction(Activity context, ContestGame game, string imageUri)
