@@ -137,16 +137,16 @@ namespace Jallanor.Android
                             // This is the typed read. If any team or score field is missing or of
                             // the wrong type, the catch falls back to plain text without bold
                             // names.
-                            string s = metadata["WinningTeam"].Value;
-                            string t = metadata["LosingTeam"].Value;
-                            long v = metadata["WinningTeamScore"].Value;
-                            long w = metadata["LosingTeamScore"].Value;
+                            string winningTeam = metadata["WinningTeam"].Value;
+                            string losingTeam = metadata["LosingTeam"].Value;
+                            long winningTeamScore = metadata["WinningTeamScore"].Value;
+                            long losingTeamScore = metadata["LosingTeamScore"].Value;
 
                             // Message placeholders are {0} winner, {1} loser, {2} winner score and
                             // {3} loser score. Team names are wrapped in strong tags, so
                             // Html.FromHtml renders them in bold.
-                            var x = string.Format(newsEvent.Message, $"<strong>{s}</strong>", $"<strong>{t}</strong>", v, w);
-                            viewHolder.Message.TextFormatted = Html.FromHtml(x);
+                            var messageHtml = string.Format(newsEvent.Message, $"<strong>{winningTeam}</strong>", $"<strong>{losingTeam}</strong>", winningTeamScore, losingTeamScore);
+                            viewHolder.Message.TextFormatted = Html.FromHtml(messageHtml);
                         }
                         catch (Exception)
                         {
