@@ -21,13 +21,13 @@ namespace Jallanor.Android
     /// </summary>
     public class UserProfileNewsAdapter : BaseAdapter<Data.Event>
     {
-        private readonly Fragment _context;
+        private readonly Fragment _fragment;
 
         private readonly List<Data.Event> _news;
 
-        public UserProfileNewsAdapter(Fragment context)
+        public UserProfileNewsAdapter(Fragment fragment)
         {
-            _context = context;
+            _fragment = fragment;
             _news = new List<Data.Event>();
         }
 
@@ -50,7 +50,7 @@ namespace Jallanor.Android
             if (convertView == null)
             {
                 convertView =
-                    _context.Activity.LayoutInflater.Inflate(Resource.Layout.listitem_usernews, parent, false);
+                    _fragment.Activity.LayoutInflater.Inflate(Resource.Layout.listitem_usernews, parent, false);
 
                 viewHolder = new UserProfileNewsViewHolder();
                 viewHolder.Details = convertView.FindViewById<ViewGroup>(Resource.Id.details);
@@ -129,7 +129,7 @@ namespace Jallanor.Android
                         if (points < 0)
                             viewHolder.TextIcon.SetTextColor(Color.Rgb(200, 0, 0));
                         else
-                            viewHolder.TextIcon.SetTextColor(_context.Resources.GetColor(Resource.Color.TextColor));
+                            viewHolder.TextIcon.SetTextColor(_fragment.Resources.GetColor(Resource.Color.TextColor));
                         viewHolder.Title.Text = string.Format(newsEvent.Title, metadata["Points"]);
 
                         try
@@ -284,13 +284,13 @@ namespace Jallanor.Android
                             detailsView.Enabled = false;
                             // The game is passed to the next activity as JSON in the intent
                             // extras.
-                            var game = await service.GetGame(((App)_context.Activity.Application).ApiAccessToken, gameId);
+                            var game = await service.GetGame(((App)_fragment.Activity.Application).ApiAccessToken, gameId);
                             if (game != null)
                             {
                                 var gameJson = JsonConvert.SerializeObject(game);
-                                var intent = new Intent(_context.Activity, typeof(GameViewNewActivity));
+                                var intent = new Intent(_fragment.Activity, typeof(GameViewNewActivity));
                                 intent.PutExtra("Game", gameJson);
-                                _context.Activity.StartActivity(intent);
+                                _fragment.Activity.StartActivity(intent);
                             }
 
                             detailsView.Enabled = true;
@@ -317,8 +317,8 @@ namespace Jallanor.Android
                 response.PutExtra("League", league);
                 // Instead of opening a new screen, this hands the league back as the activity
                 // result and closes the current activity.
-                _context.Activity.SetResult(global::Android.App.Result.Ok, response);
-                _context.Activity.Finish();
+                _fragment.Activity.SetResult(global::Android.App.Result.Ok, response);
+                _fragment.Activity.Finish();
             }
             else
             {
@@ -332,15 +332,15 @@ namespace Jallanor.Android
                             // This uses the same Enabled guard as the game branch. The token comes
                             // from a fresh source, so the request is never cancelled here.
                             detailsView.Enabled = false;
-                            var contest = await service.GetContest(new System.Threading.CancellationTokenSource().Token, ((App)_context.Activity.Application).ApiAccessToken, (int)contestId);
+                            var contest = await service.GetContest(new System.Threading.CancellationTokenSource().Token, ((App)_fragment.Activity.Application).ApiAccessToken, (int)contestId);
                             if (contest != null)
                             {
                                 var contestJson = JsonConvert.SerializeObject(contest);
-                                var intent = new Intent(_context.Activity, typeof(Activities.ContestActivity));
+                                var intent = new Intent(_fragment.Activity, typeof(Activities.ContestActivity));
                                 intent.PutExtra("Contest", contestJson);
                                 // ContestId is passed alongside the serialized contest.
                                 intent.PutExtra("ContestId", contestId);
-                                _context.Activity.StartActivity(intent);
+                                _fragment.Activity.StartActivity(intent);
                             }
 
                             detailsView.Enabled = true;
@@ -365,14 +365,14 @@ namespace Jallanor.Android
             {
                 var newsEvent = this[position];
                 var eventDismissal = new Data.DismissedEvent();
-                eventDismissal.UserId = ((App)(_context.Activity.Application)).User.UserId;
+                eventDismissal.UserId = ((App)(_fragment.Activity.Application)).User.UserId;
                 eventDismissal.EventId = newsEvent.Id;
                 // IsGlobal is copied from the event so the server can tell a shared event from a
                 // personal one.
                 eventDismissal.IsGlobal = newsEvent.IsGlobal;
-                service.DismissEvent(((App)(_context.Activity.Application)).ApiAccessToken, eventDismissal);
+                service.DismissEvent(((App)(_fragment.Activity.Application)).ApiAccessToken, eventDismissal);
 
-                Animation animation = AnimationUtils.LoadAnimation(_context.Activity, global::Android.Resource.Animation.FadeOut);
+                Animation animation = AnimationUtils.LoadAnimation(_fragment.Activity, global::Android.Resource.Animation.FadeOut);
                 animation.Duration = 300;
                 animation.Interpolator = new DecelerateInterpolator();
                 // The handler is attached right after the animation starts. This still works
@@ -397,8 +397,8 @@ namespace Jallanor.Android
         {
             var newsEvent = this[position];
 
-            var imagePath = SharingHelper.CreateBitmap(_context.Activity, detailsView);
-            SharingHelper.ShareNewsItem(_context, newsEvent, imagePath);
+            var imagePath = SharingHelper.CreateBitmap(_fragment.Activity, detailsView);
+            SharingHelper.ShareNewsItem(_fragment, newsEvent, imagePath);
         }
 
         /// <summary>
