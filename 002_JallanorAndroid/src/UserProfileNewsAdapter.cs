@@ -239,8 +239,8 @@ namespace Jallanor.Android
             var control = sender as View;
             var wrapper = control.Tag as PositionWrapper;
 
-            var detailsView = wrapper.View;
-            Dismiss(detailsView, wrapper.Position);
+            var rowView = wrapper.View;
+            Dismiss(rowView, wrapper.Position);
         }
 
         void ViewHolder_Share_Click(object sender, EventArgs e)
