@@ -9,13 +9,13 @@ namespace Jallanor.Android.Utilities
 		{
 			// Takes the height the view wants before it is shrunk to zero.
 			view.Measure(View.MeasureSpec.MakeMeasureSpec(((View)view.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
-			int tragetHeight = view.MeasuredHeight;
+			int targetHeight = view.MeasuredHeight;
 
 			// Height 0 before showing it, so it doesn't flash at full size.
 			view.LayoutParameters.Height = 0;
 			view.Visibility = ViewStates.Visible;
 
-			var animation = new ExpandAnimation(view, tragetHeight);
+			var animation = new ExpandAnimation(view, targetHeight);
 			animation.Duration = 300;
 			view.StartAnimation(animation);
 
