@@ -51,7 +51,7 @@ namespace Jallanor.Android.Utilities
 				// Grows linearly: target 200 at t=0.5 gives 100. At the end wrap_content (-2) lets
 				// it resize later.
 				_view.LayoutParameters.Height = interpolatedTime == 1
-								 ? -2
+								 ? ViewGroup.LayoutParams.WrapContent
 								 : (int)(_targetHeight * interpolatedTime);
 				_view.RequestLayout();
 			}
