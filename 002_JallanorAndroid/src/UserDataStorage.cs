@@ -20,10 +20,10 @@ namespace Jallanor.Android
 				// null, so storage is read again next time.
 				if (_apiAccessToken == null)
 				{
-					var storage = _storage.Get(KEY_API_ACCESS_TOKEN);
-					if (!String.IsNullOrEmpty(storage))
+					var storedToken = _storage.Get(KEY_API_ACCESS_TOKEN);
+					if (!String.IsNullOrEmpty(storedToken))
 					{
-						_apiAccessToken = storage;
+						_apiAccessToken = storedToken;
 					}
 				}
 
