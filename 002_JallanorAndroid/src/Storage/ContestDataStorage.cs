@@ -56,9 +56,9 @@ namespace Jallanor.Android.Storage
             }
         }
 
-        public DetailedContest GetContest(int Id)
+        public DetailedContest GetContest(int id)
         {
-            var key = String.Format(KEY_CONTEST_BY_ID, Id);
+            var key = String.Format(KEY_CONTEST_BY_ID, id);
             var json = this._storage.Get(key);
 
             if (json != null)
