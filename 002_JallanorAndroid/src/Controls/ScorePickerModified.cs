@@ -71,10 +71,10 @@ namespace Jallanor.Android.Controls
                     // fields are declared on NumberPicker.
                     var selectorWheelPaintField = numberPicker.Class.Superclass.GetDeclaredField("mSelectorWheelPaint");
                     selectorWheelPaintField.Accessible = true;
-                    var mSelectionDivider = numberPicker.Class.Superclass.GetDeclaredField("mSelectionDivider");
-                    mSelectionDivider.Accessible = true;
+                    var selectionDividerField = numberPicker.Class.Superclass.GetDeclaredField("mSelectionDivider");
+                    selectionDividerField.Accessible = true;
                     // A null divider drawable removes the selection lines.
-                    mSelectionDivider.Set(numberPicker, null);
+                    selectionDividerField.Set(numberPicker, null);
                     ((EditText)child).SetTextColor(color);
                     ((EditText)child).SetTextSize(ComplexUnitType.Dip, 60f);
                     ((EditText)child).SetTypeface(Typeface.Default, TypefaceStyle.Bold);
