@@ -230,7 +230,7 @@ namespace Jallanor.Android.Fragments
         /// Builds the list footer holding the shared progress bar. Its layout params must be
         /// AbsListView.LayoutParams because it sits inside a ListView.
         /// </summary>
-        private LinearLayout CreateProgressBarView(int marginInDp)
+        private LinearLayout CreateProgressBarView(int marginInPx)
         {
             var progressBarView = new LinearLayout(Activity);
             progressBarView.Orientation = Orientation.Horizontal;
@@ -241,10 +241,10 @@ namespace Jallanor.Android.Fragments
 
             var progressBarParams = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
             progressBarParams.Gravity = GravityFlags.Center;
-            progressBarParams.BottomMargin = marginInDp;
-            progressBarParams.TopMargin = marginInDp;
-            progressBarParams.LeftMargin = marginInDp;
-            progressBarParams.RightMargin = marginInDp;
+            progressBarParams.BottomMargin = marginInPx;
+            progressBarParams.TopMargin = marginInPx;
+            progressBarParams.LeftMargin = marginInPx;
+            progressBarParams.RightMargin = marginInPx;
             _progressBar.LayoutParameters = progressBarParams;
             progressBarView.AddView(_progressBar);
 
