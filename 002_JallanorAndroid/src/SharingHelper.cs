@@ -159,12 +159,12 @@ namespace Jallanor.Android
             return tmpname;
         }
 
-        public static void SharePerformance(Fragment fragment, UserProfile profile, string imageUri)
+        public static void SharePerformance(Fragment fragment, UserProfile profile, string imagePath)
         {
 
             string title = string.Format("My accuracy is {0}!", profile.WinPercentIncreased ? "up" : "down");
 
-            Java.IO.File file = new Java.IO.File(imageUri);
+            Java.IO.File file = new Java.IO.File(imagePath);
             // The authority must match a FileProvider declared in the manifest, and the file must
             // sit under a path that provider exposes, or GetUriForFile throws. The literal package
             // name is used only when the Activity or its context is null. In that case
@@ -250,7 +250,7 @@ namespace Jallanor.Android
             fragment.StartActivityForResult(openInChooser, SharePerformanceRequestCode);
         }
 
-        public static void ShareNewsItem(Fragment fragment, Event news, string imageUri)
+        public static void ShareNewsItem(Fragment fragment, Event news, string imagePath)
         {
             // Metadata is parsed into a dynamic JSON object. A missing key gives null, which
             // formats as empty text.
@@ -281,7 +281,7 @@ namespace Jallanor.Android
 
             }
 
-            Java.IO.File file = new Java.IO.File(imageUri);
+            Java.IO.File file = new Java.IO.File(imagePath);
             global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(fragment.Context, $"{fragment?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
@@ -344,7 +344,7 @@ namespace Jallanor.Android
             fragment.StartActivityForResult(openInChooser, ShareNewsItemRequestCode);
         }
 
-        public static void SharePrediction(Activity context, ContestGame game, string imageUri)
+        public static void SharePrediction(Activity context, ContestGame game, string imagePath)
         {
             string title = "";
             // A null Result means the game has not been played yet, so the text asks others for
@@ -372,7 +372,7 @@ namespace Jallanor.Android
                     game.League);
             }
 
-            Java.IO.File file = new Java.IO.File(imageUri);
+            Java.IO.File file = new Java.IO.File(imagePath);
             global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(context, $"{context?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
