@@ -159,26 +159,26 @@ namespace Jallanor.Android
             return tmpname;
         }
 
-        public static void SharePerformance(Fragment context, UserProfile profile, string imageUri)
+        public static void SharePerformance(Fragment fragment, UserProfile profile, string imagePath)
         {
 
             string title = string.Format("My accuracy is {0}!", profile.WinPercentIncreased ? "up" : "down");
 
-            Java.IO.File file = new Java.IO.File(imageUri);
+            Java.IO.File file = new Java.IO.File(imagePath);
             // The authority must match a FileProvider declared in the manifest, and the file must
             // sit under a path that provider exposes, or GetUriForFile throws. The literal package
             // name is used only when the Activity or its context is null. In that case
-            // context.Context is null too, so the call would still fail.
-            global::Android.Net.Uri phototUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            // fragment.Context is null too, so the call would still fail.
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(fragment.Context, $"{fragment?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, $"{title} www.zenvolin.com");
             emailIntent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
-            emailIntent.PutExtra(Intent.ExtraStream, phototUri);
+            emailIntent.PutExtra(Intent.ExtraStream, photoUri);
             emailIntent.SetType("message/rfc822");
 
-            // This cast fails if the fragment is detached, because Activity is null then.
-            PackageManager pm = ((Context)context.Activity).PackageManager;
+            // This fails if the fragment is detached, because Activity is null then.
+            PackageManager pm = fragment.Activity.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
             waIntent.SetType("image/png");
 
@@ -207,7 +207,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     // Only Twitter clients get the handle instead of the site address inside the
                     // sentence, with the site address added after it.
@@ -220,7 +220,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
 
@@ -230,7 +230,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     // Direct mail entries get the plain title as the subject. The base mail intent
                     // adds the site address to the subject.
                     intent.PutExtra(Intent.ExtraSubject, title);
@@ -247,10 +247,10 @@ namespace Jallanor.Android
             openInChooser.PutExtra(Intent.ExtraInitialIntents, sorted);
             // The request code lets the caller's OnActivityResult tell this share apart from other
             // results.
-            context.StartActivityForResult(openInChooser, SharePerformanceRequestCode);
+            fragment.StartActivityForResult(openInChooser, SharePerformanceRequestCode);
         }
 
-        public static void ShareNewsItem(Fragment context, Event news, string imageUri)
+        public static void ShareNewsItem(Fragment fragment, Event news, string imagePath)
         {
             // Metadata is parsed into a dynamic JSON object. A missing key gives null, which
             // formats as empty text.
@@ -281,16 +281,16 @@ namespace Jallanor.Android
 
             }
 
-            Java.IO.File file = new Java.IO.File(imageUri);
-            global::Android.Net.Uri phototUri = FileProvider.GetUriForFile(context.Context, $"{context?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            Java.IO.File file = new Java.IO.File(imagePath);
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(fragment.Context, $"{fragment?.Activity?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, $"{title} www.zenvolin.com");
             emailIntent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
-            emailIntent.PutExtra(Intent.ExtraStream, phototUri);
+            emailIntent.PutExtra(Intent.ExtraStream, photoUri);
             emailIntent.SetType("message/rfc822");
 
-            PackageManager pm = ((Context)context.Activity).PackageManager;
+            PackageManager pm = fragment.Activity.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
             waIntent.SetType("image/png");
             Intent openInChooser = Intent.CreateChooser(emailIntent, "Share your activity");
@@ -309,7 +309,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "@zenvolin") + " www.zenvolin.com");
 
@@ -320,7 +320,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
 
@@ -330,7 +330,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.PutExtra(Intent.ExtraSubject, title);
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
                     intent.SetType("message/rfc822");
@@ -341,10 +341,10 @@ namespace Jallanor.Android
 
             var sorted = intentList.OrderBy(i => i.LoadLabel(pm)).ToArray();
             openInChooser.PutExtra(Intent.ExtraInitialIntents, sorted);
-            context.StartActivityForResult(openInChooser, ShareNewsItemRequestCode);
+            fragment.StartActivityForResult(openInChooser, ShareNewsItemRequestCode);
         }
 
-        public static void SharePrediction(Activity context, ContestGame game, string imageUri)
+        public static void SharePrediction(Activity context, ContestGame game, string imagePath)
         {
             string title = "";
             // A null Result means the game has not been played yet, so the text asks others for
@@ -372,13 +372,13 @@ namespace Jallanor.Android
                     game.League);
             }
 
-            Java.IO.File file = new Java.IO.File(imageUri);
-            global::Android.Net.Uri phototUri = FileProvider.GetUriForFile(context, $"{context?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
+            Java.IO.File file = new Java.IO.File(imagePath);
+            global::Android.Net.Uri photoUri = FileProvider.GetUriForFile(context, $"{context?.ApplicationContext?.PackageName ?? "com.zenvolin.android"}.fileprovider", file);
 
             Intent emailIntent = new Intent(Intent.ActionSend);
             emailIntent.PutExtra(Intent.ExtraSubject, title + " www.zenvolin.com");
             emailIntent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
-            emailIntent.PutExtra(Intent.ExtraStream, phototUri);
+            emailIntent.PutExtra(Intent.ExtraStream, photoUri);
             emailIntent.SetType("message/rfc822");
             PackageManager pm = context.PackageManager;
             Intent waIntent = new Intent(Intent.ActionSend);
@@ -400,7 +400,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "@zenvolin") + " www.zenvolin.com");
 
@@ -411,7 +411,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.SetType("image/png");
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
 
@@ -421,7 +421,7 @@ namespace Jallanor.Android
                 {
                     Intent intent = new Intent(Intent.ActionSend);
                     intent.SetComponent(new ComponentName(packageName, resolveInfo.ActivityInfo.Name));
-                    intent.PutExtra(Intent.ExtraStream, phototUri);
+                    intent.PutExtra(Intent.ExtraStream, photoUri);
                     intent.PutExtra(Intent.ExtraSubject, title);
                     intent.PutExtra(Intent.ExtraText, string.Format("Join me at {0}! Predict scores, win prizes!", "www.zenvolin.com"));
                     intent.SetType("message/rfc822");

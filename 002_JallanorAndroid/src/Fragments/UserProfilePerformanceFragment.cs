@@ -126,7 +126,7 @@ namespace Jallanor.Android.Fragments
             // bottom margin.
             var padding = (int)Math.Round(TypedValue.ApplyDimension(ComplexUnitType.Dip, 4, Resources.DisplayMetrics));
             var tvParams = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
-            ((ViewGroup.MarginLayoutParams)tvParams).SetMargins(padding, padding, padding, padding / 2);
+            tvParams.SetMargins(padding, padding, padding, padding / 2);
             _newsHeaderTitle = new TextView(Activity);
             _newsHeaderTitle.Text = "LATEST NEWS";
             _newsHeaderTitle.TextSize = 12f;
@@ -509,11 +509,11 @@ namespace Jallanor.Android.Fragments
             base.OnActivityResult(requestCode, resultCode, data);
             // Codes 1 and 2 are treated as returns from share intents and are tracked whatever the
             // result code.
-            if (requestCode == 1)
+            if (requestCode == SharingHelper.SharePerformanceRequestCode)
             {
                 JallanorApp.Mixpanel.Track("Shared User Performance", null);
             }
-            else if (requestCode == 2)
+            else if (requestCode == SharingHelper.ShareNewsItemRequestCode)
             {
                 JallanorApp.Mixpanel.Track("Shared News Item", null);
             }

@@ -9,13 +9,13 @@ namespace Jallanor.Android.Utilities
 		{
 			// Takes the height the view wants before it is shrunk to zero.
 			view.Measure(View.MeasureSpec.MakeMeasureSpec(((View)view.Parent).Width, MeasureSpecMode.AtMost), View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
-			int tragetHeight = view.MeasuredHeight;
+			int targetHeight = view.MeasuredHeight;
 
 			// Height 0 before showing it, so it doesn't flash at full size.
 			view.LayoutParameters.Height = 0;
 			view.Visibility = ViewStates.Visible;
 
-			var animation = new ExpandAnimation(view, tragetHeight);
+			var animation = new ExpandAnimation(view, targetHeight);
 			animation.Duration = 300;
 			view.StartAnimation(animation);
 
@@ -51,7 +51,7 @@ namespace Jallanor.Android.Utilities
 				// Grows linearly: target 200 at t=0.5 gives 100. At the end wrap_content (-2) lets
 				// it resize later.
 				_view.LayoutParameters.Height = interpolatedTime == 1
-								 ? -2
+								 ? ViewGroup.LayoutParams.WrapContent
 								 : (int)(_targetHeight * interpolatedTime);
 				_view.RequestLayout();
 			}
