@@ -88,9 +88,9 @@ namespace Com.Mixpanel.Android.Java_websocket {
 		/// </summary>
 		public IWebSocketFactoryInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
 		{
-			IntPtr value = JNIEnv.GetObjectClass (Handle);
-			class_ref = JNIEnv.NewGlobalRef (value);
-			JNIEnv.DeleteLocalRef (value);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
+			class_ref = JNIEnv.NewGlobalRef (local_ref);
+			JNIEnv.DeleteLocalRef (local_ref);
 		}
 
 		/// <summary>
