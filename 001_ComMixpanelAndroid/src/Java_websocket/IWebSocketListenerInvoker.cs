@@ -379,9 +379,8 @@ namespace Com.Mixpanel.Android.Java_websocket {
 				id_onWebsocketError_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_lang_Exception_ = JNIEnv.GetMethodID (class_ref, "onWebsocketError", "(Lcom/mixpanel/android/java_websocket/WebSocket;Ljava/lang/Exception;)V");
 			JValue* __args = stackalloc JValue [2];
 			__args [0] = new JValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-			// The exception is cast to object before the null test so that the check is a plain
-			// reference comparison. It is then cast to Throwable to reach its Handle.
-			__args [1] = new JValue (((object) p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) p1).Handle);
+			// The exception is cast to Throwable to reach its Handle.
+			__args [1] = new JValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Throwable) p1).Handle);
 			JNIEnv.CallVoidMethod (Handle, id_onWebsocketError_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_lang_Exception_, __args);
 		}
 
@@ -453,7 +452,7 @@ namespace Com.Mixpanel.Android.Java_websocket {
 			__args [0] = new JValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
 			// Draft is a class, so its Handle can be read without the cast to Java.Lang.Object
 			// that the interface arguments need.
-			__args [1] = new JValue (((object) p1 == null) ? IntPtr.Zero : p1.Handle);
+			__args [1] = new JValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
 			__args [2] = new JValue ((p2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
 			// The returned builder's local reference is taken over by the wrapper through
 			// TransferLocalRef.
@@ -566,9 +565,7 @@ namespace Com.Mixpanel.Android.Java_websocket {
 				id_onWebsocketMessage_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_nio_ByteBuffer_ = JNIEnv.GetMethodID (class_ref, "onWebsocketMessage", "(Lcom/mixpanel/android/java_websocket/WebSocket;Ljava/nio/ByteBuffer;)V");
 			JValue* __args = stackalloc JValue [2];
 			__args [0] = new JValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-			// The buffer is cast to object before the null test so that the check is a plain
-			// reference comparison.
-			__args [1] = new JValue (((object) p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
+			__args [1] = new JValue ((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
 			JNIEnv.CallVoidMethod (Handle, id_onWebsocketMessage_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_nio_ByteBuffer_, __args);
 		}
 
