@@ -41,7 +41,7 @@ namespace Com.Mixpanel.Android.Java_websocket {
 			// Argument slots go on the stack, sized to the Java signature's parameter count; the
 			// pointer is valid only until this method returns.
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-			// A null listener argument is sent to Java as a null reference (IntPtr.Zero) rather
+			// A null socket argument is sent to Java as a null reference (IntPtr.Zero) rather
 			// than throwing on the managed side; the cast to Java.Lang.Object assumes every
 			// non-null IWebSocket is backed by a Java peer.
 			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
@@ -140,8 +140,9 @@ namespace Com.Mixpanel.Android.Java_websocket {
 		}
 
 		/// <summary>
-		/// The managed name carries a ByteBuffer suffix because it overloads the string onMessage
-		/// on the Java side; both map to "onWebsocketMessage" and differ only in the JNI signature.
+		/// The managed name carries a ByteBuffer suffix because it overloads the string
+		/// onWebsocketMessage on the Java side; both map to "onWebsocketMessage" and differ only
+		/// in the JNI signature.
 		/// </summary>
 		[global::Android.Runtime.Register ("onWebsocketMessage", "(Lcom/mixpanel/android/java_websocket/WebSocket;Ljava/nio/ByteBuffer;)V", "GetOnWebsocketMessageByteBuffer_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_nio_ByteBuffer_Handler")]
 		public override unsafe void OnWebsocketMessageByteBuffer (Com.Mixpanel.Android.Java_websocket.IWebSocket p0, Java.Nio.ByteBuffer p1)
