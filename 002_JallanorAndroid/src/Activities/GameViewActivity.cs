@@ -77,8 +77,8 @@ namespace Jallanor.Android.Activities
 			_awayScore.ValueChanged += OnScoreValueChanged;
 			_homeScore.ValueChanged += OnScoreValueChanged;
 			
-			((TextView)FindInput(_awayScore)).InputType = InputTypes.ClassNumber;
-			((TextView)FindInput(_homeScore)).InputType = InputTypes.ClassNumber;
+			FindInput(_awayScore).InputType = InputTypes.ClassNumber;
+			FindInput(_homeScore).InputType = InputTypes.ClassNumber;
 
 			// Throws if the "Game" extra is missing or the JSON is null. Everything below assumes
 			// _originalGame is set.
