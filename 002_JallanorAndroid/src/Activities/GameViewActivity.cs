@@ -397,15 +397,15 @@ namespace Jallanor.Android.Activities
 
                     try
                     {
-                        var vegasResult = await service.MakePrediction(JallanorApp.ApiAccessToken, prediction);
+                        var crowdsLine = await service.MakePrediction(JallanorApp.ApiAccessToken, prediction);
 
                         // The server response is stored as the game's PredictionsSummary, so the
                         // averages screen reflects it. On equal scores, Winner goes to TeamB.
                         var result = new PredictionResult
                         {
-                            TeamAScore = decimal.Parse(vegasResult.TeamAScore.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
-                            TeamBScore = decimal.Parse(vegasResult.TeamBScore.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
-                            Winner = vegasResult.TeamAScore > vegasResult.TeamBScore ? _originalGame.TeamA.Id : _originalGame.TeamB.Id
+                            TeamAScore = decimal.Parse(crowdsLine.TeamAScore.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
+                            TeamBScore = decimal.Parse(crowdsLine.TeamBScore.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
+                            Winner = crowdsLine.TeamAScore > crowdsLine.TeamBScore ? _originalGame.TeamA.Id : _originalGame.TeamB.Id
                         };
 
                         var newPrediction = new Prediction()
