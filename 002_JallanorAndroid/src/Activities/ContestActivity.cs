@@ -38,7 +38,7 @@ namespace Jallanor.Android.Activities
     public class ContestActivity : AppCompatActivity
     {
         // ContestGamesAdapter starts the game screen with this request code.
-        private const int GameViewRequestCode = 1;
+        private const int GameViewRequestCode = (int)ActivityTypes.GameView;
 
         private Contest _contest;
         private int _contestId;

@@ -113,14 +113,14 @@ namespace Jallanor.Android.Activities
             intent.PutExtra("Sport", "Basketball");
             intent.PutExtra("Game", JsonConvert.SerializeObject(game));
             intent.PutExtra("AdjustMax", true);
-            // Request code 1 must match the check in OnActivityResult.
-            StartActivityForResult(intent, 1);
+            // The request code must match the check in OnActivityResult.
+            StartActivityForResult(intent, (int)ActivityTypes.GameView);
         }
 
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            if (requestCode == 1 && resultCode == Result.Ok)
+            if (requestCode == (int)ActivityTypes.GameView && resultCode == Result.Ok)
             {
                 _gameViewResult = JsonConvert.DeserializeObject<Game>(data.GetStringExtra("Game"));
             }

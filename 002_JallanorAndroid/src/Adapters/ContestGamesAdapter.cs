@@ -445,9 +445,9 @@ namespace Jallanor.Android.Adapters
             intent.PutExtra("Contest", _contest);
             intent.PutExtra("AdjustMax", true);
 
-            // Request code 1 identifies this launch when the result comes back to the hosting
+            // The request code identifies this launch when the result comes back to the hosting
             // activity.
-            _context.StartActivityForResult(intent, 1);
+            _context.StartActivityForResult(intent, (int)ActivityTypes.GameView);
         }
       
         /// <summary>
