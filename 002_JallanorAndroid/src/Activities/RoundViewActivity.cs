@@ -81,22 +81,22 @@ namespace Jallanor.Android.Activities
             if (_gameViewResult != null)
             {
                 var storage = SimpleStorage.EditGroup("JallanorData");
-                var t = JsonConvert.DeserializeObject<Tournament>(storage.Get("NCAABTournament"));
-                var g =
-                    t.Conferences.SelectMany(c => c.Rounds.SelectMany(r => r.Games))
-                        .FirstOrDefault(g2 => g2.Id == _gameViewResult.Id);
-                if (g != null)
+                var tournament = JsonConvert.DeserializeObject<Tournament>(storage.Get("NCAABTournament"));
+                var cachedGame =
+                    tournament.Conferences.SelectMany(c => c.Rounds.SelectMany(r => r.Games))
+                        .FirstOrDefault(game => game.Id == _gameViewResult.Id);
+                if (cachedGame != null)
                 {
-                    g.Predictions = _gameViewResult.Predictions;
-                    g.PredictionsSummary = _gameViewResult.PredictionsSummary;
+                    cachedGame.Predictions = _gameViewResult.Predictions;
+                    cachedGame.PredictionsSummary = _gameViewResult.PredictionsSummary;
                     // The result is cleared only when the game is found in the cache. An unmatched
                     // result is tried again on every resume.
                     _gameViewResult = null;
                     // The conference is re-read from the patched tournament so the list shows the
                     // new predictions. It is matched by both Id and Title, because conferences
                     // that share an Id are told apart by their titles.
-                    _conference = t.Conferences.FirstOrDefault(c => c.Id == _conference.Id && c.Title == _conference.Title);
-                    storage.Put("NCAABTournament", JsonConvert.SerializeObject(t));
+                    _conference = tournament.Conferences.FirstOrDefault(c => c.Id == _conference.Id && c.Title == _conference.Title);
+                    storage.Put("NCAABTournament", JsonConvert.SerializeObject(tournament));
                 }
             }
 
@@ -165,11 +165,11 @@ namespace Jallanor.Android.Activities
                 // Rounds with no games are dropped, so group positions count only the rounds that
                 // are shown.
                 var rounds = _conference.Rounds.Where(round => round.Games != null && round.Games.Any()).ToList();
-                foreach (var re in rounds)
+                foreach (var round in rounds)
                 {
-                    if (re.Games != null)
+                    if (round.Games != null)
                     {
-                        re.Games = re.Games.OrderBy(g => g.DateTime);
+                        round.Games = round.Games.OrderBy(g => g.DateTime);
                     }
                 }
                 _conference.Rounds = rounds;
