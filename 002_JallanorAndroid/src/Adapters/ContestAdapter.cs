@@ -65,7 +65,7 @@ namespace Jallanor.Android.Adapters
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var viewHolder = (ContestViewHolder)null;
+            ContestViewHolder viewHolder = null;
             var item = this[position];
 
             if (convertView == null)
