@@ -64,11 +64,11 @@ namespace Jallanor.Android.Adapters
             var targetHeight = view.MeasuredHeight;
             view.LayoutParameters.Height = 0;
             view.Visibility = ViewStates.Visible;
-            var a = new ExpandAnimation(view, targetHeight);
+            var animation = new ExpandAnimation(view, targetHeight);
             // Duration is 4 ms per density-independent pixel, so a 150 dp panel on a density-2
             // screen (300 px) animates over 600 ms, at the same speed on every screen.
-            a.Duration = (long)((int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4);
-            view.StartAnimation(a);    
+            animation.Duration = (long)((int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4);
+            view.StartAnimation(animation);    
         }
 
         private class ExpandAnimation : Animation
@@ -109,9 +109,9 @@ namespace Jallanor.Android.Adapters
         {
             var initialHeight = view.MeasuredHeight;
  
-            var a = new CollapseAnimation(view, initialHeight);
-            a.Duration = (long) ((int) (initialHeight/view.Context.Resources.DisplayMetrics.Density)*4);
-            view.StartAnimation(a);
+            var animation = new CollapseAnimation(view, initialHeight);
+            animation.Duration = (long) ((int) (initialHeight/view.Context.Resources.DisplayMetrics.Density)*4);
+            view.StartAnimation(animation);
         }
 
         private class CollapseAnimation : Animation

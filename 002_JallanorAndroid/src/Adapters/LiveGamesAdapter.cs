@@ -68,11 +68,11 @@ namespace Jallanor.Android.Adapters
             // nothing instead of flashing at full size.
             view.LayoutParameters.Height = 0;
             view.Visibility = ViewStates.Visible;
-            var a = new ExpandAnimation(view, targetHeight)
+            var animation = new ExpandAnimation(view, targetHeight)
             {
                 Duration = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4
             };
-            view.StartAnimation(a);
+            view.StartAnimation(animation);
         }
 
         /// <summary>
@@ -84,11 +84,11 @@ namespace Jallanor.Android.Adapters
             // Uses the last measured height, so the view must already have been laid out; a
             // never-measured view collapses from zero at once.
             var initialHeight = view.MeasuredHeight;
-            var a = new CollapseAnimation(view, initialHeight)
+            var animation = new CollapseAnimation(view, initialHeight)
             {
                 Duration = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density) * 4
             };
-            view.StartAnimation(a);
+            view.StartAnimation(animation);
         }
 
         /// <summary>

@@ -51,13 +51,13 @@ namespace Jallanor.Android.Adapters
             // flash at full height for one frame before the animation starts.
             view.LayoutParameters.Height = 0;
             view.Visibility = ViewStates.Visible;
-            var a = new ExpandAnimation(view, targetHeight);
+            var animation = new ExpandAnimation(view, targetHeight);
             // The duration is 4 ms per density-independent pixel of height. For example, 300 px at
             // density 2.0 gives 150 dp, so the animation lasts 600 ms. The cast truncates, so
             // anything under 1 dp gets a duration of 0.
             var densityMultiplier = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density);
-            a.Duration = (int) (densityMultiplier * 4);
-            view.StartAnimation(a);
+            animation.Duration = (int) (densityMultiplier * 4);
+            view.StartAnimation(animation);
         }
 
         public static void Collapse(View view)
@@ -66,10 +66,10 @@ namespace Jallanor.Android.Adapters
             // laid out reports 0, which gives a zero-length animation that immediately sets it to
             // Gone.
             var initialHeight = view.MeasuredHeight;
-            var a = new CollapseAnimation(view, initialHeight);
+            var animation = new CollapseAnimation(view, initialHeight);
             var densityMultiplier = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density);
-            a.Duration = (int) (densityMultiplier*4);
-            view.StartAnimation(a);
+            animation.Duration = (int) (densityMultiplier*4);
+            view.StartAnimation(animation);
         }
 
         public override View GetView(int position, View convertView, ViewGroup parent)

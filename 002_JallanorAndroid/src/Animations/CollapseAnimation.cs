@@ -38,11 +38,11 @@ namespace Jallanor.Android.Animations
         public static void Collapse(View view)
         {
             var initialHeight = view.MeasuredHeight;
-            var a = new CollapseAnimation(view, initialHeight);
+            var animation = new CollapseAnimation(view, initialHeight);
             // 4 ms per dp: 300 px at density 2 is 150 dp, so 600 ms. An unmeasured view has height
             // 0 and gets no duration.
-            a.Duration = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density) * 4;
-            view.StartAnimation(a);
+            animation.Duration = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density) * 4;
+            view.StartAnimation(animation);
         }
     }
 }

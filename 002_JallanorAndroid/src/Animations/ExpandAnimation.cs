@@ -39,10 +39,10 @@ namespace Jallanor.Android.Animations
             view.LayoutParameters.Height = 0;
             view.Visibility = ViewStates.Visible;
 
-            var a = new ExpandAnimation(view, targetHeight);
+            var animation = new ExpandAnimation(view, targetHeight);
             // Same 4 ms per dp rule as Collapse.
-            a.Duration = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4;
-            view.StartAnimation(a);
+            animation.Duration = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4;
+            view.StartAnimation(animation);
         }
     }
 }
