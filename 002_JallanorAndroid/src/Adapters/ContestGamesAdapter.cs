@@ -67,7 +67,7 @@ namespace Jallanor.Android.Adapters
             var animation = new ExpandAnimation(view, targetHeight);
             // Duration is 4 ms per density-independent pixel, so a 150 dp panel on a density-2
             // screen (300 px) animates over 600 ms, at the same speed on every screen.
-            animation.Duration = (long)((int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4);
+            animation.Duration = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4;
             view.StartAnimation(animation);    
         }
 
@@ -110,7 +110,7 @@ namespace Jallanor.Android.Adapters
             var initialHeight = view.MeasuredHeight;
  
             var animation = new CollapseAnimation(view, initialHeight);
-            animation.Duration = (long) ((int) (initialHeight/view.Context.Resources.DisplayMetrics.Density)*4);
+            animation.Duration = (int) (initialHeight/view.Context.Resources.DisplayMetrics.Density)*4;
             view.StartAnimation(animation);
         }
 

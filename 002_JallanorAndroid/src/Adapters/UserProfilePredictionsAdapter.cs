@@ -56,7 +56,7 @@ namespace Jallanor.Android.Adapters
             // density 2.0 gives 150 dp, so the animation lasts 600 ms. The cast truncates, so
             // anything under 1 dp gets a duration of 0.
             var densityMultiplier = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density);
-            animation.Duration = (int) (densityMultiplier * 4);
+            animation.Duration = densityMultiplier * 4;
             view.StartAnimation(animation);
         }
 
@@ -68,7 +68,7 @@ namespace Jallanor.Android.Adapters
             var initialHeight = view.MeasuredHeight;
             var animation = new CollapseAnimation(view, initialHeight);
             var densityMultiplier = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density);
-            animation.Duration = (int) (densityMultiplier*4);
+            animation.Duration = densityMultiplier*4;
             view.StartAnimation(animation);
         }
 
