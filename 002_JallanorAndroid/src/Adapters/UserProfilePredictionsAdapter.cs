@@ -55,8 +55,8 @@ namespace Jallanor.Android.Adapters
             // The duration is 4 ms per density-independent pixel of height. For example, 300 px at
             // density 2.0 gives 150 dp, so the animation lasts 600 ms. The cast truncates, so
             // anything under 1 dp gets a duration of 0.
-            var densityMultiplier = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density);
-            animation.Duration = densityMultiplier * 4;
+            var heightInDp = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density);
+            animation.Duration = heightInDp * 4;
             view.StartAnimation(animation);
         }
 
@@ -67,8 +67,8 @@ namespace Jallanor.Android.Adapters
             // Gone.
             var initialHeight = view.MeasuredHeight;
             var animation = new CollapseAnimation(view, initialHeight);
-            var densityMultiplier = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density);
-            animation.Duration = densityMultiplier*4;
+            var heightInDp = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density);
+            animation.Duration = heightInDp*4;
             view.StartAnimation(animation);
         }
 
