@@ -434,9 +434,9 @@ namespace Jallanor.Android.Adapters
             // The sender is the ContestGameInfo view whose Tag GetView set to a
             // ContestGameWrapper.
             var button = sender as View;
-            var viewHolder = button.Tag as ContestGameWrapper;
+            var wrapper = button.Tag as ContestGameWrapper;
 
-            var game = viewHolder.Game;
+            var game = wrapper.Game;
 
             var intent = new Intent(_context, typeof(GameViewNewActivity));
             // The game is passed as a JSON string, so the receiving activity must deserialize the
