@@ -416,12 +416,12 @@ namespace Jallanor.Android.Adapters
             // Header ids: 0 for graded games, 1 for ungraded games starting in the future, 2 for
             // ungraded games already started. They use the current time, so a game moves from 1 to
             // 2 once it starts.
-            var newRow = this[position];
-            if (newRow.Result != null)
+            var contestGame = this[position];
+            if (contestGame.Result != null)
             {
                 return 0L;
             }
-            else if (newRow.ScheduledDateTime > DateTime.Now)
+            else if (contestGame.ScheduledDateTime > DateTime.Now)
             {
                 return 1L;
             }
