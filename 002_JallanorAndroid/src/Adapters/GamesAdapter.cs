@@ -57,7 +57,7 @@ namespace Jallanor.Android.Adapters
         {
             // Headers only come out right if the games are grouped by week. For weeks 1,1,2 the
             // rows at positions 0 and 2 get a header.
-            var fistWeek = position == 0 || this[position - 1].Week != this[position].Week;
+            var firstOfWeek = position == 0 || this[position - 1].Week != this[position].Week;
             GameViewHolder holder = null;
             var game = this[position];
             if (convertView == null)
@@ -128,16 +128,16 @@ namespace Jallanor.Android.Adapters
 
             // Assumes the root of game_item is a LinearLayout, since the header is added as its
             // first child.
-            var lv = (LinearLayout)convertView;
+            var row = (LinearLayout)convertView;
             // remove the header
-            var header = (TextView) lv.FindViewWithTag("WeekNumberHeader");
+            var header = (TextView) row.FindViewWithTag("WeekNumberHeader");
             // A recycled row may still carry the header from a game it showed before, so it is
             // removed before deciding again.
             if (header != null)
             {
-                lv.RemoveView(header);
+                row.RemoveView(header);
             }
-            if (fistWeek)
+            if (firstOfWeek)
             {
                 // add the new header
                 var px = (int) (_context.Resources.DisplayMetrics.Density*10 + 0.5f);
@@ -153,7 +153,7 @@ namespace Jallanor.Android.Adapters
                 header.SetTextColor(Color.White);
                 header.SetBackgroundResource(Resource.Color.my_dark_blue);
                 header.Text = "Week " + game.Week;
-                lv.AddView(header, 0, lp);
+                row.AddView(header, 0, lp);
             }
 
             return convertView;
