@@ -42,7 +42,7 @@ namespace Jallanor.Android.Adapters
             {
                 // Keeps only games whose Result is null, so finished games are neither listed nor
                 // counted in the header.
-                round.Games = round.Games.Where(r => r.Result == null);
+                round.Games = round.Games.Where(game => game.Result == null);
                 _rounds.Add(round);
             }
         }
