@@ -160,7 +160,7 @@ namespace Jallanor.Android.Adapters
             // prediction in the list keeps its values.
             var userPrediction = prediction.Clone();
 
-            userPrediction.UserId = Convert.ToInt32(JallanorApp.User.UserId);
+            userPrediction.UserId = JallanorApp.User.UserId;
             userPrediction.GameId = game.Id;
             // Overwrites the game's prediction list on the shared game object, so this change
             // stays after returning to the list.
