@@ -13,15 +13,15 @@ namespace Jallanor.Android.Adapters
     public class IconTextAdapter : BaseAdapter<Tuple<string, int>>
     {
         private readonly Activity _context;
-        private readonly int _viewId;
+        private readonly int _layoutId;
         private readonly int _textId;
         private readonly int _imageId;
         private readonly List<Tuple<string, int>> _items;
 
-        public IconTextAdapter(Activity context, int viewId, int textId, int imageId, List<Tuple<string, int>> items)
+        public IconTextAdapter(Activity context, int layoutId, int textId, int imageId, List<Tuple<string, int>> items)
         {
             _context = context;
-            _viewId = viewId;
+            _layoutId = layoutId;
             _textId = textId;
             _imageId = imageId;
             // Keeps the caller's list itself, not a copy, so changes made by the caller show up
@@ -40,7 +40,7 @@ namespace Jallanor.Android.Adapters
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var view = convertView ?? _context.LayoutInflater.Inflate(_viewId, null);
+            var view = convertView ?? _context.LayoutInflater.Inflate(_layoutId, null);
 
             // A text id of 0 means the layout has no label and shows only the icon.
             if (_textId != 0)
