@@ -187,7 +187,7 @@ namespace Jallanor.Android {
 			// A factor of 1 takes a squared fast path, for example input 0.5 gives 0.75.
 			if (mFactor == 1.0f)
 			{
-				return (float)(1.0f - (1.0f - input) * (1.0f - input));
+				return 1.0f - (1.0f - input) * (1.0f - input);
 			}
 			else
 			{
