@@ -41,7 +41,7 @@ namespace Jallanor.Android {
 
         public string Platform = "Android";
 
-        public App (IntPtr h, JniHandleOwnership jho) : base(h, jho) {}
+        public App (IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) {}
 
         public UserProfile Profile { get; set; }
 
