@@ -31,7 +31,7 @@ namespace Jallanor.Android
 		private TextView errorBanner;
 
 		private ITextWatcher mTextEditorWatcher;
-		private ScaleAnimation fadeIn, fadeOut;
+		private ScaleAnimation scaleDown, scaleUp;
 		private TranslateAnimation bannerAnimate;
 
 		private View panelComment;
@@ -257,12 +257,12 @@ namespace Jallanor.Android
 
 		private void InitializeAnimations()
 		{
-			// The selected button scales up to 1.5x around its centre and holds that size; fadeIn
+			// The selected button scales up to 1.5x around its centre and holds that size; scaleDown
 			// scales it back.
-			fadeOut = new ScaleAnimation(DEFAULT, BIGGER, DEFAULT, BIGGER, Dimension.RelativeToSelf, 0.5f, Dimension.RelativeToSelf, 0.5f);
-			fadeOut.Duration = 200;
-			fadeOut.FillAfter = true;
-			fadeIn = new ScaleAnimation(BIGGER, DEFAULT, BIGGER, DEFAULT, Dimension.RelativeToSelf, 0.5f, Dimension.RelativeToSelf, 0.5f);
+			scaleUp = new ScaleAnimation(DEFAULT, BIGGER, DEFAULT, BIGGER, Dimension.RelativeToSelf, 0.5f, Dimension.RelativeToSelf, 0.5f);
+			scaleUp.Duration = 200;
+			scaleUp.FillAfter = true;
+			scaleDown = new ScaleAnimation(BIGGER, DEFAULT, BIGGER, DEFAULT, Dimension.RelativeToSelf, 0.5f, Dimension.RelativeToSelf, 0.5f);
 			// errorBanner.Height is read before layout, so this distance can be 0.
 			bannerAnimate = new TranslateAnimation(0, 0, 0, errorBanner.Height);
 			bannerAnimate.Duration = 300;
@@ -381,12 +381,12 @@ namespace Jallanor.Android
 		{
 			if (enabled)
 			{
-				btnLow.StartAnimation(fadeOut);
+				btnLow.StartAnimation(scaleUp);
 				tvLow.SetTextColor(Resources.GetColor(Resource.Color.deepSkyBlue));
 			}
 			else
 			{
-				btnLow.StartAnimation(fadeIn);
+				btnLow.StartAnimation(scaleDown);
 				tvLow.SetTextColor(Resources.GetColor(Resource.Color.mediumGrey));
 			}
 		}
@@ -395,13 +395,13 @@ namespace Jallanor.Android
 		{
 			if (enabled)
 			{
-				btnMedium.StartAnimation(fadeOut);
+				btnMedium.StartAnimation(scaleUp);
 				tvMedium.SetTextColor(Resources.GetColor(Resource.Color.deepSkyBlue));
 				tvDefault.SetTextColor(Resources.GetColor(Resource.Color.deepSkyBlue));
 			}
 			else
 			{
-				btnMedium.StartAnimation(fadeIn);
+				btnMedium.StartAnimation(scaleDown);
 				tvMedium.SetTextColor(Resources.GetColor(Resource.Color.mediumGrey));
 				tvDefault.SetTextColor(Resources.GetColor(Resource.Color.mediumGrey));
 			}
@@ -411,12 +411,12 @@ namespace Jallanor.Android
 		{
 			if (enabled)
 			{
-				btnHigh.StartAnimation(fadeOut);
+				btnHigh.StartAnimation(scaleUp);
 				tvHigh.SetTextColor(Resources.GetColor(Resource.Color.deepSkyBlue));
 			}
 			else
 			{
-				btnHigh.StartAnimation(fadeIn);
+				btnHigh.StartAnimation(scaleDown);
 				tvHigh.SetTextColor(Resources.GetColor(Resource.Color.mediumGrey));
 			}
 		}
