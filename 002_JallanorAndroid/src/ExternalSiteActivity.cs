@@ -165,21 +165,21 @@ namespace Jallanor.Android
 
 		private class ProgressWebViewClient : WebViewClient
 		{
-			private SwipeRefreshLayout ScoringRefreshLayout;
+			private SwipeRefreshLayout _refreshLayout;
 
-			private ScrollView ScoringPlaceholderView;
+			private ScrollView _placeholderView;
 
-			private Activity ScoringContext;
+			private Activity _activity;
 
 			private bool _hasError = false;
 
 			public bool InitialLoad = true;
 
-			public ProgressWebViewClient(Activity scoringContext, SwipeRefreshLayout scoringRefreshLayout, ScrollView scoringPlaceholderView, string url)
+			public ProgressWebViewClient(Activity activity, SwipeRefreshLayout refreshLayout, ScrollView placeholderView, string url)
 			{
-				this.ScoringContext = scoringContext;
-				this.ScoringRefreshLayout = scoringRefreshLayout;
-				this.ScoringPlaceholderView = scoringPlaceholderView;
+				this._activity = activity;
+				this._refreshLayout = refreshLayout;
+				this._placeholderView = placeholderView;
 			}
 
 			public override bool ShouldOverrideUrlLoading(WebView view, string url)
@@ -206,7 +206,7 @@ namespace Jallanor.Android
 				{
 					try
 					{
-						this.ScoringContext.StartActivity(intent);
+						this._activity.StartActivity(intent);
 					}
 					catch (ActivityNotFoundException)
 					{
@@ -226,7 +226,7 @@ namespace Jallanor.Android
 			{
 				base.OnPageStarted(view, url, favicon);
 
-				this.ScoringRefreshLayout.Refreshing = true;
+				this._refreshLayout.Refreshing = true;
 				// Each new load starts clean so an earlier failure doesn't stick.
 				this._hasError = false;
 			}
@@ -235,18 +235,18 @@ namespace Jallanor.Android
 			{
 				base.OnPageFinished(view, url);
 
-				this.ScoringRefreshLayout.Refreshing = false;
+				this._refreshLayout.Refreshing = false;
 
 				// If an error was reported during this load, the placeholder replaces the page and
 				// InitialLoad stays true.
 				if (_hasError)
 				{
-					this.ScoringPlaceholderView.Visibility = ViewStates.Visible;
+					this._placeholderView.Visibility = ViewStates.Visible;
 					view.Visibility = ViewStates.Gone;
 				}
 				else
 				{
-					this.ScoringPlaceholderView.Visibility = ViewStates.Gone;
+					this._placeholderView.Visibility = ViewStates.Gone;
 					view.Visibility = ViewStates.Visible;
 					InitialLoad = false;
 				}
@@ -256,7 +256,7 @@ namespace Jallanor.Android
 			{
 				base.OnReceivedError(view, errorCode, description, failingUrl);
 
-				this.ScoringRefreshLayout.Refreshing = false;
+				this._refreshLayout.Refreshing = false;
 				this._hasError = true;
 			}
 		}
