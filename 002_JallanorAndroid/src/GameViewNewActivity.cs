@@ -157,15 +157,15 @@ namespace Jallanor.Android
             }
 
 
-            JSONObject p = new JSONObject();
-            p.Put("Game", _originalGame.TeamA.ShortName + " vs. " + _originalGame.TeamB.ShortName + " / " + kickoff.ToString("MMM dd"));
-            p.Put("Kickoff", kickoff.ToString("G"));
-            p.Put("Sport", _originalGame.Sport.ToString());
-            p.Put("League", _originalGame.League.ToString());
+            JSONObject properties = new JSONObject();
+            properties.Put("Game", _originalGame.TeamA.ShortName + " vs. " + _originalGame.TeamB.ShortName + " / " + kickoff.ToString("MMM dd"));
+            properties.Put("Kickoff", kickoff.ToString("G"));
+            properties.Put("Sport", _originalGame.Sport.ToString());
+            properties.Put("League", _originalGame.League.ToString());
             if (!string.IsNullOrEmpty(_contest))
-                p.Put("Contest", _contest);
+                properties.Put("Contest", _contest);
 
-            JallanorApp.Mixpanel.Track("Opened Game", p);
+            JallanorApp.Mixpanel.Track("Opened Game", properties);
 
             GoogleAnalyticsHelper.Instance.OpenedScreen(this, "Game", "GameActivity");
         }
@@ -820,18 +820,18 @@ namespace Jallanor.Android
         {
             DateTime kickoff = TimeZoneInfo.ConvertTimeFromUtc(_originalGame.ScheduledDateTime.ToUniversalTime(), TimeZoneInfo.FindSystemTimeZoneById("America/New_York"));
 
-            JSONObject p = new JSONObject();
-            p.Put("Game", _originalGame.TeamA.ShortName + " vs. " + _originalGame.TeamB.ShortName + " / " + kickoff.ToString("MMM dd"));
-            p.Put("Team A", _originalGame.TeamA.Name);
-            p.Put("Team B", _originalGame.TeamB.Name);
-            p.Put("Team A Score", prediction.TeamAScore);
-            p.Put("Team B Score", prediction.TeamBScore);
-            p.Put("Sport", _originalGame.Sport.ToString());
-            p.Put("League", _originalGame.League.ToString());
+            JSONObject properties = new JSONObject();
+            properties.Put("Game", _originalGame.TeamA.ShortName + " vs. " + _originalGame.TeamB.ShortName + " / " + kickoff.ToString("MMM dd"));
+            properties.Put("Team A", _originalGame.TeamA.Name);
+            properties.Put("Team B", _originalGame.TeamB.Name);
+            properties.Put("Team A Score", prediction.TeamAScore);
+            properties.Put("Team B Score", prediction.TeamBScore);
+            properties.Put("Sport", _originalGame.Sport.ToString());
+            properties.Put("League", _originalGame.League.ToString());
             if (!string.IsNullOrEmpty(_contest))
-                p.Put("Contest", _contest);
+                properties.Put("Contest", _contest);
 
-            JallanorApp.Mixpanel.Track("Made Prediction", p);
+            JallanorApp.Mixpanel.Track("Made Prediction", properties);
 
 
             Contest contest = null;
