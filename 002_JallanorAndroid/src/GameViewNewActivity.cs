@@ -660,10 +660,10 @@ namespace Jallanor.Android
             {
                 // Create bitmap for sharing
 
-                string bitmap = SharingHelper.CreateBitmapFromRootView(this, scrollViewContainer, shareContainer);
+                string imagePath = SharingHelper.CreateBitmapFromRootView(this, scrollViewContainer, shareContainer);
                 try
                 {
-                    SharingHelper.SharePrediction(this, _originalGame, bitmap);
+                    SharingHelper.SharePrediction(this, _originalGame, imagePath);
                 }
                 catch
                 {
