@@ -142,10 +142,10 @@ namespace Jallanor.Android.Activities
 								// Json.NET leaves nested arrays as JSON tokens inside an object
 								// dictionary, so the suggestions are re-serialized with ToString
 								// and parsed again as a string array.
-								var users = JsonConvert.DeserializeObject<String[]>(result["UsernameSuggestions"].ToString());
-								foreach (var user in users)
+								var suggestions = JsonConvert.DeserializeObject<String[]>(result["UsernameSuggestions"].ToString());
+								foreach (var suggestion in suggestions)
 								{
-									errorMessage += "\n" + user;
+									errorMessage += "\n" + suggestion;
 								}
 							}
 							msg.Text = errorMessage;
