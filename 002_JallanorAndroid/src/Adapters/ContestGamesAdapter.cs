@@ -64,11 +64,11 @@ namespace Jallanor.Android.Adapters
             var targetHeight = view.MeasuredHeight;
             view.LayoutParameters.Height = 0;
             view.Visibility = ViewStates.Visible;
-            var a = new ExpandAnimation(view, targetHeight);
+            var animation = new ExpandAnimation(view, targetHeight);
             // Duration is 4 ms per density-independent pixel, so a 150 dp panel on a density-2
             // screen (300 px) animates over 600 ms, at the same speed on every screen.
-            a.Duration = (long)((int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4);
-            view.StartAnimation(a);    
+            animation.Duration = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4;
+            view.StartAnimation(animation);    
         }
 
         private class ExpandAnimation : Animation
@@ -109,9 +109,9 @@ namespace Jallanor.Android.Adapters
         {
             var initialHeight = view.MeasuredHeight;
  
-            var a = new CollapseAnimation(view, initialHeight);
-            a.Duration = (long) ((int) (initialHeight/view.Context.Resources.DisplayMetrics.Density)*4);
-            view.StartAnimation(a);
+            var animation = new CollapseAnimation(view, initialHeight);
+            animation.Duration = (int) (initialHeight/view.Context.Resources.DisplayMetrics.Density)*4;
+            view.StartAnimation(animation);
         }
 
         private class CollapseAnimation : Animation
@@ -434,9 +434,9 @@ namespace Jallanor.Android.Adapters
             // The sender is the ContestGameInfo view whose Tag GetView set to a
             // ContestGameWrapper.
             var button = sender as View;
-            var viewHolder = button.Tag as ContestGameWrapper;
+            var wrapper = button.Tag as ContestGameWrapper;
 
-            var game = viewHolder.Game;
+            var game = wrapper.Game;
 
             var intent = new Intent(_context, typeof(GameViewNewActivity));
             // The game is passed as a JSON string, so the receiving activity must deserialize the
@@ -445,9 +445,9 @@ namespace Jallanor.Android.Adapters
             intent.PutExtra("Contest", _contest);
             intent.PutExtra("AdjustMax", true);
 
-            // Request code 1 identifies this launch when the result comes back to the hosting
+            // The request code identifies this launch when the result comes back to the hosting
             // activity.
-            _context.StartActivityForResult(intent, 1);
+            _context.StartActivityForResult(intent, (int)ActivityTypes.GameView);
         }
       
         /// <summary>

@@ -68,11 +68,11 @@ namespace Jallanor.Android.Adapters
             // nothing instead of flashing at full size.
             view.LayoutParameters.Height = 0;
             view.Visibility = ViewStates.Visible;
-            var a = new ExpandAnimation(view, targetHeight)
+            var animation = new ExpandAnimation(view, targetHeight)
             {
                 Duration = (int)(targetHeight / view.Context.Resources.DisplayMetrics.Density) * 4
             };
-            view.StartAnimation(a);
+            view.StartAnimation(animation);
         }
 
         /// <summary>
@@ -84,11 +84,11 @@ namespace Jallanor.Android.Adapters
             // Uses the last measured height, so the view must already have been laid out; a
             // never-measured view collapses from zero at once.
             var initialHeight = view.MeasuredHeight;
-            var a = new CollapseAnimation(view, initialHeight)
+            var animation = new CollapseAnimation(view, initialHeight)
             {
                 Duration = (int)(initialHeight / view.Context.Resources.DisplayMetrics.Density) * 4
             };
-            view.StartAnimation(a);
+            view.StartAnimation(animation);
         }
 
         /// <summary>
@@ -416,12 +416,12 @@ namespace Jallanor.Android.Adapters
             // Header ids: 0 for graded games, 1 for ungraded games starting in the future, 2 for
             // ungraded games already started. They use the current time, so a game moves from 1 to
             // 2 once it starts.
-            var newRow = this[position];
-            if (newRow.Result != null)
+            var contestGame = this[position];
+            if (contestGame.Result != null)
             {
                 return 0L;
             }
-            else if (newRow.ScheduledDateTime > DateTime.Now)
+            else if (contestGame.ScheduledDateTime > DateTime.Now)
             {
                 return 1L;
             }
