@@ -307,9 +307,9 @@ namespace Jallanor.Android.Activities
 		        catch (JallanorApiException apiEx)
 		        {
 			        spinner.Dismiss();
-			        // Code 1 shows the server's own message to the user. Every other code falls
-			        // back to the generic text.
-			        if (apiEx.Code == 1)
+			        // ApiError.NoNetwork shows the service's own message to the user. Every other
+			        // code falls back to the generic text.
+			        if (apiEx.Code == (int)ApiError.NoNetwork)
 			        {
                         var builder = new AlertDialog.Builder(this);
 				        builder.SetPositiveButton("OK", (s, args) => { return; });
