@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Content;
 using Android.Graphics;
 using Android.Views.Animations;
-using Com.Refractored.Components.Stickylistheaders;
+using com.refractored.components.stickylistheaders;
 using Newtonsoft.Json;
 using Jallanor.Data.Models;
 using Jallanor.Data.Models.V2;

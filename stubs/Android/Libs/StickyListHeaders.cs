@@ -1,4 +1,4 @@
-// Stand-in of the StickyListHeaders binding (both namespace spellings the app uses): a list whose rows carry a section header where the header id changes (no Android on this machine).
+// Stand-in of the StickyListHeaders binding: a list whose rows carry a section header where the header id changes (no Android on this machine).
 using System;
 using Android.Content;
 using Android.Graphics.Drawables;
@@ -76,10 +76,5 @@ namespace com.refractored.components.stickylistheaders {
 			internal View Header, Item;
 			public Row (Context context) : base (context) { Orientation = Orientation.Vertical; }
 		}
-	}
-}
-
-namespace Com.Refractored.Components.Stickylistheaders {
-	public interface IStickyListHeadersAdapter : com.refractored.components.stickylistheaders.IStickyListHeadersAdapter {
 	}
 }
