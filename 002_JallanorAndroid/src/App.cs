@@ -178,7 +178,6 @@ namespace Jallanor.Android {
 
 		public EaseOutInterpolator (float factor)
 		{
-			mFactor = 1.0f;
 			mFactor = factor;
 		}
 
