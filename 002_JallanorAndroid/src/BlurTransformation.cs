@@ -26,11 +26,10 @@ namespace Jallanor.Android
 		public Bitmap Transform(Bitmap source)
 		{
 			Bitmap input = source;
-			Bitmap output = null;
 
 			// The blur writes into a mutable ARGB_8888 copy, so the source bitmap can be recycled
 			// afterwards.
-			output = source.Copy(Bitmap.Config.Argb8888, true);
+			Bitmap output = source.Copy(Bitmap.Config.Argb8888, true);
 
 			var rs = RenderScript.Create(Context);
 			var allocIn = Allocation.CreateFromBitmap(rs, input, Allocation.MipmapControl.MipmapFull,
