@@ -366,7 +366,7 @@ namespace Jallanor.Android.Adapters
             // Get the contest game at this position in the list.
             var contestGame = this[position];
 
-            // View holder for the item [Contest Game]
+            // View holder for the header
             LiveGameHeaderViewHolder viewHolder;
 
             // The header holder is cached on the recycled header view, just as the row holder is.
