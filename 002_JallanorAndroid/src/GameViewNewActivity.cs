@@ -402,7 +402,7 @@ namespace Jallanor.Android
                 {
                     var teamAScore = _originalGame.UserPrediction.TeamAScore;
                     var teamBScore = _originalGame.UserPrediction.TeamBScore;
-                    //Removing ties if ties are not allowed.
+                    // Without _adjustMax the picker sits one below the saved score.
                     if (!_adjustMax && teamAScore > 0)
                         teamAScore--;
                     if (!_adjustMax && teamBScore > 0)
@@ -555,8 +555,8 @@ namespace Jallanor.Android
         {
             this.willShare = false;
 
-            // When ties are not allowed (_adjustMax false), the picker value is one less than the
-            // score, except that 0 maps to 0. A picker value of 28 submits 29, and 0 submits 0, so
+            // When _adjustMax is false, the picker value is one less than the score, except that
+            // 0 maps to 0. A picker value of 28 submits 29, and 0 submits 0, so
             // a picker value of 1 also submits 2 and a score of 1 cannot be entered. This must
             // mirror the decrement in LoadDataFromGame, or a saved prediction reloads one point
             // off.
