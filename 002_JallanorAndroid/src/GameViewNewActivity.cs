@@ -478,8 +478,8 @@ namespace Jallanor.Android
             }
 
 
-            // Soccer shows the bookmakers' total (over/under) and the others show the spread. The
-            // crowd's line is shown for all leagues.
+            // EPL shows the bookmakers' total (over/under) and every other league, other soccer
+            // included, shows the spread. The crowd's line is shown for all leagues.
             if (_originalGame.League == GameLeague.EPL)
             {
                 FindViewById<LinearLayout>(Resource.Id.action_spread).Visibility = ViewStates.Gone;
