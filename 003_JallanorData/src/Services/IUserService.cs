@@ -28,8 +28,8 @@ namespace Jallanor.Data.Services
 		Task UploadPhoto(CancellationToken cancellationToken, MemoryStream photoStream, string apiAccessToken);
 		Task<AccessTokenResult> Login(TokenRequest tokenRequest);
 		/// <summary>
-		/// Only email, passwords and username are required; the rest default to empty strings and a
-		/// mobile registration source.
+		/// Email, passwords and username must be passed; the rest default to empty strings and a
+		/// mobile registration source, but an empty first or last name is still rejected.
 		/// </summary>
 		Task<AccessTokenResult> Register(string email, string password, string confirmPassword, string username, string firstName = "", string lastName = "", string gender = "", RegistrationSource registrationSource = RegistrationSource.Mobile, string registrationSourceId = "");
 		Task RequestResetPasswordCode(string email);
