@@ -176,7 +176,7 @@ namespace Jallanor.Android.Activities
             var profileContainer = FindViewById<LinearLayout>(Resource.Id.ProfileContainer);
             profileContainer.Click += DrawerProfileClicked;
 
-            // Select the first location
+            // Clear the check of the first row
             _drawerList.SetItemChecked(0, false);
 
             // A launch with a data URI is a deep link; its host picks the first screen, and an
