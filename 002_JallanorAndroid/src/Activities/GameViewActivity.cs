@@ -123,8 +123,8 @@ namespace Jallanor.Android.Activities
                 _homeScore.MaxValue = 69;
             }
 
-            // When the extra is absent this is String.Empty, which Submit checks for before
-            // returning the serialized game.
+            // When the extra is absent this is String.Empty, and the analytics events here and in
+            // Submit then carry no Contest property.
             _contest = Intent.Extras.GetString("Contest", String.Empty);
             LoadDataFromGame(_originalGame);
 
@@ -430,7 +430,7 @@ namespace Jallanor.Android.Activities
 
                         var intent = new Intent();
 
-                        // The updated game goes back to the caller (RoundViewActivity, a contest).
+                        // The updated game goes back to the caller (RoundViewActivity reads it).
                         intent.PutExtra("Game", JsonConvert.SerializeObject(_originalGame));
 
                         SetResult(Result.Ok, intent);
@@ -479,8 +479,8 @@ namespace Jallanor.Android.Activities
         }
 
         /// <summary>
-        /// Resets the pickers from the game first. This raises ValueChanged while _actionsView is
-        /// still set, so the bar is not re-entered.
+        /// Resets the pickers from the game first; setting a picker's Value in code raises no
+        /// ValueChanged, so the bar does not come back.
         /// </summary>
         private void DisableContextualActionBar()
         {
