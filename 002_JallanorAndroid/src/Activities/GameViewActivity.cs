@@ -82,7 +82,7 @@ namespace Jallanor.Android.Activities
 
 			// Throws if the "Game" extra is missing or the JSON is null. Everything below assumes
 			// _originalGame is set.
-			_originalGame = JsonConvert.DeserializeObject<Game>((Intent.Extras).GetString("Game"));
+			_originalGame = JsonConvert.DeserializeObject<Game>(Intent.Extras.GetString("Game"));
             // This must be set before LoadDataFromGame, which reads it to decide whether to shift
             // stored scores down by one.
             _adjustMax = (_originalGame.League == GameLeague.NBA) || (_originalGame.League == GameLeague.Worldcup);
