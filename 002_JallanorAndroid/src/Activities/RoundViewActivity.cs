@@ -145,11 +145,11 @@ namespace Jallanor.Android.Activities
             if (_conference.Id == -1)
             {
                 // Order by date
-                var sortedGames = _conference.Rounds.SelectMany(r => r.Games)
+                var gamesByDay = _conference.Rounds.SelectMany(r => r.Games)
                     .OrderBy(g => g.DateTime)
                     .GroupBy(g => g.DateTime.Date);
                 var rounds = new List<ConferenceRound>();
-                foreach (var grp in sortedGames)
+                foreach (var grp in gamesByDay)
                 {
                     var round = new ConferenceRound();
                     round.Id = 0;
