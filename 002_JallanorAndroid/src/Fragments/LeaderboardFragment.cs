@@ -199,7 +199,7 @@ namespace Jallanor.Android.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Example: with a density of 2.0 the margin comes to 20 px.
-            var margin = (int) (Resources.DisplayMetrics.Density * 10); // margin in dips
+            var margin = (int) (Resources.DisplayMetrics.Density * 10); // 10 dips in pixels
             if (_adapter != null)
             {
                 _adapter.Dispose();
