@@ -163,7 +163,7 @@ namespace Jallanor.Android.Fragments
             var expandableLayout = _rootView.FindViewById<ExpandableLayout>(Resource.Id.leaderboard_message_layout);
 
             var headerLayout = expandableLayout.HeaderLayout;
-            var leaderBoardMessageText = headerLayout.FindViewById<TextView>(Resource.Id.leaderboard_header_label);
+            var headerLabel = headerLayout.FindViewById<TextView>(Resource.Id.leaderboard_header_label);
             // Times are compared in US Eastern time. Example: at 8:00 Eastern a list dated
             // yesterday reads "Top Players as of" that date. At 10:00 the same list still reads
             // that way, because it is dated before today's 9:00. A list dated 9:00 today or later
@@ -176,11 +176,11 @@ namespace Jallanor.Android.Fragments
             var leaderboardEffectiveDate = TimeZoneInfo.ConvertTimeFromUtc(leaderboard.EffectiveDate.ToUniversalTime(), easternZone);
             if (leaderboardEffectiveDate < todayNineAMTime)
             {
-                leaderBoardMessageText.Text = "Top Players as of " + leaderboardEffectiveDate.ToString("MMMM dd");
+                headerLabel.Text = "Top Players as of " + leaderboardEffectiveDate.ToString("MMMM dd");
             }
             else
             {
-                leaderBoardMessageText.Text = "Today's Top Players";
+                headerLabel.Text = "Today's Top Players";
             }
 
             // Stores the last fetched leaderboard as JSON under the "JallanorData" group and
