@@ -3,5 +3,5 @@ namespace Jallanor.Android.Helpers
     /// <summary>
     /// Event handler type for action bar drawer change events.
     /// </summary>
-    public delegate void ActionBarDrawerChangedEventHandler(object s, ActionBarDrawerEventArgs e);
+    public delegate void ActionBarDrawerChangedEventHandler(object sender, ActionBarDrawerEventArgs e);
 }
