@@ -8,9 +8,9 @@ namespace Jallanor.Android
 	/// </summary>
 	public class JavaObject<T> : Java.Lang.Object
 	{
-		public JavaObject(T obj)
+		public JavaObject(T value)
 		{
-			Value = obj;
+			Value = value;
 		}
 
 		public T Value { get; private set; }//Holds the class object
