@@ -470,7 +470,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (__this.GetLocalSocketAddress (p0));
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='getLocalSocketAddress' and count(parameter)=1 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='getLocalSocketAddress' and count(parameter)=1 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket']]"
 		[global::Android.Runtime.Register ("getLocalSocketAddress", "(Lcom/mixpanel/android/java_websocket/WebSocket;)Ljava/net/InetSocketAddress;", "GetGetLocalSocketAddress_Lcom_mixpanel_android_java_websocket_WebSocket_Handler")]
 		public abstract global::Java.Net.InetSocketAddress GetLocalSocketAddress (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0);
 
@@ -501,7 +501,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			return global::Android.Runtime.JNIEnv.ToLocalJniHandle (__this.GetRemoteSocketAddress (p0));
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='getRemoteSocketAddress' and count(parameter)=1 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='getRemoteSocketAddress' and count(parameter)=1 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket']]"
 		[global::Android.Runtime.Register ("getRemoteSocketAddress", "(Lcom/mixpanel/android/java_websocket/WebSocket;)Ljava/net/InetSocketAddress;", "GetGetRemoteSocketAddress_Lcom_mixpanel_android_java_websocket_WebSocket_Handler")]
 		public abstract global::Java.Net.InetSocketAddress GetRemoteSocketAddress (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0);
 
@@ -531,7 +531,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWebsocketClose (p0, p1, p2, p3);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWebsocketClose' and count(parameter)=4 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWebsocketClose' and count(parameter)=4 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='boolean']]"
 		[global::Android.Runtime.Register ("onWebsocketClose", "(Lcom/mixpanel/android/java_websocket/WebSocket;ILjava/lang/String;Z)V", "GetOnWebsocketClose_Lcom_mixpanel_android_java_websocket_WebSocket_ILjava_lang_String_ZHandler")]
 		public abstract void OnWebsocketClose (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0, int p1, string p2, bool p3);
 
@@ -566,7 +566,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWebsocketCloseInitiated (p0, p1, p2);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWebsocketCloseInitiated' and count(parameter)=3 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWebsocketCloseInitiated' and count(parameter)=3 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("onWebsocketCloseInitiated", "(Lcom/mixpanel/android/java_websocket/WebSocket;ILjava/lang/String;)V", "GetOnWebsocketCloseInitiated_Lcom_mixpanel_android_java_websocket_WebSocket_ILjava_lang_String_Handler")]
 		public abstract void OnWebsocketCloseInitiated (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0, int p1, string p2);
 
@@ -599,7 +599,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWebsocketClosing (p0, p1, p2, p3);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWebsocketClosing' and count(parameter)=4 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='boolean']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWebsocketClosing' and count(parameter)=4 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='int'] and parameter[3][@type='java.lang.String'] and parameter[4][@type='boolean']]"
 		[global::Android.Runtime.Register ("onWebsocketClosing", "(Lcom/mixpanel/android/java_websocket/WebSocket;ILjava/lang/String;Z)V", "GetOnWebsocketClosing_Lcom_mixpanel_android_java_websocket_WebSocket_ILjava_lang_String_ZHandler")]
 		public abstract void OnWebsocketClosing (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0, int p1, string p2, bool p3);
 
@@ -632,7 +632,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWebsocketError (p0, p1);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWebsocketError' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='java.lang.Exception']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWebsocketError' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='java.lang.Exception']]"
 		[global::Android.Runtime.Register ("onWebsocketError", "(Lcom/mixpanel/android/java_websocket/WebSocket;Ljava/lang/Exception;)V", "GetOnWebsocketError_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_lang_Exception_Handler")]
 		public abstract void OnWebsocketError (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0, global::Java.Lang.Exception p1);
 
@@ -664,7 +664,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWebsocketMessage (p0, p1);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWebsocketMessage' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWebsocketMessage' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='java.lang.String']]"
 		[global::Android.Runtime.Register ("onWebsocketMessage", "(Lcom/mixpanel/android/java_websocket/WebSocket;Ljava/lang/String;)V", "GetOnWebsocketMessage_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_lang_String_Handler")]
 		public abstract void OnWebsocketMessage (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0, string p1);
 
@@ -698,7 +698,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWebsocketMessageByteBuffer (p0, p1);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWebsocketMessage' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='java.nio.ByteBuffer']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWebsocketMessage' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='java.nio.ByteBuffer']]"
 		[global::Android.Runtime.Register ("onWebsocketMessage", "(Lcom/mixpanel/android/java_websocket/WebSocket;Ljava/nio/ByteBuffer;)V", "GetOnWebsocketMessageByteBuffer_Lcom_mixpanel_android_java_websocket_WebSocket_Ljava_nio_ByteBuffer_Handler")]
 		public abstract void OnWebsocketMessageByteBuffer (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0, global::Java.Nio.ByteBuffer p1);
 
@@ -729,7 +729,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWebsocketOpen (p0, p1);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWebsocketOpen' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='com.mixpanel.android.java_websocket.handshake.Handshakedata']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWebsocketOpen' and count(parameter)=2 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket'] and parameter[2][@type='com.mixpanel.android.java_websocket.handshake.Handshakedata']]"
 		[global::Android.Runtime.Register ("onWebsocketOpen", "(Lcom/mixpanel/android/java_websocket/WebSocket;Lcom/mixpanel/android/java_websocket/handshake/Handshakedata;)V", "GetOnWebsocketOpen_Lcom_mixpanel_android_java_websocket_WebSocket_Lcom_mixpanel_android_java_websocket_handshake_Handshakedata_Handler")]
 		public abstract void OnWebsocketOpen (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0, global::Com.Mixpanel.Android.Java_websocket.Handshake.IHandshakedata p1);
 
@@ -760,7 +760,7 @@ namespace Com.Mixpanel.Android.Java_websocket
 			__this.OnWriteDemand (p0);
 		}
 
-		// Metadata.xml XPath interface reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/class[@name='WebSocketListener']/method[@name='onWriteDemand' and count(parameter)=1 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.mixpanel.android.java_websocket']/interface[@name='WebSocketListener']/method[@name='onWriteDemand' and count(parameter)=1 and parameter[1][@type='com.mixpanel.android.java_websocket.WebSocket']]"
 		[global::Android.Runtime.Register ("onWriteDemand", "(Lcom/mixpanel/android/java_websocket/WebSocket;)V", "GetOnWriteDemand_Lcom_mixpanel_android_java_websocket_WebSocket_Handler")]
 		public abstract void OnWriteDemand (global::Com.Mixpanel.Android.Java_websocket.IWebSocket p0);
 
