@@ -31,10 +31,10 @@ namespace Java.Interop {
 
 		static global::System.Type Lookup (string[] mappings, string javaType)
 		{
-			var map  = TypeManager.LookupTypeMapping (mappings, javaType);
+			var managedType = TypeManager.LookupTypeMapping (mappings, javaType);
 			// Null when the Java name has no mapping, so the caller can fall back to other
 			// resolution.
-			return map == null ? null : global::System.Type.GetType (map);
+			return managedType == null ? null : global::System.Type.GetType (managedType);
 		}
 
 		static global::System.Type lookup_com_mixpanel_android_java_websocket_framing_package (string klass)
