@@ -51,8 +51,9 @@ namespace Com.Mixpanel.Android.Java_websocket.Drafts
 		}
 	
 		/// <summary>
-		/// Builds the Java peer only when no handle is present yet; when a subclass constructor has
-		/// already bound a handle, this returns without creating a second Java object.
+		/// Builds the Java peer only when no handle is present yet; when the Java side created the
+		/// object and is activating this wrapper, the handle is already bound and this returns
+		/// without creating a second Java object.
 		/// </summary>
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
 		public unsafe Draft ()
