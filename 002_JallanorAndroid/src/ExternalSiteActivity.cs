@@ -76,7 +76,7 @@ namespace Jallanor.Android
 			_webView.Settings.JavaScriptEnabled = true;
 			_webView.SetWebViewClient(_webclient);
 
-			if ((int)Build.VERSION.SdkInt < 8)
+			if (Build.VERSION.SdkInt < BuildVersionCodes.Froyo)
 			{
 				_webView.Settings.PluginsEnabled = true;
 			}

@@ -167,7 +167,7 @@ namespace Jallanor.Android.Helpers
             string realPath = null;
             try
             {
-                if ((int)Build.VERSION.SdkInt >= 19)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
                 {
                     realPath = GetPathForV19AndUp(context, contentUri);
                 }

@@ -140,7 +140,7 @@ namespace Jallanor.Android.Receivers
 
                 // On API 21 and above AppLogo is used as the small icon; older versions use
                 // LargeIcon instead.
-                int smallIcon = (int)Build.VERSION.SdkInt >= 21 ? Resource.Drawable.AppLogo : Resource.Drawable.LargeIcon;
+                int smallIcon = Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop ? Resource.Drawable.AppLogo : Resource.Drawable.LargeIcon;
 
                 var notification = new NotificationCompat.Builder(context)
                     .SetSmallIcon(smallIcon)

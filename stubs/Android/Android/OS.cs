@@ -29,6 +29,9 @@ namespace Android {
 
 namespace Android.OS {
 	public enum BuildVersionCodes {
+		Froyo = 8,
+		Kitkat = 19,
+		Lollipop = 21,
 		O = 26,
 	}
 
